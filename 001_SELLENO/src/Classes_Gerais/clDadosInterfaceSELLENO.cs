@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SELLENO.Classes_Config;
-using USBInfo;
 
 namespace SELLENO.Classes_Gerais
 {

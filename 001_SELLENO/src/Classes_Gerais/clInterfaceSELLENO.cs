@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using SELLENO.Classes_Config;
-using USBInfo;
 using SELLENO.Idiomas;
 using Interfaces;
 using USB;

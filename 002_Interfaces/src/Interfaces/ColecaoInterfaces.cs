@@ -9,7 +9,7 @@ namespace Interfaces
         #region Variaveis
 
         private d_RemovendoInterface d_AntesDeRemoverInterface;
-        private d_InterfaceRemovida d_InterfaceRemovida;
+        private d_InterfaceRemovida _InterfaceRemovida;
 
         public event d_RemovendoInterface AntesDeRemoverInterface
         {
@@ -24,9 +24,9 @@ namespace Interfaces
         public event d_InterfaceRemovida InterfaceRemovida
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { d_InterfaceRemovida += value; }
+            add { _InterfaceRemovida += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { d_InterfaceRemovida -= value; }
+            remove { _InterfaceRemovida -= value; }
         }
         #endregion
 
@@ -47,8 +47,8 @@ namespace Interfaces
         {
             try
             {
-                if (d_InterfaceRemovida != null)
-                    d_InterfaceRemovida(Interface);
+                if (_InterfaceRemovida != null)
+                    _InterfaceRemovida(Interface);
             }
             catch { }
         }
@@ -255,7 +255,7 @@ namespace Interfaces
             }
         }
 
-        public void RemoverInexistentes(TextoHandler Debug)
+        public void RemoverInexistentes(Interfaces.TextoHandler Debug)
         {
             lock (this)
             {
@@ -314,7 +314,7 @@ namespace Interfaces
         {
             List.Clear();
             d_AntesDeRemoverInterface = null;
-            d_InterfaceRemovida = null;
+            _InterfaceRemovida = null;
         }
 
         public delegate void d_RemovendoInterface(DadosInterface Interface, ref bool Remover);
