@@ -1,0 +1,22 @@
+namespace SELLENO.Idiomas.Classe_Aquisicao {
+    /// <summary>
+    ///   Tabela de textos das classes da aquisição.
+    /// </summary>
+    internal class Mensagens {
+
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        /// <summary>
+        ///   Retorna a instância de ResourceManager armazenada em cache utilizada por esta classe.
+        /// </summary>
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("SELLENO.Idiomas.Classe_Aquisicao.Mensagens", typeof(Mensagens).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+    }
+}
