@@ -594,52 +594,52 @@ namespace SELLENO.Classes_Gerais
             {
               // The type name comes from the USB product string translated through Mensagens.
               // Spaces are removed before the lookup so that "medidor gas" matches "medidorgas".
-              if(Interface.Interface.ToLower() != Idiomas.Idiomas.RetornaMensagem(Interface.InformacaoUSB.Produto.ToLower(), typeof(Configuracoes.Mensagens)))
+              if(Interface.Interface.ToLower() != Idiomas.Idiomas.RetornaMensagem(Interface.InformacaoUSB.Produto.ToLower(), typeof(Idiomas.Configuracoes.Mensagens)))
               {
-                  Interface.Interface = Idiomas.Idiomas.RetornaMensagem(Interface.InformacaoUSB.Produto.ToLower().Replace(" ", ""), typeof(Configuracoes.Mensagens)); //no caso de ser um dispositivo do tipo hid ele mantem o informado na variavel similiar ao usado noa comunicação serial
+                  Interface.Interface = Idiomas.Idiomas.RetornaMensagem(Interface.InformacaoUSB.Produto.ToLower().Replace(" ", ""), typeof(Idiomas.Configuracoes.Mensagens)); //no caso de ser um dispositivo do tipo hid ele mantem o informado na variavel similiar ao usado noa comunicação serial
               }
-                if (Interface.Interface.ToLower() == Idiomas.Idiomas.RetornaMensagem("amplificador", typeof(Configuracoes.Mensagens)).ToLower())
+                if (Interface.Interface.ToLower() == Idiomas.Idiomas.RetornaMensagem("amplificador", typeof(Idiomas.Configuracoes.Mensagens)).ToLower())
                 {
                     ProcessarAmplificador(Configuracao, Texto, (clDadosInterfaceSELLENO)Interface, ref PedirSerial);
 
                 }
                 else
-                    if (Interface.Interface.ToLower() == Idiomas.Idiomas.RetornaMensagem("goniometro", typeof(Configuracoes.Mensagens)).ToLower())
+                    if (Interface.Interface.ToLower() == Idiomas.Idiomas.RetornaMensagem("goniometro", typeof(Idiomas.Configuracoes.Mensagens)).ToLower())
                     {
                         ProcessarGoniometro(Configuracao, Texto, (clDadosInterfaceSELLENO)Interface);
                     }
                     else
-                        if (Interface.Interface.ToLower() == Idiomas.Idiomas.RetornaMensagem("espirometro", typeof(Configuracoes.Mensagens)).ToLower())
+                        if (Interface.Interface.ToLower() == Idiomas.Idiomas.RetornaMensagem("espirometro", typeof(Idiomas.Configuracoes.Mensagens)).ToLower())
                         {
                             ProcessarEspirometro(Configuracao, Texto, (clDadosInterfaceSELLENO)Interface);
                         }
                         else
-                            if (Interface.Interface.ToLower() == Idiomas.Idiomas.RetornaMensagem("medidorgas", typeof(Configuracoes.Mensagens)).ToLower())
+                            if (Interface.Interface.ToLower() == Idiomas.Idiomas.RetornaMensagem("medidorgas", typeof(Idiomas.Configuracoes.Mensagens)).ToLower())
                             {
                                 return ProcessarMedidorGases(Configuracao, Texto, (clDadosInterfaceSELLENO)Interface, ref PedirSerial);
                             }
                             else
-                                if (Interface.Interface.ToLower() == Idiomas.Idiomas.RetornaMensagem("conversor", typeof(Configuracoes.Mensagens)).ToLower())
+                                if (Interface.Interface.ToLower() == Idiomas.Idiomas.RetornaMensagem("conversor", typeof(Idiomas.Configuracoes.Mensagens)).ToLower())
                                 {
                                     ProcessarConversor(Configuracao, Texto, (clDadosInterfaceSELLENO)Interface);
                                 }
                                 else
-                                    if (Interface.Interface.ToLower() == Configuracoes.Mensagens.vonfrey.ToLower())
+                                    if (Interface.Interface.ToLower() == Idiomas.Configuracoes.Mensagens.vonfrey.ToLower())
                                     {
                                         ProcessarVonFrey(Configuracao, Texto, (clDadosInterfaceSELLENO)Interface, ref PedirSerial);
                                     }
                                     else
-                                        if (Interface.Interface.ToLower() == Configuracoes.Mensagens.gripstrength.ToLower())
+                                        if (Interface.Interface.ToLower() == Idiomas.Configuracoes.Mensagens.gripstrength.ToLower())
                                         {
                                             ProcessarGripStrength(Configuracao, Texto, (clDadosInterfaceSELLENO)Interface, ref PedirSerial);
                                         }
                                         else
-                                            if (Interface.Interface.ToLower() == Configuracoes.Mensagens.sensormov.ToLower())
+                                            if (Interface.Interface.ToLower() == Idiomas.Configuracoes.Mensagens.sensormov.ToLower())
                                             {
                                                 ProcessarSensorMovimentacao(Configuracao, Texto, (clDadosInterfaceSELLENO)Interface, ref PedirSerial);
                                             }
                                             else
-                                                if (Interface.Interface.ToLower() == Configuracoes.Mensagens.chvmetabolico.ToLower())
+                                                if (Interface.Interface.ToLower() == Idiomas.Configuracoes.Mensagens.chvmetabolico.ToLower())
                                                 {
                                                     ProcessarChaveadorMetabolico(Configuracao, Texto, (clDadosInterfaceSELLENO)Interface, ref PedirSerial);
                                                 }
@@ -690,7 +690,7 @@ namespace SELLENO.Classes_Gerais
 
         protected override string RetornarInterface(string Variavel)
         {
-            return Idiomas.Idiomas.RetornaMensagem(Variavel, typeof(Configuracoes.Mensagens));
+            return Idiomas.Idiomas.RetornaMensagem(Variavel, typeof(Idiomas.Configuracoes.Mensagens));
         }
         /// <summary>
         /// Expects port, device, baud rate and status separated by tabs. The device looks like
@@ -758,7 +758,7 @@ namespace SELLENO.Classes_Gerais
         {
             if (Modelo.ToLower().IndexOf("aecad") > -1)
             {
-                Dados.Interface = Idiomas.Idiomas.RetornaMensagem("amplificador", typeof(Configuracoes.Mensagens));
+                Dados.Interface = Idiomas.Idiomas.RetornaMensagem("amplificador", typeof(Idiomas.Configuracoes.Mensagens));
                 Dados.Modelo = Modelo;
                 Dados.Hibrido = false;
                 Dados.Forca = false;
@@ -820,7 +820,7 @@ namespace SELLENO.Classes_Gerais
                 else
                     if (Modelo.ToLower().IndexOf("mp") == 0)
                     {
-                        Dados.Interface = Idiomas.Idiomas.RetornaMensagem("medidorpressao", typeof(Configuracoes.Mensagens));
+                        Dados.Interface = Idiomas.Idiomas.RetornaMensagem("medidorpressao", typeof(Idiomas.Configuracoes.Mensagens));
                         Dados.Modelo = Modelo;
                         Dados.Forca = false; ;
                         Dados.Hibrido = false;

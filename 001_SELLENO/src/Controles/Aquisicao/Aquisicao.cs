@@ -2023,7 +2023,7 @@ namespace SELLENO.Controles.Aquisicao
 			{
 				for (int i = 0; i < _ColecaoLeitura.Count; i++)
 				{
-					if (_ColecaoLeitura[i].DadosPlotagem.Calculo == "calculo8" && _ColecaoLeitura[i].DadosPlotagem.Unidade == Idiomas.Idiomas.RetornaMensagem("mlitroporming", typeof(Unidades)))
+					if (_ColecaoLeitura[i].DadosPlotagem.Calculo == "calculo8" && _ColecaoLeitura[i].DadosPlotagem.Unidade == Idiomas.Idiomas.RetornaMensagem("mlitroporming", typeof(Idiomas.Unidades)))
 					{
 						num = (decimal)((Comunicacao.Leitura.Aquisicao)_ColecaoLeitura[i]).CalculoVolume.Massa;
 						num2 = (decimal)((Comunicacao.Leitura.Aquisicao)_ColecaoLeitura[i]).CalculoVolume.FluxoFixo;

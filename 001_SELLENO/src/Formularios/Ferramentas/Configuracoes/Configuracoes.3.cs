@@ -76,11 +76,11 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                         // Row 0 is shown in degrees and every other direct channel in nm.
                         if (cont == 0)
                         {
-                            cmb_Temp.Text = Idiomas.Idiomas.RetornaMensagem("graus", typeof(Unidades));
+                            cmb_Temp.Text = Idiomas.Idiomas.RetornaMensagem("graus", typeof(Idiomas.Unidades));
                         }
                         else
                         {
-                            cmb_Temp.Text = Idiomas.Idiomas.RetornaMensagem("nm", typeof(Unidades));
+                            cmb_Temp.Text = Idiomas.Idiomas.RetornaMensagem("nm", typeof(Idiomas.Unidades));
                         }
                         lista1.Items[cont].SubItems[7].Text = cmb_Temp.Text;
                     }
@@ -180,9 +180,9 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                             // Rows from numP on are differential channels, shown in mV; earlier
                             // rows are shown in mmHg.
                             if (i >= numP)
-                                cmb.Text = Unidades.mv;
+                                cmb.Text = Idiomas.Unidades.mv;
                             else
-                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("mmhg", typeof(Unidades));
+                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("mmhg", typeof(Idiomas.Unidades));
 
                             //primeiro inserte o filtro pré-definido
                             if (lvListaInterfaces.SelectedItems[0].SubItems[3].Text.ToLower().IndexOf("pew") >= 0)
@@ -274,15 +274,15 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 // anything else.
                                 if (i == 1 && lvListaInterfaces.SelectedItems[0].SubItems[3].Text.ToLower().IndexOf("pew") >= 0)
                                 {
-                                    cmb.Text = Unidades.mv;
+                                    cmb.Text = Idiomas.Unidades.mv;
                                 }
                                 else if (lvListaInterfaces.SelectedItems[0].SubItems[6].Text == PegarMensagem("pressao"))
                                 {
-                                    cmb.Text = Idiomas.Idiomas.RetornaMensagem("mmhg", typeof(Unidades));
+                                    cmb.Text = Idiomas.Idiomas.RetornaMensagem("mmhg", typeof(Idiomas.Unidades));
                                 }
                                 else
                                 {
-                                    cmb.Text = Idiomas.Idiomas.RetornaMensagem("gf", typeof(Unidades));
+                                    cmb.Text = Idiomas.Idiomas.RetornaMensagem("gf", typeof(Idiomas.Unidades));
                                 }
                             }
 
@@ -354,7 +354,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
 
                         cmb = (ComboBox)lista1.Items[0].SubItems[7].Controle;
                         // The direct channel is shown in litres per second.
-                        cmb.Text = Idiomas.Idiomas.RetornaMensagem("litrospors", typeof(Unidades));
+                        cmb.Text = Idiomas.Idiomas.RetornaMensagem("litrospors", typeof(Idiomas.Unidades));
                         lista1.Items[0].SubItems[7].Text = cmb.Text;
 
 
@@ -392,7 +392,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
 
                         cmb = (ComboBox)lista1.Items[1].SubItems[7].Controle;
                         // Calculated volume is shown in litres.
-                        cmb.Text = Idiomas.Idiomas.RetornaMensagem("litros", typeof(Unidades));
+                        cmb.Text = Idiomas.Idiomas.RetornaMensagem("litros", typeof(Idiomas.Unidades));
                         lista1.Items[1].SubItems[7].Text = cmb.Text;
                     }
                     else if (lvListaInterfaces.SelectedItems[0].SubItems[1].Text == PegarMensagem("medidorgas"))
@@ -456,14 +456,14 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                     if (i == 0)
                                     {
                                         cmb = (ComboBox)lista1.Items[i].SubItems[7].Controle;
-                                        cmb.Text = Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Unidades));
+                                        cmb.Text = Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Idiomas.Unidades));
                                         lista1.Items[i].SubItems[7].Text = cmb.Text;
                                         _Plotagem[i].ConfigGrafico.Titulo = "O2";
                                     }
                                     else if (i == 1)
                                     {
                                         cmb = (ComboBox)lista1.Items[i].SubItems[7].Controle;
-                                        cmb.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Unidades));
+                                        cmb.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Idiomas.Unidades));
                                         lista1.Items[i].SubItems[7].Text = cmb.Text;
                                         _Plotagem[i].ConfigGrafico.Titulo = Idiomas.Idiomas.RetornaMensagem("fluxo", typeof(Idiomas.Configuracoes.Mensagens));
                                     }
@@ -504,7 +504,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 lista1.Items[int_Cnt].SubItems[5].Text = cmb2.Text;
 
                                 cmb2 = (ComboBox)lista1.Items[int_Cnt].SubItems[7].Controle;
-                                cmb2.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Unidades));
+                                cmb2.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Idiomas.Unidades));
                                 lista1.Items[int_Cnt].SubItems[7].Text = cmb2.Text;
                                     
                                 // This row always gets the title VO2 with a unit of ml/min.
@@ -554,13 +554,13 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 lista1.Items[3].SubItems[5].Text = cmb.Text;
 
                                 cmb = (ComboBox)lista1.Items[3].SubItems[7].Controle;
-                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Unidades));
+                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Idiomas.Unidades));
                                 lista1.Items[3].SubItems[7].Text = cmb.Text;
 
                                 // The unit is set twice; the ml/min written here is the value the
                                 // cell keeps.
                                 cmb = (ComboBox)lista1.Items[3].SubItems[7].Controle;
-                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Unidades));
+                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Idiomas.Unidades));
                                 lista1.Items[3].SubItems[7].Text = cmb.Text;
 
                                 _Plotagem[3].ConfigGrafico.Titulo = Idiomas.Idiomas.RetornaMensagem("fluxo", typeof(Idiomas.Configuracoes.Mensagens));
@@ -600,7 +600,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 lista1.Items[4].SubItems[5].Text = cmb.Text;
 
                                 cmb = (ComboBox)lista1.Items[4].SubItems[7].Controle;
-                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Unidades));
+                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Idiomas.Unidades));
                                 lista1.Items[4].SubItems[7].Text = cmb.Text;
 
 
@@ -638,7 +638,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 lista1.Items[5].SubItems[5].Text = cmb.Text;
 
                                 cmb = (ComboBox)lista1.Items[5].SubItems[7].Controle;
-                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Unidades));
+                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Idiomas.Unidades));
                                 lista1.Items[5].SubItems[7].Text = cmb.Text;
                                     
 
@@ -690,7 +690,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 lista1.Items[0].SubItems[5].Text = cmb.Text;
 
                                 cmb = (ComboBox)lista1.Items[0].SubItems[7].Controle;
-                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Unidades));
+                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Idiomas.Unidades));
                                 lista1.Items[0].SubItems[7].Text = cmb.Text;
 
                                 _Plotagem[0].ConfigGrafico.Titulo = "VO2";
@@ -737,7 +737,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 lista1.Items[1].SubItems[5].Text = cmb.Text;
 
                                 cmb = (ComboBox)lista1.Items[1].SubItems[7].Controle;
-                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Unidades));
+                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Idiomas.Unidades));
                                 lista1.Items[1].SubItems[7].Text = cmb.Text;
                                 _Plotagem[1].ConfigGrafico.Titulo = "VCO2";
 
@@ -838,21 +838,21 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                     if (i == 0)
                                     {
                                         cmb = (ComboBox)lista1.Items[i].SubItems[7].Controle;
-                                        cmb.Text = Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Unidades));
+                                        cmb.Text = Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Idiomas.Unidades));
                                         lista1.Items[i].SubItems[7].Text = cmb.Text;
                                         _Plotagem[i].ConfigGrafico.Titulo = "O2";
                                     }
                                     else if (i == 1)
                                     {
                                         cmb = (ComboBox)lista1.Items[i].SubItems[7].Controle;
-                                        cmb.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Unidades));
+                                        cmb.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Idiomas.Unidades));
                                         lista1.Items[i].SubItems[7].Text = cmb.Text;
                                         _Plotagem[i].ConfigGrafico.Titulo = Idiomas.Idiomas.RetornaMensagem("fluxo", typeof(Idiomas.Configuracoes.Mensagens));
                                     }
                                     else
                                     {
                                         cmb = (ComboBox)lista1.Items[i].SubItems[7].Controle;
-                                        cmb.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Unidades));
+                                        cmb.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Idiomas.Unidades));
                                         lista1.Items[i].SubItems[7].Text = cmb.Text;
                                     }
                                 }
@@ -904,12 +904,12 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 lista1.Items[3].SubItems[5].Text = cmb.Text;
 
                                 cmb = (ComboBox)lista1.Items[3].SubItems[7].Controle;
-                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Unidades));
+                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Idiomas.Unidades));
                                 lista1.Items[3].SubItems[7].Text = cmb.Text;
 
                                 // The unit is set twice; ml/min is the value kept.
                                 cmb = (ComboBox)lista1.Items[3].SubItems[7].Controle;
-                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Unidades));
+                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Idiomas.Unidades));
                                 lista1.Items[3].SubItems[7].Text = cmb.Text;
 
                                 _Plotagem[3].ConfigGrafico.Titulo = Idiomas.Idiomas.RetornaMensagem("fluxo", typeof(Idiomas.Configuracoes.Mensagens));
@@ -946,7 +946,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 lista1.Items[4].SubItems[5].Text = cmb.Text;
 
                                 cmb = (ComboBox)lista1.Items[4].SubItems[7].Controle;
-                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Unidades));
+                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Idiomas.Unidades));
                                 lista1.Items[4].SubItems[7].Text = cmb.Text;
 
 
@@ -985,7 +985,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 lista1.Items[5].SubItems[5].Text = cmb.Text;
 
                                 cmb = (ComboBox)lista1.Items[5].SubItems[7].Controle;
-                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Unidades));
+                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Idiomas.Unidades));
                                 lista1.Items[5].SubItems[7].Text = cmb.Text;
 
 
@@ -1025,7 +1025,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 lista1.Items[0].SubItems[5].Text = cmb.Text;
 
                                 cmb = (ComboBox)lista1.Items[0].SubItems[7].Controle;
-                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Unidades));
+                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Idiomas.Unidades));
                                 lista1.Items[0].SubItems[7].Text = cmb.Text;
 
                                 _Plotagem[0].ConfigGrafico.Titulo = "VO2";
@@ -1063,7 +1063,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 lista1.Items[1].SubItems[5].Text = cmb.Text;
 
                                 cmb = (ComboBox)lista1.Items[1].SubItems[7].Controle;
-                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Unidades));
+                                cmb.Text = Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Idiomas.Unidades));
                                 lista1.Items[1].SubItems[7].Text = cmb.Text;
                                 _Plotagem[1].ConfigGrafico.Titulo = "VCO2";
 
@@ -1168,7 +1168,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                             lista1.Items[i].SubItems[5].Text = cmb.Text;
 
                             cmb = (ComboBox)lista1.Items[i].SubItems[7].Controle;
-                            cmb.Text = Idiomas.Idiomas.RetornaMensagem("gf", typeof(Unidades));
+                            cmb.Text = Idiomas.Idiomas.RetornaMensagem("gf", typeof(Idiomas.Unidades));
                             lista1.Items[i].SubItems[7].Text = cmb.Text;
 
 
