@@ -661,13 +661,13 @@ namespace SELLENO.Formularios.Arquivo
             Scale CurrentScaleTest = this.curveControl1.Scale;
             switch (CurrentScaleTest)
             {
-                case Scale.Second:
+                case XNAPlot.Scale.Second:
                     TempoGrid *= 1000;
                     break;
-                case Scale.Minute:
+                case XNAPlot.Scale.Minute:
                     TempoGrid *= 60000;
                     break;
-                case Scale.Hour:
+                case XNAPlot.Scale.Hour:
                     TempoGrid *= 3600000;
                     break;
             }
@@ -787,13 +787,13 @@ namespace SELLENO.Formularios.Arquivo
             Scale CurrentScale = this.curveControl1.Scale;
             switch (CurrentScale)
             {
-                case Scale.Second:
+                case XNAPlot.Scale.Second:
                     Tempo *= 1000;
                     break;
-                case Scale.Minute:
+                case XNAPlot.Scale.Minute:
                     Tempo *= 60000;
                     break;
-                case Scale.Hour:
+                case XNAPlot.Scale.Hour:
                     Tempo *= 3600000;
                     break;
             }

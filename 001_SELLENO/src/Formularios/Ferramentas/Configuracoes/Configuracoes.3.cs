@@ -579,7 +579,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 // RER.
                                 _Plotagem[3].ConfigGrafico.EscalaX = 150000;
                                 _Plotagem[3].ConfigGrafico.EscalaY = 25;
-                                _Plotagem[3].ConfigGrafico.FormatoEscala = Scale.Intervals_15;
+                                _Plotagem[3].ConfigGrafico.FormatoEscala = XNAPlot.Scale.Intervals_15;
                                 cmb = (ComboBox)lista1.Items[4].SubItems[1].Controle;
                                 cmb.SelectedIndex = 5;
                                 lista1.Items[4].SubItems[1].Text = cmb.Text;
@@ -617,7 +617,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 objDadosFiltro.CopyTo(_Plotagem[4].Filtro);
                                 _Plotagem[4].ConfigGrafico.EscalaX = 150000;
                                 _Plotagem[4].ConfigGrafico.EscalaY = 0.15f;
-                                _Plotagem[4].ConfigGrafico.FormatoEscala = Scale.Intervals_15;
+                                _Plotagem[4].ConfigGrafico.FormatoEscala = XNAPlot.Scale.Intervals_15;
                                 cmb = (ComboBox)lista1.Items[5].SubItems[1].Controle;
                                 cmb.SelectedIndex = 6;
                                 lista1.Items[5].SubItems[1].Text = cmb.Text;
@@ -655,7 +655,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 objDadosFiltro.CopyTo(_Plotagem[5].Filtro);
                                 _Plotagem[5].ConfigGrafico.EscalaX = 150000;
                                 _Plotagem[5].ConfigGrafico.EscalaY = 0.15f;
-                                _Plotagem[5].ConfigGrafico.FormatoEscala = Scale.Intervals_15;
+                                _Plotagem[5].ConfigGrafico.FormatoEscala = XNAPlot.Scale.Intervals_15;
                                 //posição
                                 
                                 cmb = (ComboBox)lista1.Items[0].SubItems[1].Controle;
@@ -705,7 +705,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 objDadosFiltro.CopyTo(_Plotagem[0].Filtro);
                                 _Plotagem[0].ConfigGrafico.EscalaX = 150000;
                                 _Plotagem[0].ConfigGrafico.EscalaY = 10;
-                                _Plotagem[0].ConfigGrafico.FormatoEscala = Scale.Intervals_15;
+                                _Plotagem[0].ConfigGrafico.FormatoEscala = XNAPlot.Scale.Intervals_15;
 
                                 //canal origem
                                 cmb = (ComboBox)lista1.Items[1].SubItems[1].Controle;
@@ -751,7 +751,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 objDadosFiltro.CopyTo(_Plotagem[1].Filtro);
                                 _Plotagem[1].ConfigGrafico.EscalaX = 150000;
                                 _Plotagem[1].ConfigGrafico.EscalaY = 10;
-                                _Plotagem[1].ConfigGrafico.FormatoEscala = Scale.Intervals_15;
+                                _Plotagem[1].ConfigGrafico.FormatoEscala = XNAPlot.Scale.Intervals_15;
 
                                 //posição
                                 cmb = (ComboBox)lista1.Items[2].SubItems[1].Controle;
@@ -798,7 +798,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 objDadosFiltro.CopyTo(_Plotagem[2].Filtro);
                                 _Plotagem[2].ConfigGrafico.EscalaX = 150000;
                                 _Plotagem[2].ConfigGrafico.EscalaY = 0.25f;
-                                _Plotagem[2].ConfigGrafico.FormatoEscala = Scale.Intervals_15;
+                                _Plotagem[2].ConfigGrafico.FormatoEscala = XNAPlot.Scale.Intervals_15;
                             }
 
                         }
@@ -925,7 +925,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 objDadosFiltro.CopyTo(_Plotagem[3].Filtro);
                                 _Plotagem[3].ConfigGrafico.EscalaX = 150000;
                                 _Plotagem[3].ConfigGrafico.EscalaY = 25;
-                                _Plotagem[3].ConfigGrafico.FormatoEscala = Scale.Intervals_15;
+                                _Plotagem[3].ConfigGrafico.FormatoEscala = XNAPlot.Scale.Intervals_15;
                                 cmb = (ComboBox)lista1.Items[4].SubItems[1].Controle;
                                 cmb.SelectedIndex = 5;
                                 lista1.Items[4].SubItems[1].Text = cmb.Text;
@@ -963,7 +963,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 objDadosFiltro.CopyTo(_Plotagem[4].Filtro);
                                 _Plotagem[4].ConfigGrafico.EscalaX = 150000;
                                 _Plotagem[4].ConfigGrafico.EscalaY = 0.15f;
-                                _Plotagem[4].ConfigGrafico.FormatoEscala = Scale.Intervals_15;
+                                _Plotagem[4].ConfigGrafico.FormatoEscala = XNAPlot.Scale.Intervals_15;
 
                                 cmb = (ComboBox)lista1.Items[5].SubItems[1].Controle;
                                 cmb.SelectedIndex = 6;
@@ -1002,7 +1002,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 objDadosFiltro.CopyTo(_Plotagem[5].Filtro);
                                 _Plotagem[5].ConfigGrafico.EscalaX = 150000;
                                 _Plotagem[5].ConfigGrafico.EscalaY = 0.15f;
-                                _Plotagem[5].ConfigGrafico.FormatoEscala = Scale.Intervals_15;
+                                _Plotagem[5].ConfigGrafico.FormatoEscala = XNAPlot.Scale.Intervals_15;
 
                                 cmb = (ComboBox)lista1.Items[0].SubItems[1].Controle;
                                 cmb.SelectedIndex = 1;
@@ -1040,7 +1040,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 objDadosFiltro.CopyTo(_Plotagem[0].Filtro);
                                 _Plotagem[0].ConfigGrafico.EscalaX = 150000;
                                 _Plotagem[0].ConfigGrafico.EscalaY = 10;
-                                _Plotagem[0].ConfigGrafico.FormatoEscala = Scale.Intervals_15;
+                                _Plotagem[0].ConfigGrafico.FormatoEscala = XNAPlot.Scale.Intervals_15;
 
                                 //canal origem
                                 cmb = (ComboBox)lista1.Items[1].SubItems[1].Controle;
@@ -1077,7 +1077,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 objDadosFiltro.CopyTo(_Plotagem[1].Filtro);
                                 _Plotagem[1].ConfigGrafico.EscalaX = 150000;
                                 _Plotagem[1].ConfigGrafico.EscalaY = 10;
-                                _Plotagem[1].ConfigGrafico.FormatoEscala = Scale.Intervals_15;
+                                _Plotagem[1].ConfigGrafico.FormatoEscala = XNAPlot.Scale.Intervals_15;
 
                                 //posição
                                 cmb = (ComboBox)lista1.Items[2].SubItems[1].Controle;
@@ -1113,7 +1113,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                 objDadosFiltro.CopyTo(_Plotagem[2].Filtro);
                                 _Plotagem[2].ConfigGrafico.EscalaX = 150000;
                                 _Plotagem[2].ConfigGrafico.EscalaY = 0.25f;
-                                _Plotagem[2].ConfigGrafico.FormatoEscala = Scale.Intervals_15;
+                                _Plotagem[2].ConfigGrafico.FormatoEscala = XNAPlot.Scale.Intervals_15;
                             }
                         }
                         

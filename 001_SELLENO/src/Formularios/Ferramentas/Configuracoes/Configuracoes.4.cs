@@ -97,7 +97,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             _Plotagem[3].ConfigGrafico.EscalaY = 25;
             // Each value set on a control is also written to the sub-item's Text. The list shows
             // and saves that Text, not the control.
-            _Plotagem[3].ConfigGrafico.FormatoEscala = Scale.Linear;
+            _Plotagem[3].ConfigGrafico.FormatoEscala = XNAPlot.Scale.Linear;
 
             // O2
             Comb = (ComboBox)lista1.Items[4].SubItems[1].Controle;
@@ -137,7 +137,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             Flt.CopyTo(_Plotagem[4].Filtro);
             _Plotagem[4].ConfigGrafico.EscalaX = 150000;
             _Plotagem[4].ConfigGrafico.EscalaY = 0.15f;
-            _Plotagem[4].ConfigGrafico.FormatoEscala = Scale.Linear;
+            _Plotagem[4].ConfigGrafico.FormatoEscala = XNAPlot.Scale.Linear;
 
             // CO2
             Comb = (ComboBox)lista1.Items[5].SubItems[1].Controle;
@@ -177,7 +177,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             Flt.CopyTo(_Plotagem[5].Filtro);
             _Plotagem[5].ConfigGrafico.EscalaX = 150000;
             _Plotagem[5].ConfigGrafico.EscalaY = 0.15f;
-            _Plotagem[5].ConfigGrafico.FormatoEscala = Scale.Linear;
+            _Plotagem[5].ConfigGrafico.FormatoEscala = XNAPlot.Scale.Linear;
 
 
 
@@ -220,7 +220,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             Flt.CopyTo(_Plotagem[0].Filtro);
             _Plotagem[0].ConfigGrafico.EscalaX = 150000;
             _Plotagem[0].ConfigGrafico.EscalaY = 10;
-            _Plotagem[0].ConfigGrafico.FormatoEscala = Scale.Linear;
+            _Plotagem[0].ConfigGrafico.FormatoEscala = XNAPlot.Scale.Linear;
 
             // VCO2
             Comb = (ComboBox)lista1.Items[1].SubItems[1].Controle;
@@ -261,7 +261,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             Flt.CopyTo(_Plotagem[1].Filtro);
             _Plotagem[1].ConfigGrafico.EscalaX = 150000;
             _Plotagem[1].ConfigGrafico.EscalaY = 10;
-            _Plotagem[1].ConfigGrafico.FormatoEscala = Scale.Linear;
+            _Plotagem[1].ConfigGrafico.FormatoEscala = XNAPlot.Scale.Linear;
 
             // RER
             Comb = (ComboBox)lista1.Items[2].SubItems[1].Controle;
@@ -302,7 +302,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             Flt.CopyTo(_Plotagem[2].Filtro);
             _Plotagem[2].ConfigGrafico.EscalaX = 150000;
             _Plotagem[2].ConfigGrafico.EscalaY = 0.25f;
-            _Plotagem[2].ConfigGrafico.FormatoEscala = Scale.Linear;
+            _Plotagem[2].ConfigGrafico.FormatoEscala = XNAPlot.Scale.Linear;
         }
 
         /// <summary>
