@@ -952,7 +952,7 @@ namespace XNAPlot
                 {
                     string lTexto = NomeUnidadeTempo(_Escala);
                     SizeF lTamanho = g.MeasureString(lTexto, Font);
-                    g.DrawString(lTexto, Font, lUnidade, Math.Max(0f, ClientSize.Width - lTamanho.Width - 2), lArea.Bottom + (_PainelHorizontal - lTamanho.Height) / 2f);
+                    g.DrawString(lTexto, Font, lUnidade, 2, lArea.Bottom + (_PainelHorizontal - lTamanho.Height) / 2f);
                 }
             }
             base.OnPaint(e);
@@ -980,10 +980,10 @@ namespace XNAPlot
                         break;
                     }
                     g.DrawLine(lGrade, lX, Area.Top, lX, Area.Bottom);
-                    if ((long)d % lPasso == 0)
+                    string lTexto = TextoTempo(lTempo);
+                    SizeF lTamanho = g.MeasureString(lTexto, Font);
+                    if ((long)d % lPasso == 0 && lX - lTamanho.Width / 2f >= Area.Left && lX + lTamanho.Width / 2f <= Area.Right)
                     {
-                        string lTexto = TextoTempo(lTempo);
-                        SizeF lTamanho = g.MeasureString(lTexto, Font);
                         g.DrawString(lTexto, Font, lNumeros, lX - lTamanho.Width / 2f, Area.Bottom + 2);
                     }
                 }
@@ -1002,7 +1002,7 @@ namespace XNAPlot
                         break;
                     }
                     g.DrawLine(lGrade, Area.Left, lY, Area.Right, lY);
-                    if ((long)d % lPasso == 0)
+                    if ((long)d % lPasso == 0 && lY - Font.Height / 2f >= Area.Top && lY + Font.Height / 2f <= Area.Bottom)
                     {
                         string lTexto = lValor.ToString("F" + lDecimais);
                         SizeF lTamanho = g.MeasureString(lTexto, Font);
@@ -1192,8 +1192,6 @@ namespace XNAPlot
                     return "ms";
                 case Scale.Seconds:
                     return "s";
-                case Scale.Minutes:
-                    return "min";
                 case Scale.Hours:
                 case Scale.UmaHoraMaisMinutosSegundosTrintaSegundos:
                     return "h:min:s";
