@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using NationalInstruments.Analysis.Math;
 
 namespace SELLENO.Comunicacao.Leitura
 {

@@ -9,7 +9,6 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
     using SELLENO.Controles.Globais;
     using SELLENO.Idiomas.Configuracoes;
     using Lista;
-    using NamedPipes.AppModule.NamedPipes;
     using NamedPipes.Client;
     using System;
     using System.Collections.Generic;
