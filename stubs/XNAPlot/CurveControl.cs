@@ -971,11 +971,12 @@ namespace XNAPlot
                 double lPrimeira = Math.Ceiling(_CameraX / _TempoDivisao);
                 string lExemplo = TextoTempo(_CameraX + _TempoDivisao * c_DivisoesTempo);
                 int lPasso = (int)Math.Ceiling((g.MeasureString(lExemplo, Font).Width + 6f) / Math.Max(1f, lPixelsDivisao));
-                for (double d = lPrimeira; ; d++)
+                for (int i = 0; i <= 1000; i++)
                 {
+                    double d = lPrimeira + i;
                     float lTempo = (float)(d * _TempoDivisao);
                     float lX = Area.Left + (lTempo - _CameraX) / MsPixel;
-                    if (lX > Area.Right || d - lPrimeira > 1000)
+                    if (lX > Area.Right)
                     {
                         break;
                     }
@@ -993,11 +994,12 @@ namespace XNAPlot
                 lPasso = (int)Math.Ceiling((Font.Height + 2f) / Math.Max(1f, lPixelsValor));
                 float lValorBaixo = _CameraY - (Area.Bottom - MeioY) * ValorPixel;
                 lPrimeira = Math.Ceiling(lValorBaixo / _ValorDivisao);
-                for (double d = lPrimeira; ; d++)
+                for (int i = 0; i <= 1000; i++)
                 {
+                    double d = lPrimeira + i;
                     float lValor = (float)(d * _ValorDivisao);
                     float lY = MeioY - (lValor - _CameraY) / ValorPixel;
-                    if (lY < Area.Top || d - lPrimeira > 1000)
+                    if (lY < Area.Top)
                     {
                         break;
                     }
