@@ -850,6 +850,10 @@ namespace XNAPlot
             Invalidate();
         }
 
+        /// <summary>
+        /// base.OnResize levanta Resize primeiro; só depois a área é refeita vazia e
+        /// ViewportResized pede os pontos de novo, de modo que cada canal fica com uma só cópia
+        /// </summary>
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
