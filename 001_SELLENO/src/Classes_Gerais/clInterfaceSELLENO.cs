@@ -728,12 +728,12 @@ namespace SELLENO.Classes_Gerais
                 // is rejected. Any status not listed here leaves Estatus at its default.
                 if (Argumentos[3].ToLower() == "testado" & Dados.Modelo =="")
                 {
-                    Dados.Estatus = Interfaces.DadosInterface.e_EstatusInterfaces.Rejeitada;
+                    Dados.Estatus = Interfaces.DadosInterface.e_EstatusInterfaces.Testado;
                 }
                 else
                 if (Argumentos[3].ToLower() == "testado")
                 {
-                    Dados.Estatus = Interfaces.DadosInterface.e_EstatusInterfaces.Aprovada;
+                    Dados.Estatus = Interfaces.DadosInterface.e_EstatusInterfaces.OK;
                 }
                 else
                     if (Argumentos[3].ToLower() == "testando")
@@ -743,7 +743,7 @@ namespace SELLENO.Classes_Gerais
                     else
                         if (Argumentos[3].ToLower() == "emuso")
                         {
-                            Dados.Estatus = Interfaces.DadosInterface.e_EstatusInterfaces.Ocupada;
+                            Dados.Estatus = Interfaces.DadosInterface.e_EstatusInterfaces.Usada;
                         }
 
                 return Dados;

@@ -273,13 +273,13 @@ namespace SELLENO.Controles
             LinearGradientBrush Fundo;
             switch (_Estatus)
             {
-                case DadosInterface.e_EstatusInterfaces.ComFalha:
+                case DadosInterface.e_EstatusInterfaces.Erro:
                     Fundo = new LinearGradientBrush(retangulo, _CorErroClara, _CorErroE, LinearGradientMode.ForwardDiagonal);
                     break;
-                case DadosInterface.e_EstatusInterfaces.Testada:
+                case DadosInterface.e_EstatusInterfaces.Testado:
                     Fundo = new LinearGradientBrush(retangulo, _CorTestadoClara, _CorTestadoE, LinearGradientMode.ForwardDiagonal);
                     break;
-                case DadosInterface.e_EstatusInterfaces.Validada:
+                case DadosInterface.e_EstatusInterfaces.OK:
                     Fundo = new LinearGradientBrush(retangulo, _CorOKClara, _CorOKE, LinearGradientMode.ForwardDiagonal);
                     break;
                 case DadosInterface.e_EstatusInterfaces.Usada:

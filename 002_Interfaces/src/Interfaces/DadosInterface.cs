@@ -40,7 +40,20 @@ namespace Interfaces
 			Testado,
 			OK,
 			Erro,
-			Usada
+			Usada,
+			// Outros nomes dados no programa aos mesmos estados (lâmpadas, conexão das aquisições,
+			// ícones de estado): amarelo = Testando, verde = OK, vermelho = Erro.
+			NaoTestada = Testando,
+			Aguardando = Testando,
+			Conectando = Testando,
+			Conectada = OK,
+			Conectado = OK,
+			CONECTADO = OK,
+			Ativada = OK,
+			Desconectada = Erro,
+			DESCONECTADO = Erro,
+			esReiniciando = Erro,
+			Nenhuma = Erro
 		}
 		
 		private e_EstatusInterfaces _Estatus;

@@ -153,7 +153,7 @@ namespace SELLENO.Formularios.Aquisicao
 		/// </summary>
 		public static DadosInterface.e_EstatusInterfaces VerificarEstatus(Comunicacao.Comunicacao Comunicacao)
 		{
-			DadosInterface.e_EstatusInterfaces Estatus = DadosInterface.e_EstatusInterfaces.Desconectado;
+			DadosInterface.e_EstatusInterfaces Estatus = DadosInterface.e_EstatusInterfaces.Desconectada;
 
 			//Checar se existe alguma conexão conectada ou conectando-se
 			foreach(SELLENO.Comunicacao.DadosComunicacao Conexao in Comunicacao)

@@ -1,7 +1,6 @@
 using SELLENO.Idiomas;
 using Interfaces;
 using SELLENO.Comunicacao;
-using SELLENO.Comunicacao.Base;
 using SELLENO.Classes_Gerais;
 using SELLENO.Classes_Config;
 using System;
@@ -14,7 +13,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
 	{
 		/// <summary>
 		/// Manual setup is offered only when exactly one interface is selected and its lamp shows
-		/// RS485 or USB_RS232 status.
+		/// it waiting or connected, the same rule as ValidarBotoesInterface.
 		/// </summary>
 		private void lvListaInterfaces_onItemSelected(Lista.ctrlLista sender, Lista.clListaUsoGeral.clEventoListaItem e)
 		{
@@ -22,7 +21,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
 			{
 				// The cast assumes column 0 of every interface row holds a Lampada; any other
 				// control makes the cast yield null and throws.
-				bSetarManual.Enabled = ((lvListaInterfaces.SelectedItems[0].SubItems[0].Controle as SELLENO.Controles.Lampada).Estatus == Interfaces.DadosInterface.e_EstatusInterfaces.RS485) || ((lvListaInterfaces.SelectedItems[0].SubItems[0].Controle as SELLENO.Controles.Lampada).Estatus == Interfaces.DadosInterface.e_EstatusInterfaces.USB_RS232);
+				bSetarManual.Enabled = ((lvListaInterfaces.SelectedItems[0].SubItems[0].Controle as SELLENO.Controles.Lampada).Estatus == Interfaces.DadosInterface.e_EstatusInterfaces.Aguardando) || ((lvListaInterfaces.SelectedItems[0].SubItems[0].Controle as SELLENO.Controles.Lampada).Estatus == Interfaces.DadosInterface.e_EstatusInterfaces.Conectada);
 			}
 			else
 			{

@@ -1,12 +1,10 @@
 namespace SELLENO.Formularios.Ferramentas.Configuracoes
 {
     using SELLENO;
-    using SELLENO.Aquisicao.Plotagem;
     using SELLENO.Classes_Config;
     using SELLENO.Classes_Gerais;
-    using SELLENO.Comunicacao.Geral;
+    using static SELLENO.Comunicacao.Geral;
     using SELLENO.Controles;
-    using SELLENO.Controles.Globais;
     using SELLENO.Idiomas.Configuracoes;
     using Lista;
     using NamedPipes.AppModule.NamedPipes;
@@ -167,7 +165,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                     tudo.Modelo = this._Interfaces[index].Modelo;
                     tudo.Comunicacao = this._Interfaces[index].Comunicacao;
                 }
-                tudo.Estatus = Interfaces.DadosInterface.e_EstatusInterfaces.Detectado;
+                tudo.Estatus = Interfaces.DadosInterface.e_EstatusInterfaces.Testado;
                 this.AtualizandoInterfaces(tudo, null);
                 // Ports of chvmetabolico devices get no port reference.
                 if (tudo.Interface != Mensagens.chvmetabolico)
