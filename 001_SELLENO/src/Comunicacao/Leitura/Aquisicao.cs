@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.IO;
 using SELLENO.Classes_Gerais.Gerenciamento_Memoria;
-using SELLENO.Comunicacao.Calculadoras;
 using SELLENO.Scripts;
 using SELLENO.Formularios.Aquisicao;
 using System.Drawing;
@@ -256,7 +255,7 @@ namespace SELLENO.Comunicacao.Leitura
 
         #region Atribuições
         #region Gravacao
-        public bool Gravando
+        public override bool Gravando
         {
             get { return _Gravando; }
         }

@@ -552,6 +552,17 @@ namespace SELLENO.Comunicacao.Leitura
         }
 
         /// <summary>
+        /// Se a leitura está gravando; só a aquisição grava
+        /// </summary>
+        public virtual bool Gravando
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Propriedade para _ColecaoLeitura
         /// </summary>
         public virtual Colecao ColecoaLeitura
