@@ -1,8 +1,7 @@
 using System;
 using System.Windows.Forms;
-using SELLENO.Classes_Gerais.UsoGeral;
+using static SELLENO.Classes_Gerais.UsoGeral;
 using SELLENO.Comunicacao.Leitura;
-using SELLENO.Controles.Divisoes;
 using SELLENO.Formularios.Aquisicao;
 
 namespace SELLENO.Classes_Aquisicao

@@ -26,7 +26,7 @@ namespace SELLENO.Classes_Config
         /// <summary>
         /// Has no setter; only Carregar sets it, so it stays at its default until a row is loaded.
         /// </summary>
-        private Interfaces.TratarInterfaces.e_TiposInterfaces _TipoInterface;
+        private TratarInterfaces.e_TiposInterfaces _TipoInterface;
 
         private string _Serie;
 
@@ -141,7 +141,7 @@ namespace SELLENO.Classes_Config
             }
         }
 
-        public Interfaces.TratarInterfaces.e_TiposInterfaces TipoInterface
+        public TratarInterfaces.e_TiposInterfaces TipoInterface
         {
             get
             {
@@ -222,7 +222,7 @@ namespace SELLENO.Classes_Config
             if (Arquivo.Tabela != null)
             {
                 // The interface is converted before it is saved, and Carregar converts it back.
-                Arquivo.Adicionar(Interfaces.TratarInterfaces.ConverterParaVariavel(_Interface),
+                Arquivo.Adicionar(TratarInterfaces.ConverterParaVariavel(_Interface),
                           _Porta,
                           _Modelo,
                           _Comunicacao,
@@ -246,8 +246,8 @@ namespace SELLENO.Classes_Config
                 Valor = XML.Retornar("interface");
                 if (Valor != null)
                 {
-                    _Interface = Interfaces.TratarInterfaces.RetornarValor(Valor.ToString());
-                    _TipoInterface = Interfaces.TratarInterfaces.RetornarTipoInterface( Valor.ToString() );
+                    _Interface = TratarInterfaces.RetornarValor(Valor.ToString());
+                    _TipoInterface = TratarInterfaces.RetornarTipoInterface( Valor.ToString() );
                 }
             }
 

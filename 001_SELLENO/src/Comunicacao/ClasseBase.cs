@@ -72,7 +72,7 @@ namespace SELLENO.Comunicacao
 
         /* Class */
         protected Scripts.ColecaoScripts _Scripts; 
-        protected Comunicacao.Leitura.Colecao _Graficos;
+        protected Leitura.Colecao _Graficos;
         private bool _GravarLog;
         protected StreamWriter _EscreverLog;
         protected Interfaces.ClasseGeralTesteInterfaces _TesteInterfaces;
@@ -122,7 +122,7 @@ namespace SELLENO.Comunicacao
             get { return _WatchDog.Length > 0; }
         }
 
-        public SELLENO.DadosComunicacao DadosComunicacao
+        public DadosComunicacao DadosComunicacao
         {
             get { return _Comunicacao; }
         }
@@ -205,7 +205,7 @@ namespace SELLENO.Comunicacao
                 }
                 else
                 {
-                    _StatusConexao = Interfaces.DadosInterface.e_EstatusInterfaces.ERROPORTA;
+                    _StatusConexao = Interfaces.DadosInterface.e_EstatusInterfaces.Conectando;
                     _MensagemErro = Idiomas.Idiomas.RetornaMensagem("portaconfiguradaerrada", typeof(Idiomas.Comunicacao.Mensagens));
                 }
             }
@@ -326,7 +326,7 @@ namespace SELLENO.Comunicacao
         {
         }
 
-        public virtual void SetarGraficosScripts(Comunicacao.Leitura.Colecao Graficos, Scripts.ColecaoScripts Scripts)
+        public virtual void SetarGraficosScripts(Leitura.Colecao Graficos, Scripts.ColecaoScripts Scripts)
         {
             _Graficos = Graficos;
             _Scripts = Scripts;

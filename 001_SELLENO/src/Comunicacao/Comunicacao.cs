@@ -378,7 +378,7 @@ namespace SELLENO.Comunicacao
             {
                 DadosComunicacao _Dados = (DadosComunicacao)Dados;
 
-                if (_Dados.TipoComunicacao == Geral.e_TiposComunicacao.PIC ||
+                if (_Dados.TipoComunicacao == Geral.e_TiposComunicacao.Pic10 ||
                     _Dados.TipoComunicacao == Geral.e_TiposComunicacao.Pic10Mais ||
                     _Dados.TipoComunicacao == Geral.e_TiposComunicacao.Pic16 ||
                     _Dados.TipoComunicacao == Geral.e_TiposComunicacao.ECG ||
@@ -504,7 +504,7 @@ namespace SELLENO.Comunicacao
         /// Copies each used channel into its buffer and stores the sample count. It throws for an
         /// entry whose driver is null, for example an NI entry.
         /// </summary>
-        public void Ler()
+        public unsafe void Ler()
         {
             for (int i = 0; i < List.Count; i++)
             {

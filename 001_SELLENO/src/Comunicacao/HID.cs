@@ -56,7 +56,7 @@ namespace SELLENO.Comunicacao
             {
                 if (_Comunicacao != null)
                 {
-                    if (_Comunicacao.Taxas[i] != 0 && _Comunicacao.TipoInterface == DadosComunicacao.e_TipoInterface.pFisica)
+                    if (_Comunicacao.Taxas[i] != 0 && _Comunicacao.TipoInterface == Classes_Config.TratarInterfaces.e_TiposInterfaces.Amplificador)
                     {
                         // Rates below 1 get 10% extra points. Otherwise 100 points are added. For
                         // example, a rate of 10 gives 1000/10 + 100 = 200 points.

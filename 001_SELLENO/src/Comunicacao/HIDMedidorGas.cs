@@ -406,6 +406,25 @@ namespace SELLENO.Comunicacao
             }
         }
 
+        /// <summary>
+        /// Com a gravação do log ligada, marca nele o início da leitura com o resumo do
+        /// equipamento (linhas iniciadas por "*", separadas dos quadros recebidos).
+        /// </summary>
+        private void AssinarLogs()
+        {
+            try
+            {
+                if (_EscreverLog != null)
+                {
+                    _EscreverLog.WriteLine(_Comunicacao.ToString());
+                }
+            }
+            catch
+            {
+                PararGravacaoLog();
+            }
+        }
+
         protected override void DataReceived(object sender, USB.USBSharp.DataRecievedEventArgs args)
         {
             // Frames that arrive before the connection is confirmed are only counted.

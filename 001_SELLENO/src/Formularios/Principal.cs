@@ -10,6 +10,7 @@ using SELLENO.Classes_Gerais;
 using SELLENO.Idiomas;
 using SELLENO.Classes_Config;
 using Interfaces;
+using DadosInterface = Interfaces.DadosInterface;
 using System.IO;
 using System.Security.Permissions;
 
@@ -782,7 +783,7 @@ namespace SELLENO.Formularios
                             // 3 or higher get the command. A matching interface that fails any of
                             // these tests is not flagged, so it is checked again on every later
                             // update.
-                            if (_DadosInterfaceSELLENO != null && _DadosInterfaceSELLENO.InformacaoUSB != null && _DadosInterfaceSELLENO.VersaoFirmware >= 3 && _DadosInterfaceSELLENO.Interface == SELLENO.Idiomas.Configuracoes.Mensagens.amplificador && _DadosInterfaceSELLENO.Estatus == DadosInterface.e_EstatusInterfaces.conectada)
+                            if (_DadosInterfaceSELLENO != null && _DadosInterfaceSELLENO.InformacaoUSB != null && _DadosInterfaceSELLENO.VersaoFirmware >= 3 && _DadosInterfaceSELLENO.Interface == SELLENO.Idiomas.Configuracoes.Mensagens.amplificador && _DadosInterfaceSELLENO.Estatus == DadosInterface.e_EstatusInterfaces.Conectada)
                             {
                                 USB.USBInterface lInterfaceUSB = new USB.USBInterface();
 

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using SELLENO.Formularios;
 using SELLENO.Formularios.Aquisicao;
-using SELLENO.Formularios.Marcacoes;
-using SELLENO.Formularios.Timer;
-using SELLENO.Graficos;
 using SELLENO.Formularios.Cronometro;
 using System.Windows.Forms;
 
@@ -388,7 +385,7 @@ namespace SELLENO.Scripts
             {
                 ScriptBase S = (ScriptBase)List[I];
                 if (S.Executar(Tempo))
-                    if (S.VidaScript == ScriptBase.e_VidaScript.Anual)
+                    if (S.VidaScript == ScriptBase.e_VidaScript.Instantanea)
                     {
                         List.RemoveAt(I);
                         I--;

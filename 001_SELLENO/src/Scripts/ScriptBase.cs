@@ -4,7 +4,6 @@ namespace SELLENO.Scripts
     using System.Windows.Forms;
     
     using SELLENO.Classes_Gerais;
-    using SELLENO.Forms;
 
     /// <summary>
     /// Base for automated session actions. Subclasses implement Verificar and Executar and may

@@ -61,7 +61,7 @@ namespace SELLENO.Scripts
             if ((_Estatus == e_Estatus.Executando) && Verificar(Tempo))
             {
                 _Estatus = e_Estatus.Parado;
-                if (p != null) InvokeExecutado();
+                InvokeExecutado();
                 _ColecaoScript.InvokeTimer(this);
 
                 return true;

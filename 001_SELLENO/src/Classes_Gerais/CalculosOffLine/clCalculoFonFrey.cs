@@ -241,7 +241,7 @@ namespace SELLENO.Classes_Gerais.CalculosOffLine
             {
                 if (_Dados.Marcacoes[I].Letra.ToUpper() != Marcacao)
                 {
-                    return _Dados.Marcacoes[I].Tempo;
+                    return (float)_Dados.Marcacoes[I].Tempo;
                 }
             }
 

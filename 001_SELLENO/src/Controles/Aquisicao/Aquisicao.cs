@@ -160,7 +160,7 @@ namespace SELLENO.Controles.Aquisicao
 
 		private d_MediaTrecho _CalcularMediaTrecho;
 
-		private Cronometro _Cronometro;
+		private Scripts.Cronometro _Cronometro;
 
 		private ColecaoScripts _ColecaoScripts;
 
@@ -270,7 +270,7 @@ namespace SELLENO.Controles.Aquisicao
 			}
 		}
 
-		public Cronometro ScriptCronometro
+		public Scripts.Cronometro ScriptCronometro
 		{
 			get
 			{
@@ -575,7 +575,7 @@ namespace SELLENO.Controles.Aquisicao
 			InitializeComponent();
 			_Iniciado = false;
 			_RetornarTrechoTotal = null;
-			_Cronometro = new Cronometro();
+			_Cronometro = new Scripts.Cronometro();
 			_Cronometro.AbriuFechouConfiguracao += _Cronometro_AbriuFechouConfiguracao;
 			_Unidade = "";
 			_TamanhoGravado = 0;

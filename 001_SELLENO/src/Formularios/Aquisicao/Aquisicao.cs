@@ -10,17 +10,15 @@ using SELLENO.Classes_Gerais.BancoDados;
 using SELLENO.Classes_Config;
 using SELLENO.Comunicacao;
 using SELLENO.Comunicacao.Leitura;
-using SELLENO.Comunicacao.Planilha;
 using SELLENO.Classes_Aquisicao;
 using SELLENO.Scripts;
-using SELLENO.Comunicacao.Multiplataforma.Canal;
-using SELLENO.Classes_Planilha;
 using meuTimer;
 using System.Threading;
 using System.Reflection;
 using SELLENO.Controles;
 using XNAPlot;
 using Interfaces;
+using DadosInterface = Interfaces.DadosInterface;
 using System.IO;
 using Leitura = SELLENO.Comunicacao.Leitura.Aquisicao;
 #endregion
@@ -2245,7 +2243,7 @@ namespace SELLENO.Formularios.Aquisicao
             {
                 // Restarting only from the waiting state keeps a running cycle from being reset to
                 // its first valve.
-                if (_TimerChaveadorValvulas.Estatus == ScriptBase.e_Estatus.Aguardando)
+                if (_TimerChaveadorValvulas.Estatus == scptTimer.e_Estatus.Parado)
                 {
                     // The cycle begins at the lowest selected valve, which may be ambient (0).
                     for (byte i = 0; i < _StatusChaveador.Length; i++)

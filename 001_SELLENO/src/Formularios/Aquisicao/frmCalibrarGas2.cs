@@ -1,10 +1,6 @@
 using System;
-using SELLENO.Acesso;
 using SELLENO.Comunicacao;
 using SELLENO.Comunicacao.Leitura;
-using SELLENO.Equipamentos;
-using SELLENO.Formularios.Equipamentos;
-using SELLENO.Funcoes.Controles;
 using SELLENO.Idiomas;
 using SELLENO.Idiomas.Aquisicao;
 using SELLENO.Scripts;

@@ -7,14 +7,14 @@ using SELLENO.Classes_Config;
 using SELLENO.Classes_Gerais;
 using SELLENO.Classes_Gerais.BancoDados;
 using SELLENO.Comunicacao;
-using SELLENO.Comunicacao.DadosComunicacao;
+using static SELLENO.Comunicacao.DadosComunicacao;
 using SELLENO.Comunicacao.Leitura;
 using SELLENO.Formularios.Salvar;
 using SELLENO.Idiomas.Aquisicao;
 using SELLENO.Marcacoes;
 using SELLENO.Scripts;
 using Interfaces;
-using Interfaces.DadosInterface;
+using static Interfaces.DadosInterface;
 using SELLENO.Properties;
 
 namespace SELLENO.Formularios.Aquisicao
@@ -488,7 +488,7 @@ namespace SELLENO.Formularios.Aquisicao
 				case e_EstatusInterfaces.Nenhuma:
 					mfConexoes.Image = Resources.Red_Ball;
 					break;
-				case e_EstatusInterfaces.TodasConectadas:
+				case e_EstatusInterfaces.Conectado:
 					mfConexoes.Image = Resources.Green_Ball;
 					break;
 				default:

@@ -4,16 +4,14 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SELLENO.Comunicacao;
-using SELLENO.Comunicacao.Geral;
+using static SELLENO.Comunicacao.Geral;
 using SELLENO.Comunicacao.Leitura;
-using SELLENO.Comunicacao.Leitura.Base;
-using SELLENO.Configuracoes;
+using static SELLENO.Comunicacao.Leitura.Base;
 using SELLENO.Controles.Aquisicao;
 using SELLENO.Idiomas;
 using SELLENO.Idiomas.Aquisicao;
 using SELLENO.Marcacoes;
 using SELLENO.Scripts;
-using SELLENO.Scripts.Geracao;
 
 namespace SELLENO.Formularios.Aquisicao
 {

@@ -1,9 +1,7 @@
 using SELLENO.Classes_Gerais.AbrirArquivos;
 using System;
 using System.Drawing;
-using SELLENO.Classes_Graficos;
 using SELLENO.Classes_Gerais;
-using SELLENO.Comunicacao.Base;
 using System.ComponentModel;
 using System.Windows.Forms;
 

@@ -4,11 +4,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using SELLENO;
 using SELLENO.Comunicacao;
-using SELLENO.Classes_Config.TratarInterfaces;
 using SELLENO.Classes_Config;
 using meuTimer;
 using SELLENO.Classes_Gerais.BancoDados;
 using Interfaces;
+using DadosInterface = Interfaces.DadosInterface;
 using SELLENO.Controles.Aquisicao;
 
 namespace SELLENO.Formularios.Calibracao
@@ -153,7 +153,7 @@ namespace SELLENO.Formularios.Calibracao
                 default:
                     mfStatusConexao.Image = Properties.Resources.Yellow_Ball;
                     break;
-                case DadosInterface.e_EstatusInterfaces.esPronto:
+                case DadosInterface.e_EstatusInterfaces.Conectado:
                     mfStatusConexao.Image = Properties.Resources.Green_Ball;
                     break;
             }
@@ -297,7 +297,7 @@ namespace SELLENO.Formularios.Calibracao
                             {
                                 // Channels are stored 1-based: used-flag index 0 becomes channel
                                 // 1.
-                                Comunicacao.Leitura.Calibracao _Leitura = new Comunicacao.Leitura.Calibracao(_Comunicacao.Vincular(_Comunicacao[_Dispositivo].Porta)[0], _Canal + 1);
+                                Comunicacao.Leitura.Calibracao _Leitura = new Comunicacao.Leitura.Calibracao((DadosComunicacao.LerValoresCanalHandler)_Comunicacao.Vincular(_Comunicacao[_Dispositivo].Porta)[0], _Canal + 1);
                                 for (int _Plot = 0; _Plot < _ColecaoPlotagem.Count; _Plot++)
                                 {
                                     // If several plot entries share the channel, the last one

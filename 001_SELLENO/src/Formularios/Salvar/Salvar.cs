@@ -5,7 +5,6 @@ using SELLENO.Classes_Salvar;
 using SELLENO.Classes_Salvar.Formatos;
 using SELLENO.Classes_Gerais;
 using SELLENO.Idiomas;
-using SELLENO.Os3D;
 using System.IO;
 using System.ComponentModel;
 using SELLENO.Classes_Config;

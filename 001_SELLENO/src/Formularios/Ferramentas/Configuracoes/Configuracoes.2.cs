@@ -7,13 +7,11 @@ using System.Windows.Forms;
 using SELLENO.Classes_Config;
 using SELLENO.Classes_Gerais;
 using SELLENO.Controles;
-using SELLENO.Auxiliar;
 using SELLENO.Idiomas;
 using SELLENO.Idiomas.Configuracoes;
 using SELLENO.Comunicacao;
 using Interfaces;
-using Classes;
-using SELLENO.Formularios.Chamadas;
+using DadosInterface = Interfaces.DadosInterface;
 using Lista;
 using XNAPlot;
 
@@ -426,7 +424,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                         {
                             // A "searching" row whose port is no longer reported by any interface
                             // is removed. The index steps back so the next row is not skipped.
-                            case DadosInterface.e_EstatusInterfaces.Procurando://caso 0 = Procurando
+                            case DadosInterface.e_EstatusInterfaces.Testando://caso 0 = Testando
                                 // With no interfaces at all, searching rows are kept rather than
                                 // removed.
                                 if (_ManipulacaoInterfaces.Interfaces.Count == 0)

@@ -4,7 +4,6 @@ using System;
 
 using SELLENO.Idiomas;
 using SELLENO.Formularios;
-using SELLENO.Classes_Usuarios;
 using SELLENO.Classes_Gerais;
 using SELLENO.Classes_Config;
 using XNAPlot;

@@ -4,7 +4,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
     using SELLENO.Classes_Gerais;
     using SELLENO.Controles;
     using SELLENO.Idiomas;
-    using SELLENO.Lista;
+    using Lista;
     using Interfaces;
     using System;
     using System.Threading;
@@ -374,8 +374,8 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                 // The cast assumes every interface row has a Lampada in column 0, which
                 // AtualizandoInterfaces creates.
                 Lampada Lmp = ((Lampada)lvListaInterfaces.SelectedItems[0].SubItems[0].Controle);
-                bSetarManual.Enabled = Lmp.Estatus == Interfaces.DadosInterface.e_EstatusInterfaces.Aguardando || Lmp.Estatus == Interfaces.DadosInterface.e_EstatusInterfaces.Conectada;
-                bSetarAutomatico.Enabled = !(Lmp.Estatus == Interfaces.DadosInterface.e_EstatusInterfaces.Manual);
+                bSetarManual.Enabled = Lmp.Estatus == global::Interfaces.DadosInterface.e_EstatusInterfaces.Aguardando || Lmp.Estatus == global::Interfaces.DadosInterface.e_EstatusInterfaces.Conectada;
+                bSetarAutomatico.Enabled = !(lvListaInterfaces.SelectedItems[0].SubItems[9].Text == PegarMensagem("manual"));
             }
             else
             {
@@ -580,7 +580,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                     Controle = Item.SubItems[0].Controle;
                     if (Controle != null)
                     {
-                        ((Lampada)Controle).Estatus = Interfaces.DadosInterface.e_EstatusInterfaces.Conectada;
+                        ((Lampada)Controle).Estatus = global::Interfaces.DadosInterface.e_EstatusInterfaces.Conectada;
                         lvListaInterfaces.Invalidate();
                     }
                     return;
@@ -622,7 +622,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                     lvListaInterfaces.Items.Add(It);
 
                     // Ajusto os combo box que tem as referências para criar linhas para suporte
-                    if (Interface.Estatus == Interfaces.DadosInterface.e_EstatusInterfaces.Conectada)
+                    if (Interface.Estatus == global::Interfaces.DadosInterface.e_EstatusInterfaces.Conectada)
                     {
                         if (Interface.Interface != SELLENO.Idiomas.Configuracoes.Mensagens.chvmetabolico)
                         {
@@ -644,7 +644,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                     // Verificando se estatus mudou e se ele mudou verificar se é para adiconar a porta no comobox
                     if (Lmp1.Estatus != Interface.Estatus)
                     {
-                        if (Interface.Estatus == Interfaces.DadosInterface.e_EstatusInterfaces.Conectada)
+                        if (Interface.Estatus == global::Interfaces.DadosInterface.e_EstatusInterfaces.Conectada)
                         {
                             if (Interface.Interface != SELLENO.Idiomas.Configuracoes.Mensagens.chvmetabolico)
                             {

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
 using SELLENO.Classes_Config;
-using SELLENO.Classes_Graficos;
 
 #endregion
 
