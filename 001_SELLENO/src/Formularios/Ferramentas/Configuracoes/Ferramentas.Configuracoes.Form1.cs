@@ -7,7 +7,6 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
     using SELLENO.Controles;
     using SELLENO.Idiomas.Configuracoes;
     using Lista;
-    using NamedPipes.AppModule.NamedPipes;
     using NamedPipes.Client;
     using System;
     using System.Collections.Generic;
