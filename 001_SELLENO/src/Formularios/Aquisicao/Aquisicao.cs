@@ -47,7 +47,7 @@ namespace SELLENO.Formularios.Aquisicao
         private ulong _Tempo;
         private frmMarcado _frmMarcado;
         private frmZerado _frmZerado;
-        private Marcacao _MarcacaoTodas;
+        private Scripts.Marcacao _MarcacaoTodas;
 
         private bool _ParouManualmente = false;
 
@@ -1265,11 +1265,11 @@ namespace SELLENO.Formularios.Aquisicao
         /// </summary>
         private void CarregarScripts()
         {
-            _MarcacaoTodas = new Marcacao(new int[] { -1 }, null, new Teclas(false, true, false, Keys.T), ScriptBase.e_VidaScript.Infinita);
+            _MarcacaoTodas = new Scripts.Marcacao(new int[] { -1 }, null, new Teclas(false, true, false, Keys.T), ScriptBase.e_VidaScript.Infinita);
             _Scripts.Add(new IniciarGravacao(new int[] { -1 }, new Teclas(false, true, false, Keys.G), ScriptBase.e_VidaScript.Infinita));
             _Scripts.Add(new PararGravacao(new int[] { -1 }, new Teclas(false, true, false, Keys.P), ScriptBase.e_VidaScript.Infinita));
             _Scripts.Add(_MarcacaoTodas);
-            _Scripts.Add(new Marcacao(new int[] { -1}, null, new Teclas(false, true, false, Keys.W), ScriptBase.e_VidaScript.Infinita,true));
+            _Scripts.Add(new Scripts.Marcacao(new int[] { -1}, null, new Teclas(false, true, false, Keys.W), ScriptBase.e_VidaScript.Infinita,true));
             _Scripts.Add(new VerficarConexoesHID());
             _ContadorAquisicaoAutomatica = new scptContadorTempo();
             // The counter starts in 24-hour mode with reference time 00:00.
@@ -1291,7 +1291,7 @@ namespace SELLENO.Formularios.Aquisicao
                 {
                     if (((Leitura)_Graficos[e]).Grafico == i)
                     {
-                        _Scripts.Add(new Marcacao(new int[] { i }, null, new Teclas(false, true, false, RetornarTecla(i)), ScriptBase.e_VidaScript.Infinita));
+                        _Scripts.Add(new Scripts.Marcacao(new int[] { i }, null, new Teclas(false, true, false, RetornarTecla(i)), ScriptBase.e_VidaScript.Infinita));
                         break;
                     }
                 }
@@ -2360,7 +2360,7 @@ namespace SELLENO.Formularios.Aquisicao
                 }
                 // Places a system mark on every chart with the name of the valve just opened, at
                 // the current time, so recordings show each switch.
-                _Scripts.Add(new Marcacao(new int[] { -1 }) { VidaScript = ScriptBase.e_VidaScript.Instantanea, TipoScript = ScriptBase.e_TipoScript.Marcacao, Manual = false, TempoInicial = 0, UsarTempoCorrente = true, Marca = new SELLENO.Marcacoes.Marcacao(0, Valvula, -1) });
+                _Scripts.Add(new Scripts.Marcacao(new int[] { -1 }) { VidaScript = ScriptBase.e_VidaScript.Instantanea, TipoScript = ScriptBase.e_TipoScript.Marcacao, Manual = false, TempoInicial = 0, UsarTempoCorrente = true, Marca = new SELLENO.Marcacoes.Marcacao(0, Valvula, -1) });
 
                 if (_ChaveadorMetabolico != null)
                 {
