@@ -222,7 +222,9 @@ namespace SELLENO.Classes_Config
             if (Arquivo.Tabela != null)
             {
                 // The interface is converted before it is saved, and Carregar converts it back.
-                Arquivo.Adicionar(TratarInterfaces.ConverterParaVariavel(_Interface),
+                // Passed as object: a string first argument would pick the overload that takes
+                // the table name.
+                Arquivo.Adicionar((object)TratarInterfaces.ConverterParaVariavel(_Interface),
                           _Porta,
                           _Modelo,
                           _Comunicacao,
