@@ -76,11 +76,11 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
 
 
             Comb = (ComboBox)lista1.Items[3].SubItems[7].Controle;
-            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Idiomas.Unidades));
+            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(SELLENO.Idiomas.Unidades));
             lista1.Items[3].SubItems[7].Text = Comb.Text;
 
             Comb = (ComboBox)lista1.Items[3].SubItems[7].Controle;
-            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Idiomas.Unidades));
+            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(SELLENO.Idiomas.Unidades));
             lista1.Items[3].SubItems[7].Text = Comb.Text;
             _Plotagem[3].ConfigGrafico.Titulo = SELLENO.Idiomas.Idiomas.RetornaMensagem("fluxo", typeof(SELLENO.Idiomas.Configuracoes.Mensagens));
             Bt = lista1.Items[3].SubItems[6].Controle as Button;
@@ -122,7 +122,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
 
             // Faixa plot
             Comb = (ComboBox)lista1.Items[4].SubItems[7].Controle;
-            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Idiomas.Unidades));
+            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(SELLENO.Idiomas.Unidades));
             lista1.Items[4].SubItems[7].Text = Comb.Text;
 
             _Plotagem[4].ConfigGrafico.Titulo = "O2";
@@ -162,7 +162,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
 
 
             Comb = (ComboBox)lista1.Items[5].SubItems[7].Controle;
-            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Idiomas.Unidades));
+            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(SELLENO.Idiomas.Unidades));
             lista1.Items[5].SubItems[7].Text = Comb.Text;
 
             _Plotagem[5].ConfigGrafico.Titulo = "CO2";
@@ -206,7 +206,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             lista1.Items[0].SubItems[5].Text = Comb.Text;
 
             Comb = (ComboBox)lista1.Items[0].SubItems[7].Controle;
-            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Idiomas.Unidades));
+            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(SELLENO.Idiomas.Unidades));
             lista1.Items[0].SubItems[7].Text = Comb.Text;
             _Plotagem[0].ConfigGrafico.Titulo = "VO2";
 
@@ -248,7 +248,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             lista1.Items[1].SubItems[5].Text = Comb.Text;
 
             Comb = (ComboBox)lista1.Items[1].SubItems[7].Controle;
-            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Idiomas.Unidades));
+            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(SELLENO.Idiomas.Unidades));
             lista1.Items[1].SubItems[7].Text = Comb.Text;
             _Plotagem[1].ConfigGrafico.Titulo = "VCO2";
             Bt = lista1.Items[1].SubItems[6].Controle as Button;
