@@ -4,7 +4,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
     using SELLENO.Classes_Gerais;
     using SELLENO.Controles;
     using SELLENO.Idiomas;
-    using SELLENO.Lista;
+    using Lista;
     using Interfaces;
     using System;
     using System.Threading;
@@ -76,11 +76,11 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
 
 
             Comb = (ComboBox)lista1.Items[3].SubItems[7].Controle;
-            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Idiomas.Unidades));
+            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(SELLENO.Idiomas.Unidades));
             lista1.Items[3].SubItems[7].Text = Comb.Text;
 
             Comb = (ComboBox)lista1.Items[3].SubItems[7].Controle;
-            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Idiomas.Unidades));
+            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(SELLENO.Idiomas.Unidades));
             lista1.Items[3].SubItems[7].Text = Comb.Text;
             _Plotagem[3].ConfigGrafico.Titulo = SELLENO.Idiomas.Idiomas.RetornaMensagem("fluxo", typeof(SELLENO.Idiomas.Configuracoes.Mensagens));
             Bt = lista1.Items[3].SubItems[6].Controle as Button;
@@ -122,7 +122,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
 
             // Faixa plot
             Comb = (ComboBox)lista1.Items[4].SubItems[7].Controle;
-            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Idiomas.Unidades));
+            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(SELLENO.Idiomas.Unidades));
             lista1.Items[4].SubItems[7].Text = Comb.Text;
 
             _Plotagem[4].ConfigGrafico.Titulo = "O2";
@@ -162,7 +162,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
 
 
             Comb = (ComboBox)lista1.Items[5].SubItems[7].Controle;
-            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(Idiomas.Unidades));
+            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("porcentagem", typeof(SELLENO.Idiomas.Unidades));
             lista1.Items[5].SubItems[7].Text = Comb.Text;
 
             _Plotagem[5].ConfigGrafico.Titulo = "CO2";
@@ -206,7 +206,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             lista1.Items[0].SubItems[5].Text = Comb.Text;
 
             Comb = (ComboBox)lista1.Items[0].SubItems[7].Controle;
-            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Idiomas.Unidades));
+            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(SELLENO.Idiomas.Unidades));
             lista1.Items[0].SubItems[7].Text = Comb.Text;
             _Plotagem[0].ConfigGrafico.Titulo = "VO2";
 
@@ -248,7 +248,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             lista1.Items[1].SubItems[5].Text = Comb.Text;
 
             Comb = (ComboBox)lista1.Items[1].SubItems[7].Controle;
-            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(Idiomas.Unidades));
+            Comb.Text = SELLENO.Idiomas.Idiomas.RetornaMensagem("mlitropormin", typeof(SELLENO.Idiomas.Unidades));
             lista1.Items[1].SubItems[7].Text = Comb.Text;
             _Plotagem[1].ConfigGrafico.Titulo = "VCO2";
             Bt = lista1.Items[1].SubItems[6].Controle as Button;
@@ -374,8 +374,8 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                 // The cast assumes every interface row has a Lampada in column 0, which
                 // AtualizandoInterfaces creates.
                 Lampada Lmp = ((Lampada)lvListaInterfaces.SelectedItems[0].SubItems[0].Controle);
-                bSetarManual.Enabled = Lmp.Estatus == Interfaces.DadosInterface.e_EstatusInterfaces.Aguardando || Lmp.Estatus == Interfaces.DadosInterface.e_EstatusInterfaces.Conectada;
-                bSetarAutomatico.Enabled = !(Lmp.Estatus == Interfaces.DadosInterface.e_EstatusInterfaces.Manual);
+                bSetarManual.Enabled = Lmp.Estatus == global::Interfaces.DadosInterface.e_EstatusInterfaces.Aguardando || Lmp.Estatus == global::Interfaces.DadosInterface.e_EstatusInterfaces.Conectada;
+                bSetarAutomatico.Enabled = !(lvListaInterfaces.SelectedItems[0].SubItems[9].Text == PegarMensagem("manual"));
             }
             else
             {
@@ -580,7 +580,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                     Controle = Item.SubItems[0].Controle;
                     if (Controle != null)
                     {
-                        ((Lampada)Controle).Estatus = Interfaces.DadosInterface.e_EstatusInterfaces.Conectada;
+                        ((Lampada)Controle).Estatus = global::Interfaces.DadosInterface.e_EstatusInterfaces.Conectada;
                         lvListaInterfaces.Invalidate();
                     }
                     return;
@@ -622,7 +622,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                     lvListaInterfaces.Items.Add(It);
 
                     // Ajusto os combo box que tem as referências para criar linhas para suporte
-                    if (Interface.Estatus == Interfaces.DadosInterface.e_EstatusInterfaces.Conectada)
+                    if (Interface.Estatus == global::Interfaces.DadosInterface.e_EstatusInterfaces.Conectada)
                     {
                         if (Interface.Interface != SELLENO.Idiomas.Configuracoes.Mensagens.chvmetabolico)
                         {
@@ -644,7 +644,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                     // Verificando se estatus mudou e se ele mudou verificar se é para adiconar a porta no comobox
                     if (Lmp1.Estatus != Interface.Estatus)
                     {
-                        if (Interface.Estatus == Interfaces.DadosInterface.e_EstatusInterfaces.Conectada)
+                        if (Interface.Estatus == global::Interfaces.DadosInterface.e_EstatusInterfaces.Conectada)
                         {
                             if (Interface.Interface != SELLENO.Idiomas.Configuracoes.Mensagens.chvmetabolico)
                             {
