@@ -222,14 +222,15 @@ namespace USB
 
         /// <summary>
         /// Configuração no formato de texto: a versão em dois algarismos no início, o modelo e a
-        /// comunicação nas posições dadas do texto, e o número de série, se houver, em bytes
+        /// comunicação em campos de 10 caracteres (completados com espaços) nas posições dadas do
+        /// texto, e o número de série, se houver, em bytes
         /// </summary>
         protected byte[] ConfiguracaoTexto(int Versao, int PosicaoModelo, int PosicaoComunicacao, string Comunicacao, int PosicaoSerial)
         {
             byte[] lCarga = new byte[64];
             Escrever(lCarga, 0, Versao.ToString("00"));
-            Escrever(lCarga, PosicaoModelo, _Modelo);
-            Escrever(lCarga, PosicaoComunicacao, Comunicacao);
+            Escrever(lCarga, PosicaoModelo, _Modelo.PadRight(10));
+            Escrever(lCarga, PosicaoComunicacao, Comunicacao.PadRight(10));
             if (PosicaoSerial >= 0)
                 Array.Copy(_Serial, 0, lCarga, PosicaoSerial, _Serial.Length);
             return lCarga;
@@ -237,7 +238,7 @@ namespace USB
 
         /// <summary>
         /// Configuração no formato de bytes (versão 1.0, circuito 1.0 modelo 'A'): número de série
-        /// nos bytes 5 a 18, modelo em 19 a 28, comunicação em 29 a 38
+        /// nos bytes 5 a 18, modelo em 19 a 28 e comunicação em 29 a 38, completados com espaços
         /// </summary>
         protected byte[] ConfiguracaoBytes(string Comunicacao)
         {
@@ -246,8 +247,8 @@ namespace USB
             lCarga[2] = 1;
             lCarga[4] = (byte)'A';
             Array.Copy(_Serial, 0, lCarga, 5, _Serial.Length);
-            Escrever(lCarga, 19, _Modelo);
-            Escrever(lCarga, 29, Comunicacao);
+            Escrever(lCarga, 19, _Modelo.PadRight(10));
+            Escrever(lCarga, 29, Comunicacao.PadRight(10));
             return lCarga;
         }
 
@@ -366,6 +367,8 @@ namespace USB
                 string lModelo = Linha.Substring(lProduto[0].Length).Trim().ToUpper();
                 if (lModelo == "")
                     lModelo = lProduto[2];
+                if (lModelo.Length > 10)
+                    lModelo = lModelo.Substring(0, 10);
 
                 DispositivoHID lDispositivo;
                 switch (lProduto[0])

@@ -99,7 +99,7 @@ namespace USB
             _Lendo = true;
             _Leitura = new Thread(Ler);
             _Leitura.IsBackground = true;
-            _Leitura.Start();
+            _Leitura.Start(_Dispositivo.Informacao.Path);
         }
 
         public void WriteAsync(byte[] Dados)
@@ -122,9 +122,12 @@ namespace USB
             }
         }
 
-        private void Ler()
+        /// <summary>
+        /// O caminho vem de startReadAsync, pois a conexão pode fechar antes de a thread começar
+        /// </summary>
+        private void Ler(object Caminho)
         {
-            string lCaminho = _Dispositivo.Informacao.Path;
+            string lCaminho = (string)Caminho;
             while (_Lendo)
             {
                 byte[] lRelatorio;
