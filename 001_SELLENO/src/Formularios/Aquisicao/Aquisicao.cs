@@ -2143,6 +2143,7 @@ namespace SELLENO.Formularios.Aquisicao
                     {
                         this.tsbChaveMetabolica.Visible = true;
                         _ComunicacaoChaveadorMetabolico = new SELLENO.Comunicacao.ChaveadorMetabolico(_Interfaces.Interfaces[xi].Modelo, _Interfaces.Interfaces[xi].InformacaoUSB);
+                        _ComunicacaoChaveadorMetabolico.TesteInterfaces = _Interfaces;
                         for (int i = 0; i < _StatusChaveador.Length; i++)
                         {
                             // Channels 0 through TotalCanais inclusive exist, with 0 being
