@@ -1963,6 +1963,8 @@ namespace SELLENO.Controles.Aquisicao
 				_frmGoniometro = new frmGoniometro(_Goniometro, _ColecaoScripts, _ColecaoLeitura);
 				_frmGoniometro.FormClosing += _frmGoniometro_FormClosing;
 				_frmGoniometro.FormClosed += _frmGoniometro_FormClosed;
+				_frmGoniometro.AtualizarAngulo += _frmGoniometro_AtualizarAngulo;
+				_frmGoniometro.PulsarAngulo += _frmGoniometro_PulsarAngulo;
 				if (base.ParentForm != null && base.ParentForm.MdiParent != null)
 				{
 					base.ParentForm.MdiParent.SizeChanged += MdiParent_SizeChanged;
