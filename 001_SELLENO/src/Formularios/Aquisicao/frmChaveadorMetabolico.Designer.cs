@@ -120,7 +120,6 @@ namespace SELLENO.Formularios.Aquisicao
             this.nudTempoAmbiente.Name = "nudTempoAmbiente";
             this.nudTempoAmbiente.Size = new System.Drawing.Size(120, 20);
             this.nudTempoAmbiente.TabIndex = 2;
-            this.nudTempoAmbiente.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudTempoAmbiente.Value = new decimal(new int[] { 5, 0, 0, 0 });
             // 
             // lTempoValvula
@@ -138,7 +137,6 @@ namespace SELLENO.Formularios.Aquisicao
             this.nudTempoValvula.Name = "nudTempoValvula";
             this.nudTempoValvula.Size = new System.Drawing.Size(120, 20);
             this.nudTempoValvula.TabIndex = 3;
-            this.nudTempoValvula.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudTempoValvula.Value = new decimal(new int[] { 5, 0, 0, 0 });
             // 
             // chkAutomatico

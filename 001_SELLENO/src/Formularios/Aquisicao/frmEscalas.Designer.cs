@@ -107,7 +107,6 @@ namespace SELLENO.Formularios.Aquisicao
             this.nudEscalaTempo.Name = "nudEscalaTempo";
             this.nudEscalaTempo.Size = new System.Drawing.Size(110, 20);
             this.nudEscalaTempo.TabIndex = 2;
-            this.nudEscalaTempo.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudEscalaTempo.ThousandsSeparator = true;
             this.nudEscalaTempo.Value = new decimal(new int[] { 1000, 0, 0, 0 });
             // 
@@ -134,7 +133,6 @@ namespace SELLENO.Formularios.Aquisicao
             this.nudEscalaValor.Name = "nudEscalaValor";
             this.nudEscalaValor.Size = new System.Drawing.Size(110, 20);
             this.nudEscalaValor.TabIndex = 3;
-            this.nudEscalaValor.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudEscalaValor.ThousandsSeparator = true;
             this.nudEscalaValor.Value = new decimal(new int[] { 5, 0, 0, 65536 });
             // 

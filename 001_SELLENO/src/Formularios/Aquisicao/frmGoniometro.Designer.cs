@@ -204,7 +204,6 @@ namespace SELLENO.Formularios.Aquisicao
             this.nudVelocidade1.Name = "nudVelocidade1";
             this.nudVelocidade1.Size = new System.Drawing.Size(120, 20);
             this.nudVelocidade1.TabIndex = 1;
-            this.nudVelocidade1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // rbVelocidade2
             // 
@@ -223,7 +222,6 @@ namespace SELLENO.Formularios.Aquisicao
             this.nudVelocidade2.Name = "nudVelocidade2";
             this.nudVelocidade2.Size = new System.Drawing.Size(120, 20);
             this.nudVelocidade2.TabIndex = 3;
-            this.nudVelocidade2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // rbVelocidade3
             // 
@@ -242,7 +240,6 @@ namespace SELLENO.Formularios.Aquisicao
             this.nudVelocidade3.Name = "nudVelocidade3";
             this.nudVelocidade3.Size = new System.Drawing.Size(120, 20);
             this.nudVelocidade3.TabIndex = 5;
-            this.nudVelocidade3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // rbVelocidade4
             // 
@@ -261,7 +258,6 @@ namespace SELLENO.Formularios.Aquisicao
             this.nudVelocidade4.Name = "nudVelocidade4";
             this.nudVelocidade4.Size = new System.Drawing.Size(120, 20);
             this.nudVelocidade4.TabIndex = 7;
-            this.nudVelocidade4.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // lForcaLimite
             // 
@@ -277,7 +273,6 @@ namespace SELLENO.Formularios.Aquisicao
             this.nudForcaLimite.Name = "nudForcaLimite";
             this.nudForcaLimite.Size = new System.Drawing.Size(120, 20);
             this.nudForcaLimite.TabIndex = 8;
-            this.nudForcaLimite.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // bSalvar
             // 

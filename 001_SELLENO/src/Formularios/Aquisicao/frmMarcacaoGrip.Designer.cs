@@ -98,7 +98,6 @@ namespace SELLENO.Formularios.Aquisicao
             this.nudPDE.Name = "nudPDE";
             this.nudPDE.Size = new System.Drawing.Size(50, 20);
             this.nudPDE.TabIndex = 1;
-            this.nudPDE.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudPDE.Value = new decimal(new int[] { 1, 0, 0, 0 });
             this.nudPDE.ValueChanged += new System.EventHandler(this.nudOrdem_ValueChanged);
             // 
@@ -119,7 +118,6 @@ namespace SELLENO.Formularios.Aquisicao
             this.nudPDD.Name = "nudPDD";
             this.nudPDD.Size = new System.Drawing.Size(50, 20);
             this.nudPDD.TabIndex = 3;
-            this.nudPDD.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudPDD.Value = new decimal(new int[] { 2, 0, 0, 0 });
             this.nudPDD.ValueChanged += new System.EventHandler(this.nudOrdem_ValueChanged);
             // 
@@ -140,7 +138,6 @@ namespace SELLENO.Formularios.Aquisicao
             this.nudPTE.Name = "nudPTE";
             this.nudPTE.Size = new System.Drawing.Size(50, 20);
             this.nudPTE.TabIndex = 5;
-            this.nudPTE.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudPTE.Value = new decimal(new int[] { 3, 0, 0, 0 });
             this.nudPTE.ValueChanged += new System.EventHandler(this.nudOrdem_ValueChanged);
             // 
@@ -161,7 +158,6 @@ namespace SELLENO.Formularios.Aquisicao
             this.nudPTD.Name = "nudPTD";
             this.nudPTD.Size = new System.Drawing.Size(50, 20);
             this.nudPTD.TabIndex = 7;
-            this.nudPTD.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudPTD.Value = new decimal(new int[] { 4, 0, 0, 0 });
             this.nudPTD.ValueChanged += new System.EventHandler(this.nudOrdem_ValueChanged);
             // 

@@ -129,7 +129,6 @@ namespace SELLENO.Formularios.Aquisicao
             this.nudEndereco.Name = "nudEndereco";
             this.nudEndereco.Size = new System.Drawing.Size(60, 20);
             this.nudEndereco.TabIndex = 2;
-            this.nudEndereco.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // bTrocarEndereco
             // 

@@ -53,7 +53,6 @@ namespace SELLENO.Formularios.Box
             this.nudValor.Name = "nudValor";
             this.nudValor.Size = new System.Drawing.Size(235, 20);
             this.nudValor.TabIndex = 0;
-            this.nudValor.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudValor.ThousandsSeparator = true;
             // 
             // bOK

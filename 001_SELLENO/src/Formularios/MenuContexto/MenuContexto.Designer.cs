@@ -202,7 +202,6 @@ namespace SELLENO.Formularios.MenuContexto
             this.nudEscalaTempo.Name = "nudEscalaTempo";
             this.nudEscalaTempo.Size = new System.Drawing.Size(120, 20);
             this.nudEscalaTempo.TabIndex = 4;
-            this.nudEscalaTempo.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudEscalaTempo.ThousandsSeparator = true;
             this.nudEscalaTempo.Value = new decimal(new int[] { 1000, 0, 0, 0 });
             // 
@@ -229,7 +228,6 @@ namespace SELLENO.Formularios.MenuContexto
             this.nudEscalaValor.Name = "nudEscalaValor";
             this.nudEscalaValor.Size = new System.Drawing.Size(120, 20);
             this.nudEscalaValor.TabIndex = 5;
-            this.nudEscalaValor.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudEscalaValor.ThousandsSeparator = true;
             this.nudEscalaValor.Value = new decimal(new int[] { 5, 0, 0, 65536 });
             // 
