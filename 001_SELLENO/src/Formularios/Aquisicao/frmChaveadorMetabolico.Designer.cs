@@ -81,7 +81,6 @@ namespace SELLENO.Formularios.Aquisicao
             this.lvValvulas.TabIndex = 0;
             this.lvValvulas.UseCompatibleStateImageBehavior = false;
             this.lvValvulas.View = System.Windows.Forms.View.Details;
-            this.lvValvulas.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.lvValvulas_ItemCheck);
             this.lvValvulas.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.lvValvulas_ItemChecked);
             this.lvValvulas.DoubleClick += new System.EventHandler(this.bAbrir_Click);
             // 

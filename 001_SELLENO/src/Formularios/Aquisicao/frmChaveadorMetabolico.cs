@@ -186,16 +186,13 @@ namespace SELLENO.Formularios.Aquisicao
         /// <summary>
         /// Válvula desativada (canal que o chaveador não tem) não entra no ciclo
         /// </summary>
-        private void lvValvulas_ItemCheck(object sender, ItemCheckEventArgs e)
-        {
-            if (_Status[e.Index].Estatus == e_Status.Desativado)
-            {
-                e.NewValue = CheckState.Unchecked;
-            }
-        }
-
         private void lvValvulas_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
+            if (e.Item.Checked && (_Status[e.Item.Index].Estatus == e_Status.Desativado))
+            {
+                e.Item.Checked = false;
+                return;
+            }
             _Status[e.Item.Index].Selecionada = e.Item.Checked;
         }
 
