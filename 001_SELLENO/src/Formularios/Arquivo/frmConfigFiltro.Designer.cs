@@ -46,7 +46,6 @@ namespace SELLENO.Formularios.Arquivo
             this.nudPontos.Name = "nudPontos";
             this.nudPontos.Size = new System.Drawing.Size(80, 20);
             this.nudPontos.TabIndex = 1;
-            this.nudPontos.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // lAutomatico
             // 

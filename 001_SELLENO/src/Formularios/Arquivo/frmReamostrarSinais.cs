@@ -57,7 +57,6 @@ namespace SELLENO.Formularios.Arquivo
                     lNovaTaxa.Minimum = 0.1m;
                     lNovaTaxa.Maximum = (decimal)_Dados[i].Taxa;
                     lNovaTaxa.Value = (decimal)_Dados[i].Taxa;
-                    lNovaTaxa.TextAlign = HorizontalAlignment.Right;
 
                     lLinha.ControleVisivel = Lista.ctrlItemBase.e_CotroleVisivel.Sempre;
                     lLinha.SubItems[3].DrawText = false;

@@ -48,7 +48,6 @@ namespace SELLENO.Formularios.Arquivo
             this.nudForca.Name = "nudForca";
             this.nudForca.Size = new System.Drawing.Size(90, 20);
             this.nudForca.TabIndex = 1;
-            this.nudForca.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // label2
             // 
@@ -70,7 +69,6 @@ namespace SELLENO.Formularios.Arquivo
             this.nudTempo.Name = "nudTempo";
             this.nudTempo.Size = new System.Drawing.Size(90, 20);
             this.nudTempo.TabIndex = 3;
-            this.nudTempo.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // bOK
             // 
