@@ -6,6 +6,11 @@ using Xunit;
 
 namespace SELLENO.Tests
 {
+    /// <summary>
+    /// Janelas abertas ao mesmo tempo em duas threads derrubam o Mono, por isso as classes de
+    /// teste que abrem formulários ficam na mesma coleção e rodam uma depois da outra
+    /// </summary>
+    [Collection("Formularios")]
     public class AnaliseOffLineTests
     {
         private static T Controle<T>(Form Formulario, string Nome) where T : Control
