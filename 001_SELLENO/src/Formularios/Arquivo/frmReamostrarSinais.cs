@@ -32,7 +32,9 @@ namespace SELLENO.Formularios.Arquivo
             _Caminho = Caminho;
             _Arquivo = Arquivo;
 
-            for (int i = 0; i < _Dados.Count; i++)
+            // A file that did not load leaves no channels, and nothing to resample.
+            this.bSalvar.Enabled = (_Dados != null);
+            for (int i = 0; _Dados != null && i < _Dados.Count; i++)
             {
                 Lista.ctrlItens lLinha = new Lista.ctrlItens();
                 lLinha.SubItems.Add(Convert.ToString(i + 1));
