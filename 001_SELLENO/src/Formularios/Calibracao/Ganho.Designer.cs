@@ -98,7 +98,6 @@ namespace SELLENO.Formularios.Calibracao
             this.nudReferencia.Name = "nudReferencia";
             this.nudReferencia.Size = new System.Drawing.Size(100, 20);
             this.nudReferencia.TabIndex = 5;
-            this.nudReferencia.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudReferencia.Value = new decimal(new int[] {
             1,
             0,

@@ -12,10 +12,8 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.ComboBox cPlotagem;
         private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.ComboBox cFormatoTempo;
-        private System.Windows.Forms.Label label4;
         private System.Windows.Forms.NumericUpDown nudEscalaX;
-        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label4;
         private System.Windows.Forms.NumericUpDown nudEscalaY;
         private System.Windows.Forms.Button bOK;
         private System.Windows.Forms.Button bCancelar;
@@ -42,10 +40,8 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             this.label2 = new System.Windows.Forms.Label();
             this.cPlotagem = new System.Windows.Forms.ComboBox();
             this.label3 = new System.Windows.Forms.Label();
-            this.cFormatoTempo = new System.Windows.Forms.ComboBox();
-            this.label4 = new System.Windows.Forms.Label();
             this.nudEscalaX = new System.Windows.Forms.NumericUpDown();
-            this.label5 = new System.Windows.Forms.Label();
+            this.label4 = new System.Windows.Forms.Label();
             this.nudEscalaY = new System.Windows.Forms.NumericUpDown();
             this.bOK = new System.Windows.Forms.Button();
             this.bCancelar = new System.Windows.Forms.Button();
@@ -133,31 +129,13 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             this.label3.AutoSize = true;
             this.label3.Location = new System.Drawing.Point(235, 84);
             this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(93, 13);
+            this.label3.Size = new System.Drawing.Size(126, 13);
             this.label3.TabIndex = 5;
-            this.label3.Text = "Formato do tempo";
-            // 
-            // cFormatoTempo
-            // 
-            this.cFormatoTempo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cFormatoTempo.FormattingEnabled = true;
-            this.cFormatoTempo.Location = new System.Drawing.Point(380, 81);
-            this.cFormatoTempo.Name = "cFormatoTempo";
-            this.cFormatoTempo.Size = new System.Drawing.Size(150, 21);
-            this.cFormatoTempo.TabIndex = 6;
-            // 
-            // label4
-            // 
-            this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(235, 116);
-            this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(126, 13);
-            this.label4.TabIndex = 7;
-            this.label4.Text = "Tempo por divisão (ms)";
+            this.label3.Text = "Tempo por divisão (ms)";
             // 
             // nudEscalaX
             // 
-            this.nudEscalaX.Location = new System.Drawing.Point(380, 114);
+            this.nudEscalaX.Location = new System.Drawing.Point(380, 82);
             this.nudEscalaX.Maximum = new decimal(new int[] {
             3600000,
             0,
@@ -170,27 +148,26 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             0});
             this.nudEscalaX.Name = "nudEscalaX";
             this.nudEscalaX.Size = new System.Drawing.Size(100, 20);
-            this.nudEscalaX.TabIndex = 8;
-            this.nudEscalaX.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.nudEscalaX.TabIndex = 6;
             this.nudEscalaX.Value = new decimal(new int[] {
             1000,
             0,
             0,
             0});
             // 
-            // label5
+            // label4
             // 
-            this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(235, 148);
-            this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(92, 13);
-            this.label5.TabIndex = 9;
-            this.label5.Text = "Valor por divisão";
+            this.label4.AutoSize = true;
+            this.label4.Location = new System.Drawing.Point(235, 116);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(92, 13);
+            this.label4.TabIndex = 7;
+            this.label4.Text = "Valor por divisão";
             // 
             // nudEscalaY
             // 
             this.nudEscalaY.DecimalPlaces = 3;
-            this.nudEscalaY.Location = new System.Drawing.Point(380, 146);
+            this.nudEscalaY.Location = new System.Drawing.Point(380, 114);
             this.nudEscalaY.Maximum = new decimal(new int[] {
             1000000,
             0,
@@ -203,8 +180,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             196608});
             this.nudEscalaY.Name = "nudEscalaY";
             this.nudEscalaY.Size = new System.Drawing.Size(100, 20);
-            this.nudEscalaY.TabIndex = 10;
-            this.nudEscalaY.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.nudEscalaY.TabIndex = 8;
             this.nudEscalaY.Value = new decimal(new int[] {
             5,
             0,
@@ -216,7 +192,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             this.bOK.Location = new System.Drawing.Point(344, 257);
             this.bOK.Name = "bOK";
             this.bOK.Size = new System.Drawing.Size(90, 25);
-            this.bOK.TabIndex = 11;
+            this.bOK.TabIndex = 9;
             this.bOK.Text = "OK";
             this.bOK.UseVisualStyleBackColor = true;
             this.bOK.Click += new System.EventHandler(this.bOK_Click);
@@ -226,7 +202,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             this.bCancelar.Location = new System.Drawing.Point(440, 257);
             this.bCancelar.Name = "bCancelar";
             this.bCancelar.Size = new System.Drawing.Size(90, 25);
-            this.bCancelar.TabIndex = 12;
+            this.bCancelar.TabIndex = 10;
             this.bCancelar.Text = "Cancelar";
             this.bCancelar.UseVisualStyleBackColor = true;
             this.bCancelar.Click += new System.EventHandler(this.bCancelar_Click);
@@ -244,10 +220,8 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             this.Controls.Add(this.label2);
             this.Controls.Add(this.cPlotagem);
             this.Controls.Add(this.label3);
-            this.Controls.Add(this.cFormatoTempo);
-            this.Controls.Add(this.label4);
             this.Controls.Add(this.nudEscalaX);
-            this.Controls.Add(this.label5);
+            this.Controls.Add(this.label4);
             this.Controls.Add(this.nudEscalaY);
             this.Controls.Add(this.bOK);
             this.Controls.Add(this.bCancelar);

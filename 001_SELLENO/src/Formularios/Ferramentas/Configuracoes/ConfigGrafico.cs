@@ -8,17 +8,12 @@ using XNAPlot;
 namespace SELLENO.Formularios.Ferramentas.Configuracoes
 {
     /// <summary>
-    /// Aparência do gráfico de uma saída: cores, traçado, modo de plotagem, formato do tempo e
-    /// escalas. Trabalha numa cópia da configuração recebida, devolvida em Configuracao.
+    /// Aparência do gráfico de uma saída: cores, traçado, modo de plotagem e escalas. Trabalha
+    /// numa cópia da configuração recebida, devolvida em Configuracao.
     /// </summary>
     internal partial class ConfigGrafico : Form
     {
         private DadosConfigGrafico _Configuracao;
-        /// <summary>
-        /// Nome do formato de tempo na abertura. O nome "hora" também é dado aos formatos que não
-        /// têm nome próprio, por isso o formato só é trocado quando o usuário escolhe outro.
-        /// </summary>
-        private string _FormatoInicial;
 
         /// <param name="config">Configuração atual do gráfico; não é alterada.</param>
         public ConfigGrafico(DadosConfigGrafico config)
@@ -39,13 +34,6 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             cPlotagem.Items.Add(UsoGeral.RetornarModoPlotagem(DrawScheme.CompleteLine));
             cPlotagem.Items.Add(UsoGeral.RetornarModoPlotagem(DrawScheme.FocusSignal));
             cPlotagem.Text = UsoGeral.RetornarModoPlotagem(_Configuracao.ModoPlotagem);
-
-            cFormatoTempo.Items.Add(UsoGeral.RetornarNomeFormato(XNAPlot.Scale.Hours));
-            cFormatoTempo.Items.Add(UsoGeral.RetornarNomeFormato(XNAPlot.Scale.Minutes));
-            cFormatoTempo.Items.Add(UsoGeral.RetornarNomeFormato(XNAPlot.Scale.Seconds));
-            cFormatoTempo.Items.Add(UsoGeral.RetornarNomeFormato(XNAPlot.Scale.MillSeconds));
-            _FormatoInicial = UsoGeral.RetornarNomeFormato(_Configuracao.FormatoEscala);
-            cFormatoTempo.Text = _FormatoInicial;
 
             nudEscalaX.Value = Math.Min(nudEscalaX.Maximum, Math.Max(nudEscalaX.Minimum, (decimal)_Configuracao.EscalaX));
             nudEscalaY.Value = Math.Min(nudEscalaY.Maximum, Math.Max(nudEscalaY.Minimum, (decimal)_Configuracao.EscalaY));
@@ -110,10 +98,6 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
         {
             _Configuracao.Tracado = UsoGeral.RetornarTracado(cTracado.Text);
             _Configuracao.ModoPlotagem = UsoGeral.RetornarModoPlotagem(cPlotagem.Text);
-            if (cFormatoTempo.Text != _FormatoInicial)
-            {
-                _Configuracao.FormatoEscala = UsoGeral.RetornarFormato(cFormatoTempo.Text);
-            }
             _Configuracao.EscalaX = (double)nudEscalaX.Value;
             _Configuracao.EscalaY = (double)nudEscalaY.Value;
             DialogResult = DialogResult.OK;

@@ -120,7 +120,6 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             this.nudPassaBaixa.Name = "nudPassaBaixa";
             this.nudPassaBaixa.Size = new System.Drawing.Size(80, 20);
             this.nudPassaBaixa.TabIndex = 1;
-            this.nudPassaBaixa.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudPassaBaixa.Value = new decimal(new int[] {
             1,
             0,
@@ -155,7 +154,6 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             this.nudPassaAlta.Name = "nudPassaAlta";
             this.nudPassaAlta.Size = new System.Drawing.Size(80, 20);
             this.nudPassaAlta.TabIndex = 3;
-            this.nudPassaAlta.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudPassaAlta.Value = new decimal(new int[] {
             1,
             0,
@@ -190,7 +188,6 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             this.nudPassaFaixaLow.Name = "nudPassaFaixaLow";
             this.nudPassaFaixaLow.Size = new System.Drawing.Size(80, 20);
             this.nudPassaFaixaLow.TabIndex = 5;
-            this.nudPassaFaixaLow.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudPassaFaixaLow.Value = new decimal(new int[] {
             1,
             0,
@@ -214,7 +211,6 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             this.nudPassaFaixaHigh.Name = "nudPassaFaixaHigh";
             this.nudPassaFaixaHigh.Size = new System.Drawing.Size(80, 20);
             this.nudPassaFaixaHigh.TabIndex = 6;
-            this.nudPassaFaixaHigh.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudPassaFaixaHigh.Value = new decimal(new int[] {
             1,
             0,
@@ -249,7 +245,6 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             this.nudCortaFaixaLow.Name = "nudCortaFaixaLow";
             this.nudCortaFaixaLow.Size = new System.Drawing.Size(80, 20);
             this.nudCortaFaixaLow.TabIndex = 8;
-            this.nudCortaFaixaLow.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudCortaFaixaLow.Value = new decimal(new int[] {
             1,
             0,
@@ -273,7 +268,6 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             this.nudCortaFaixaHigh.Name = "nudCortaFaixaHigh";
             this.nudCortaFaixaHigh.Size = new System.Drawing.Size(80, 20);
             this.nudCortaFaixaHigh.TabIndex = 9;
-            this.nudCortaFaixaHigh.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudCortaFaixaHigh.Value = new decimal(new int[] {
             1,
             0,
@@ -307,7 +301,6 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             this.nudPontosMedia.Name = "nudPontosMedia";
             this.nudPontosMedia.Size = new System.Drawing.Size(80, 20);
             this.nudPontosMedia.TabIndex = 11;
-            this.nudPontosMedia.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudPontosMedia.Value = new decimal(new int[] {
             1,
             0,
