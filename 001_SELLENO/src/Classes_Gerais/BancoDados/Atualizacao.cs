@@ -34,12 +34,15 @@ namespace SELLENO.Classes_Gerais.BancoDados
 
 
             // mantem o numero da versão sempre atualizado
-            _Conexao.CMD.CommandText = "Delete * from versao";
-            _Conexao.CMD.ExecuteNonQuery();
+            if (_Conexao != null && _Conexao.BCD != null)
+            {
+                _Conexao.CMD.CommandText = "Delete * from versao";
+                _Conexao.CMD.ExecuteNonQuery();
 
 
-            _Conexao.CMD.CommandText = "Insert into versao (versao) values (" + _Versao.ToString() + ")";
-            _Conexao.CMD.ExecuteNonQuery();
+                _Conexao.CMD.CommandText = "Insert into versao (versao) values (" + _Versao.ToString() + ")";
+                _Conexao.CMD.ExecuteNonQuery();
+            }
 
         }
 
