@@ -49,7 +49,7 @@ namespace USB
         }
 
         /// <summary>
-        /// Tempo em segundos desde que o dispositivo foi ligado
+        /// Conta o tempo desde que o dispositivo foi ligado
         /// </summary>
         protected readonly Stopwatch _Relogio = Stopwatch.StartNew();
 
@@ -145,6 +145,9 @@ namespace USB
                     lConexao.Entregar((byte[])lRelatorio.Clone());
         }
 
+        /// <summary>
+        /// Se a transmissão está ligada
+        /// </summary>
         protected bool Enviando
         {
             get { return _Envio != null; }
