@@ -66,6 +66,9 @@ namespace SELLENO.Comunicacao
                     _Serial.BaudRate = _Comunicacao.BaudRate;
 
                     _Serial.Open();
+                    // O Mono não dispara DataReceived: lá uma thread entrega os bytes que chegam
+                    if (Type.GetType("Mono.Runtime") != null)
+                        new System.Threading.Thread(LerPorta) { IsBackground = true }.Start(_Serial);
                     // Drops anything left in the driver buffers before the handshake so old bytes
                     // are not read as a frame.
                     _Serial.DiscardInBuffer();
@@ -268,6 +271,27 @@ namespace SELLENO.Comunicacao
             {
             }
 
+        }
+
+        /// <summary>
+        /// Faz no Mono o papel do evento DataReceived enquanto a porta estiver aberta
+        /// </summary>
+        private void LerPorta(object Porta)
+        {
+            SerialPort lPorta = (SerialPort)Porta;
+            try
+            {
+                while (lPorta.IsOpen)
+                {
+                    if (lPorta.BytesToRead > 0)
+                        _Serial_DataReceived(lPorta, null);
+                    else
+                        System.Threading.Thread.Sleep(5);
+                }
+            }
+            catch
+            {
+            }
         }
 
         public override void Escrever(byte Valor)
