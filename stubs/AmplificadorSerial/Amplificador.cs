@@ -19,7 +19,6 @@ namespace AmplificadorSerial
     {
         private const int _AmostrasPorSegundo = 1000;
 
-        private string _Caminho;
         private string _Modelo;
         private string _Comunicacao;
         private SerialPort _Serial;
@@ -29,24 +28,14 @@ namespace AmplificadorSerial
         private Thread _Leitura;
         private Thread _Envio;
 
+        /// <summary>
+        /// Liga o amplificador na ponta dada
+        /// </summary>
         public Amplificador(string Caminho, string Modelo, string Comunicacao)
         {
-            _Caminho = Caminho;
             _Modelo = Modelo;
             _Comunicacao = Comunicacao;
-        }
-
-        /// <summary>
-        /// A resposta a 'Z'
-        /// </summary>
-        public string Identificacao
-        {
-            get { return "01" + _Modelo.PadRight(10) + _Comunicacao.PadRight(10); }
-        }
-
-        public void Ligar()
-        {
-            _Serial = new SerialPort(_Caminho);
+            _Serial = new SerialPort(Caminho);
             _Serial.ReadTimeout = 200;
             _Serial.Open();
             _Serial.DiscardInBuffer();
@@ -57,6 +46,14 @@ namespace AmplificadorSerial
             _Envio = new Thread(Enviar);
             _Envio.IsBackground = true;
             _Envio.Start();
+        }
+
+        /// <summary>
+        /// A resposta a 'Z'
+        /// </summary>
+        public string Identificacao
+        {
+            get { return "01" + _Modelo.PadRight(10) + _Comunicacao.PadRight(10); }
         }
 
         public void Dispose()

@@ -19,7 +19,6 @@ namespace AmplificadorSerial
                 return;
             }
             Amplificador lAmplificador = new Amplificador(Argumentos[0], Argumentos.Length > 1 ? Argumentos[1] : "AECAD04", Argumentos.Length > 2 ? Argumentos[2] : "Pic10+");
-            lAmplificador.Ligar();
             Console.WriteLine("Amplificador " + lAmplificador.Identificacao + " ligado em " + Argumentos[0]);
             Thread.Sleep(Timeout.Infinite);
         }

@@ -47,13 +47,13 @@ namespace ServicosSeriais
         private Server _AvsProjetos;
         private Server _Valrorix;
 
+        /// <summary>
+        /// Testa as portas da pasta e põe os dois serviços no ar
+        /// </summary>
         public Portas(string Pasta)
         {
             _Pasta = Pasta;
-        }
-
-        public void Iniciar()
-        {
+            Listar();
             _AvsProjetos = new Server("avsprojetos");
             _AvsProjetos.MessageReceived += Atender;
             _AvsProjetos.Start();

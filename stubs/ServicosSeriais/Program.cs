@@ -14,8 +14,7 @@ namespace ServicosSeriais
         public static void Main(string[] Argumentos)
         {
             string lPasta = Argumentos.Length > 0 ? Argumentos[0] : Environment.CurrentDirectory;
-            Portas lPortas = new Portas(lPasta);
-            lPortas.Iniciar();
+            new Portas(lPasta);
             Console.WriteLine("Serviços \"avsprojetos\" e \"valrorix\" no ar; portas COMn de " + lPasta);
             Thread.Sleep(Timeout.Infinite);
         }
