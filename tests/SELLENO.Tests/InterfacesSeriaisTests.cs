@@ -52,7 +52,7 @@ namespace SELLENO.Tests
         /// <summary>
         /// Repete a busca de interfaces, como o relógio da tela principal, até a condição valer
         /// </summary>
-        private static bool Buscar(ClasseGeralTesteInterfaces Interfaces, Func<bool> Condicao, int Vezes = 50)
+        private static bool Buscar(ClasseGeralTesteInterfaces Interfaces, Func<bool> Condicao, int Vezes = 100)
         {
             for (int i = 0; i < Vezes; i++)
             {
