@@ -122,7 +122,7 @@ namespace SELLENO.Comunicacao
                     }
                 }
 
-                retorno = (int)(PBE - Inicio);
+                retorno = (int)(PBE < Inicio ? Total : PBE - Inicio);
                 Inicio = PBE;
 
                 if (Inicio >= _Linhas.Length)

@@ -855,7 +855,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             string IPorta = "";
             // The channel text is looked up among the chart names in column 1 to find the source
             // port of that output.
-            string ICanal = cmb1.Items[cmb1.SelectedIndex].ToString();
+            string ICanal = cmb1.Text;
             int IOrigem = -1;
 
 
