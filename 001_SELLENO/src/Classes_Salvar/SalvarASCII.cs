@@ -66,7 +66,7 @@ namespace SELLENO.Classes_Salvar
                 string[] Nomes = Arquivos[i].Caminho.Split('\\');
 
                 string Valores = "";
-                System.Text.RegularExpressions.Regex quebrar = new System.Text.RegularExpressions.Regex("\r\n");
+                System.Text.RegularExpressions.Regex quebrar = new System.Text.RegularExpressions.Regex("\r?\n");
 
                 string Diretorio = Classes_Gerais.UsoGeral.PastaTemporariaGravacaoInformacoesGerais(Experimento);
 

@@ -320,11 +320,12 @@ namespace SELLENO.Formularios.Aquisicao
                 ((Leitura)_Graficos[i]).Resetar();
             }
             // PerformClick toggles a chart's visibility. Clicking only the unchecked entries makes
-            // every chart visible again after a run.
+            // every chart visible again after a run; the hidden entries (no chart) are skipped, as
+            // PerformClick does on Windows and Mono does not.
             for (int i = 0; i < mfGraficos.DropDownItems.Count; i++)
             {
                 ToolStripMenuItem Menu = (ToolStripMenuItem)mfGraficos.DropDownItems[i];
-                if (!Menu.Checked)
+                if (!Menu.Checked && Menu.Available)
                 {
                     Menu.PerformClick();
                 }

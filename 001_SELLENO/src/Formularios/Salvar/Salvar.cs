@@ -377,15 +377,17 @@ namespace SELLENO.Formularios.Salvar
             String NomeArquivoBase = PartesCaminho[PartesCaminho.Length - 1];
             // Only files in the temporary channel folder are read. When SomenteCanal is greater
             // than zero, only the file ending in "channel" + (SomenteCanal - 1) + ".txt" is kept,
-            // so SomenteCanal 1 picks Channel0.txt. Zero or less keeps every file. The folder is
-            // listed again on each pass and each test, so a file added or removed meanwhile shifts
-            // the indexes.
-            for (int Contador = 0; Contador < Directory.GetFiles(SELLENO.Classes_Gerais.UsoGeral.PastaTemporariaGravacaoCanais(this._Experimento)).Length; Contador++)
+            // so SomenteCanal 1 picks Channel0.txt. Zero or less keeps every file. The files are
+            // taken in name order (Channel0, Channel1...), the order Windows lists them in and
+            // Mono does not.
+            string[] lCanais = Directory.GetFiles(SELLENO.Classes_Gerais.UsoGeral.PastaTemporariaGravacaoCanais(this._Experimento));
+            Array.Sort(lCanais, StringComparer.OrdinalIgnoreCase);
+            for (int Contador = 0; Contador < lCanais.Length; Contador++)
             {
-                if((SomenteCanal>0 && Directory.GetFiles(SELLENO.Classes_Gerais.UsoGeral.PastaTemporariaGravacaoCanais(this._Experimento))[Contador].ToLower().EndsWith("channel" + (SomenteCanal-1) + ".txt"))
+                if((SomenteCanal>0 && lCanais[Contador].ToLower().EndsWith("channel" + (SomenteCanal-1) + ".txt"))
                     ||(SomenteCanal<=0))
                 {
-                    Arquivos.Add(new BaseArquivos(Directory.GetFiles(SELLENO.Classes_Gerais.UsoGeral.PastaTemporariaGravacaoCanais(this._Experimento))[Contador]));
+                    Arquivos.Add(new BaseArquivos(lCanais[Contador]));
                     _TotalBytes += (UInt64)Arquivos[Arquivos.Count - 1].TamanhoArquivo;
                 }
             }
