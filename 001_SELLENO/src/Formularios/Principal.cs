@@ -176,6 +176,7 @@ namespace SELLENO.Formularios
             this.mASair.Name = "mASair";
             this.mASair.Size = new System.Drawing.Size(156, 22);
             this.mASair.Text = "&Sair";
+            this.mASair.Click += new System.EventHandler(this.mASair_Click);
             // 
             // mExibir
             // 
@@ -468,6 +469,16 @@ namespace SELLENO.Formularios
                 lFormulario.MdiParent = this;
                 lFormulario.Show();
             }
+        }
+
+        /// <summary>
+        /// Método chamado quando o usuário clica no menu mArquivo->mASair
+        /// </summary>
+        /// <param name="sender">Objeto que executou o evento</param>
+        /// <param name="e">Parar de eventos</param>
+        private void mASair_Click(object sender, EventArgs e)
+        {
+            this.Close();
         }
 
         /// <summary>

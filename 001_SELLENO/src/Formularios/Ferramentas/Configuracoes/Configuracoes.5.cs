@@ -98,7 +98,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
 			Item.SubItems[3].Text = "";
 
 			c = (ComboBox)Item.SubItems[5].Controle;
-			c.Text = "";
+			c.Text = "50 Hz";
 			Item.SubItems[5].Text = "";
 
 			Button b = (Button)Item.SubItems[6].Controle;

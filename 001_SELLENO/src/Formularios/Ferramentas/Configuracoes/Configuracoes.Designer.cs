@@ -440,6 +440,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             // 
             // bSetarAutomatico
             // 
+            this.bSetarAutomatico.Enabled = false;
             this.bSetarAutomatico.Location = new System.Drawing.Point(290, 57);
             this.bSetarAutomatico.Name = "bSetarAutomatico";
             this.bSetarAutomatico.Size = new System.Drawing.Size(145, 25);
