@@ -43,11 +43,11 @@ namespace SELLENO.Formularios.Ferramentas.EventosEDrogas {
 
         #region Estaticos
         /// <summary>
-        /// The XML table is disposed before the base form; it is set in the constructor, so it is
-        /// never null here.
+        /// The XML table is disposed before the base form. Mono disposes a closed MDI child twice,
+        /// so the second call finds it already null.
         /// </summary>
         protected override void Dispose(bool disposing) {
-            if (disposing) {
+            if (disposing && this._Drogas != null) {
                 this._Drogas.Dispose();
                 this._Drogas = null;
             }
