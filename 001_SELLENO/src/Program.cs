@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
@@ -19,6 +21,32 @@ namespace SELLENO
         [DllImport("user32.dll", EntryPoint = "SendMessage")]
         public static extern int SendMessage(IntPtr hWnd, int Msg, int wParam, int lParam);
 
+
+        /// <summary>
+        /// Retorna os processos que rodam este programa. Sob o Mono só o atual leva o nome do
+        /// programa: os outros levam o do executável do Mono, e o programa que cada um roda está na
+        /// sua linha de comando.
+        /// </summary>
+        /// <param name="Nome">Nome do processo atual</param>
+        /// <returns>Os processos do programa, o atual incluído</returns>
+        private static Process[] RetornarProcessos(string Nome)
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+                return Process.GetProcessesByName(Nome);
+
+            List<Process> lProcessos = new List<Process>(Process.GetProcessesByName(Nome));
+            foreach (Process lProcesso in Process.GetProcessesByName(Path.GetFileNameWithoutExtension(Process.GetCurrentProcess().MainModule.FileName)))
+            {
+                try
+                {
+                    string[] lArgumentos = File.ReadAllText("/proc/" + lProcesso.Id + "/cmdline").Split('\0');
+                    if (Array.Exists(lArgumentos, lArgumento => Path.GetFileNameWithoutExtension(lArgumento) == Nome))
+                        lProcessos.Add(lProcesso);
+                }
+                catch { }
+            }
+            return lProcessos.ToArray();
+        }
 
         /// <summary>
         /// The main entry point for the application.
@@ -44,10 +72,10 @@ namespace SELLENO
 
                 string processName = AppCurrentInstance.ProcessName;
 
-                if (Process.GetProcessesByName(processName).Length > 1)
+                if (RetornarProcessos(processName).Length > 1)
                 {
                     // Trás para frente o programa que já está rodando
-                    foreach (Process proc in Process.GetProcessesByName(processName))
+                    foreach (Process proc in RetornarProcessos(processName))
                     {
                         if (proc.Id != AppCurrentInstance.Id)
                         {
