@@ -244,6 +244,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             this.lvListaInterfaces.Name = "lvListaInterfaces";
             this.lvListaInterfaces.Size = new System.Drawing.Size(916, 256);
             this.lvListaInterfaces.TabIndex = 0;
+            this.lvListaInterfaces.onItemSelected += new Lista.clListaUsoGeral.d_ListaItemSelecionado((sender, e) => this.lvListaInterfaces_ItemSelected(sender));
             this.lvListaInterfaces.onItemSelected += new Lista.clListaUsoGeral.d_ListaItemSelecionado(this.lvListaInterfaces_onItemSelected);
             this.lvListaInterfaces.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lvListaInterfaces_MouseDown);
             // 
