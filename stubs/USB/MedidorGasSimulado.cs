@@ -1,5 +1,5 @@
 // Substituto do medidor de gases HID (produto "medidor gas"): um analisador simulado, não o aparelho
-// real. Responde ao 'Z' com a versão 05 e comunicação hidgas05 e, depois do 'A', transmite 20
+// real. Responde ao 'Z' com a versão 05 e comunicação hidgas05 e, depois do 'A', transmite 100
 // relatórios por segundo no formato que HIDMedidorGas.ProcessarHIDGAS05 decodifica: O2, fluxo, CO2,
 // VO2, VCO2 e RER de uma câmara com um animal, a bomba, o fluxo configurado, os gases de
 // referência e a letra de estado. Comandos: 'B' liga ou desliga a bomba, 'F' e o fluxo em
@@ -13,10 +13,12 @@ namespace USB
     internal sealed class MedidorGasSimulado : DispositivoHID
     {
         /// <summary>
-        /// HIDMedidorGas dá o aparelho por parado depois de 10 leituras de canal sem relatório, e a
-        /// aquisição lê os 6 canais a cada 100 ms: 20 relatórios por segundo chegam sempre antes
+        /// Cada relatório dá um valor por canal, e a aquisição filtra os valores de cada 100 ms
+        /// tomando-os como 0,1 s de sinal: o passa-baixa de 20 Hz que a plotagem do analisador põe
+        /// pede mais de 40 valores por segundo; com 100, HIDMedidorGas também nunca passa 10
+        /// leituras de canal sem relatório
         /// </summary>
-        private const double c_RelatoriosPorSegundo = 20;
+        private const double c_RelatoriosPorSegundo = 100;
 
         /// <summary>
         /// Tempo de cada calibração de gás, em ms

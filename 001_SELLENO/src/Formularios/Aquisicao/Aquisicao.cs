@@ -1968,7 +1968,8 @@ namespace SELLENO.Formularios.Aquisicao
 
         private void mfTabelaGas_VisibleChanged(object sender, EventArgs e)
         {
-            this.tsbAnalisadorCalibrar.Visible = this.mfTabelaGas.Visible;
+            // Available: Visible é falso enquanto a barra ainda não cresceu e a Tabela está na sobra
+            this.tsbAnalisadorCalibrar.Visible = this.mfTabelaGas.Available;
         }
 
         private void tsbAnalisadorBomba_EnabledChanged(object sender, EventArgs e)
