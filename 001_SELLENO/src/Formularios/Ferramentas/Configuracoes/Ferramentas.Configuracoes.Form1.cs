@@ -227,6 +227,8 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                 Estatus = (item.SubItems[0].Controle as Lampada).Estatus,
                 Interface = this.cInterface.Text,
                 Porta = item.SubItems[2].Text,
+                // A linha HID guarda o número de série, pelo qual a busca acha a linha de novo
+                Serial = item.SubItems[8].Text,
                 Modelo = this.cModelo.Text,
                 Comunicacao = this.cComunicacao.Text,
                 Baudrate = Convert.ToString(this.cBaudrate.Text != "" ? int.Parse(this.cBaudrate.Text) : 0)
