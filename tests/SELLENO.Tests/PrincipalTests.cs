@@ -40,6 +40,9 @@ namespace SELLENO.Tests
             {
                 foreach (Form lForm in new List<Form>(FormulariosAbertos()))
                 {
+                    // Um diálogo de arquivo já usado fica escondido entre os abertos
+                    if (!lForm.Visible)
+                        continue;
                     string lTipo = lForm.GetType().Name;
                     if (lTipo == "MessageBoxForm")
                     {
@@ -58,7 +61,7 @@ namespace SELLENO.Tests
                             Clicar(lForm, "Open");
                         return;
                     }
-                    if (Formulario != null && lForm.Visible && lForm.Modal)
+                    if (Formulario != null && lForm.Modal)
                     {
                         Action<Form> lAcao = Formulario;
                         Formulario = null;
