@@ -25,7 +25,10 @@ namespace SELLENO.Tests
         {
             private readonly Timer _Timer = new Timer();
             public readonly Queue<string> Botoes = new Queue<string>();
-            public readonly Queue<string> Arquivos = new Queue<string>();
+            /// <summary>
+            /// Título do diálogo de arquivo esperado e o caminho a dar a ele
+            /// </summary>
+            public readonly Queue<string[]> Arquivos = new Queue<string[]>();
             public readonly List<string> Titulos = new List<string>();
             public Action<Form> Formulario;
 
@@ -51,14 +54,20 @@ namespace SELLENO.Tests
                             lForm.Close();
                         return;
                     }
-                    if (lTipo == "DialogForm" && Arquivos.Count > 0)
+                    if (lTipo == "DialogForm" && Arquivos.Count > 0 && lForm.Text == Arquivos.Peek()[0])
                     {
                         // O diálogo de arquivo do Mono: o nome vai na caixa editável
+                        string lCaminho = Arquivos.Dequeue()[1];
                         foreach (Control lControle in lForm.Controls)
                             if (lControle.GetType() == typeof(ComboBox) && ((ComboBox)lControle).DropDownStyle == ComboBoxStyle.DropDown)
-                                lControle.Text = Arquivos.Dequeue();
-                        if (!Clicar(lForm, "Save"))
-                            Clicar(lForm, "Open");
+                                lControle.Text = lCaminho;
+                        // Clicado fora do tique: o diálogo pode abrir outra caixa, que o próximo
+                        // tique responde
+                        lForm.BeginInvoke((MethodInvoker)delegate
+                        {
+                            if (!Clicar(lForm, "Save"))
+                                Clicar(lForm, "Open");
+                        });
                         return;
                     }
                     if (Formulario != null && lForm.Modal)
@@ -189,7 +198,7 @@ namespace SELLENO.Tests
             using (Respondedor lRespostas = new Respondedor())
             {
                 Principal lJanela = Abrir();
-                lRespostas.Arquivos.Enqueue(lPacote);
+                lRespostas.Arquivos.Enqueue(new[] { "Save As", lPacote });
                 Menu(lJanela, "Arquivo", "Salvar Profile");
                 Assert.True(File.Exists(lPacote));
                 Assert.EndsWith("[Profile: rato]", lJanela.Text);
@@ -198,7 +207,7 @@ namespace SELLENO.Tests
                 File.Delete(_Pasta + "ConfiguracaoPlotagem.xml");
                 File.Delete(_Pasta + "profile.xml");
                 File.WriteAllText(_Pasta + "calibracao.xml", "<NewDataSet />");
-                lRespostas.Arquivos.Enqueue(lPacote);
+                lRespostas.Arquivos.Enqueue(new[] { "Open", lPacote });
                 Menu(lJanela, "Arquivo", "Carregar Profile");
                 Assert.EndsWith("[Profile: rato]", lJanela.Text);
                 Assert.False(File.Exists(_Pasta + "calibracao.xml"));
