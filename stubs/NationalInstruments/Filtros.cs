@@ -156,7 +156,8 @@ namespace NationalInstruments.Analysis.Dsp.Filters
         private double[][] _Secoes;
 
         /// <summary>
-        /// Estado de cada seção: s1, s2
+        /// Estado de cada seção: as duas entradas e as duas saídas anteriores, que não dependem dos
+        /// coeficientes, para que uma nova frequência de amostragem não desvie o nível do sinal
         /// </summary>
         private double[][] _Estado;
 
@@ -177,7 +178,7 @@ namespace NationalInstruments.Analysis.Dsp.Filters
             _Estado = new double[_Secoes.Length][];
             for (int i = 0; i < _Estado.Length; i++)
             {
-                _Estado[i] = new double[2];
+                _Estado[i] = new double[4];
             }
         }
 
@@ -220,9 +221,11 @@ namespace NationalInstruments.Analysis.Dsp.Filters
                 {
                     double[] lC = _Secoes[s];
                     double[] lE = _Estado[s];
-                    double lY = lC[0] * lValor + lE[0];
-                    lE[0] = lC[1] * lValor - lC[3] * lY + lE[1];
-                    lE[1] = lC[2] * lValor - lC[4] * lY;
+                    double lY = lC[0] * lValor + lC[1] * lE[0] + lC[2] * lE[1] - lC[3] * lE[2] - lC[4] * lE[3];
+                    lE[1] = lE[0];
+                    lE[0] = lValor;
+                    lE[3] = lE[2];
+                    lE[2] = lY;
                     lValor = lY;
                 }
                 lSaida[n] = lValor;
