@@ -21,7 +21,7 @@ namespace SELLENO.Tests
         /// Responde, a cada tique, a caixa de mensagem ou o diálogo de arquivo aberto: clica o botão
         /// da vez (OK quando a fila acabou) e guarda o título de cada caixa
         /// </summary>
-        private class Respondedor : IDisposable
+        internal class Respondedor : IDisposable
         {
             private readonly Timer _Timer = new Timer();
             public readonly Queue<string> Botoes = new Queue<string>();
@@ -115,6 +115,8 @@ namespace SELLENO.Tests
                 File.Copy(lArquivo, Path.Combine(_Guarda, Path.GetFileName(lArquivo)));
                 File.Delete(lArquivo);
             }
+            // Como o início do programa
+            UsoGeral.VerificarPastas();
         }
 
         public void Dispose()
@@ -126,7 +128,7 @@ namespace SELLENO.Tests
             Directory.Delete(_Guarda, true);
         }
 
-        private static T Controle<T>(Control Pai, string Nome) where T : Control
+        internal static T Controle<T>(Control Pai, string Nome) where T : Control
         {
             return (T)Pai.Controls.Find(Nome, true)[0];
         }
@@ -134,7 +136,7 @@ namespace SELLENO.Tests
         /// <summary>
         /// Clica um item de menu da janela principal, como o usuário
         /// </summary>
-        private static void Menu(Principal Janela, string Menu, string Item)
+        internal static void Menu(Principal Janela, string Menu, string Item)
         {
             foreach (ToolStripMenuItem lMenu in Janela.MainMenuStrip.Items)
                 if (lMenu.Text.Replace("&", "") == Menu)
@@ -150,7 +152,7 @@ namespace SELLENO.Tests
         /// <summary>
         /// Abre a janela principal como Program.Main a abre
         /// </summary>
-        private static Principal Abrir()
+        internal static Principal Abrir()
         {
             Principal lJanela = new Principal();
             lJanela.Show();
