@@ -129,6 +129,10 @@ namespace XNAPlot
         private Color _CorTitulo = Color.Red;
 
         private bool _TemFaixa;
+        /// <summary>
+        /// Bordas da faixa destacada, em ms: a faixa acompanha os dados quando a câmera ou a
+        /// escala mudam
+        /// </summary>
         private float _FaixaInicial;
         private float _FaixaFinal;
 
@@ -674,9 +678,17 @@ namespace XNAPlot
         {
             lock (_Trava)
             {
-                Rectangle lArea = AreaDados();
-                return _CameraX + (X - lArea.Left) * MilissegundosPorPixel(lArea);
+                return PixelParaTempo(X);
             }
+        }
+
+        /// <summary>
+        /// Pixel do controle para tempo em ms (chamado dentro da trava)
+        /// </summary>
+        private float PixelParaTempo(float X)
+        {
+            Rectangle lArea = AreaDados();
+            return _CameraX + (X - lArea.Left) * MilissegundosPorPixel(lArea);
         }
 
         /// <summary>
@@ -708,26 +720,26 @@ namespace XNAPlot
         #region Faixa e marcas de tempo
 
         /// <summary>
-        /// Início da faixa destacada, em pixels do controle
+        /// Início da faixa destacada, dado em pixels do controle
         /// </summary>
         public void SetXInicilaFaixa(float X)
         {
             lock (_Trava)
             {
-                _FaixaInicial = X;
+                _FaixaInicial = PixelParaTempo(X);
                 _TemFaixa = true;
             }
             Redesenhar();
         }
 
         /// <summary>
-        /// Fim da faixa destacada, em pixels do controle
+        /// Fim da faixa destacada, dado em pixels do controle
         /// </summary>
         public void SetXFinalFaixa(float X)
         {
             lock (_Trava)
             {
-                _FaixaFinal = X;
+                _FaixaFinal = PixelParaTempo(X);
                 _TemFaixa = true;
             }
             Redesenhar();
@@ -899,11 +911,14 @@ namespace XNAPlot
                 g.SetClip(lArea);
                 if (_TemFaixa)
                 {
-                    float lInicio = Math.Min(_FaixaInicial, _FaixaFinal);
-                    float lFim = Math.Max(_FaixaInicial, _FaixaFinal);
-                    using (SolidBrush lFaixa = new SolidBrush(Color.FromArgb(60, Color.SteelBlue)))
+                    float lInicio = Math.Max(lArea.Left - 1, lArea.Left + (Math.Min(_FaixaInicial, _FaixaFinal) - _CameraX) / lMsPixel);
+                    float lFim = Math.Min(lArea.Right + 1, lArea.Left + (Math.Max(_FaixaInicial, _FaixaFinal) - _CameraX) / lMsPixel);
+                    if (lFim > lInicio)
                     {
-                        g.FillRectangle(lFaixa, lInicio, lArea.Top, lFim - lInicio, lArea.Height);
+                        using (SolidBrush lFaixa = new SolidBrush(Color.FromArgb(60, Color.SteelBlue)))
+                        {
+                            g.FillRectangle(lFaixa, lInicio, lArea.Top, lFim - lInicio, lArea.Height);
+                        }
                     }
                 }
                 float lZero = lMeioY + _CameraY / lValorPixel;

@@ -462,6 +462,12 @@ namespace SELLENO.Formularios.Arquivo
         #region "Eventos"
         private void frmCalculoMovimentacao_Shown(object sender, EventArgs e)
         {
+            // Rows already given through AdicionarItem (the viewer's movement results) are shown
+            // as they are; otherwise the table is calculated from the file's channels.
+            if (listView1.Items.Count == 0)
+            {
+                Calcular();
+            }
         }
         private void bVoltar_Click(object sender, EventArgs e)
         {

@@ -104,6 +104,7 @@ namespace SELLENO.Formularios.Arquivo
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Filtro";
+            this.TopMost = true;
             ((System.ComponentModel.ISupportInitialize)(this.nudPontos)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -1003,10 +1003,13 @@ namespace SELLENO.Formularios.Arquivo
             if (Status != null)
                 Status("Aguarde, preparando marcações...");
 
-            // Both temporary areas are cleared before the three files for this channel are
-            // written.
-            UsoGeral.LimparArquivosTemporarios(true);
-            UsoGeral.LimparArquivosTemporarios(false);
+            // Both temporary areas are cleared before the files of the first channel are written,
+            // so the channels saved after it stay beside it.
+            if (Identificacao == 0)
+            {
+                UsoGeral.LimparArquivosTemporarios(true);
+                UsoGeral.LimparArquivosTemporarios(false);
+            }
 
             try
             {
