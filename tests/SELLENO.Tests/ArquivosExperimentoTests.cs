@@ -22,7 +22,8 @@ namespace SELLENO.Tests
         /// <summary>
         /// A cada tique responde a janela mais nova: a caixa de mensagem com OK, guardando o
         /// título, o diálogo de arquivo com o nome da vez, o diálogo Salvar marcando
-        /// SELLENO V2 e salvando e, depois de salvo (barra cheia e sem estado), fechando-o
+        /// SELLENO V2 e salvando e, depois de salvo (barra cheia e sem estado), fechando-o; a
+        /// tabela de movimentação aberta como diálogo é fechada depois da mensagem
         /// </summary>
         private class Respondedor : IDisposable
         {
@@ -48,6 +49,10 @@ namespace SELLENO.Tests
                     case "MessageBoxForm":
                         Mensagens.Add(lForm.Text);
                         Clicar(lForm, "OK");
+                        break;
+                    case "frmCalculoMovimentacao":
+                        if (lForm.Modal && Mensagens.Count > 0)
+                            lForm.Close();
                         break;
                     case "DialogForm":
                         if (Arquivos.Count == 0)
@@ -332,19 +337,24 @@ namespace SELLENO.Tests
         }
 
         [Fact]
-        public void SalvarTrechoSemTrechoSelecionadoPedeUmTrecho()
+        public void ArquivoQueNaoEExperimentoNaoListaCanaisENaoDaTabela()
         {
-            string lArquivo = Experimento("exp.aqd", 0);
-            Canais lCanais = Abrir(lArquivo);
-            frmVisualizarTracado lTracado = new frmVisualizarTracado(lCanais[0], lCanais, lArquivo, 0);
+            string lArquivo = Path.Combine(_Pasta, "ascii.aqd");
+            File.WriteAllText(lArquivo, "1.000\t2.000\r\n3.000\t4.000\r\n");
+            frmExperimento lExperimento = new frmExperimento(lArquivo);
             using (Respondedor lRespondedor = new Respondedor())
             {
-                lTracado.Show();
-                ((ToolStrip)lTracado.Controls.Find("toolStrip1", true)[0]).Items["mSalvarTrecho"].PerformClick();
-                Assert.Equal(new[] { "Salvar trecho" }, lRespondedor.Mensagens);
+                lExperimento.Show();
+                // Depois de lido (o estado deixa o texto do designer), nenhum canal
+                ToolStripItem lEstado = ((StatusStrip)lExperimento.Controls.Find("statusStrip1", true)[0]).Items["sEstatus"];
+                Esperar(() => lEstado.Text != "toolStripStatusLabel1");
+                Assert.Empty(((Lista.ctrlLista)lExperimento.Controls.Find("lista1", true)[0]).Items);
+                // A tabela de movimentação sem canais avisa que não pôde calcular
+                ((Button)lExperimento.Controls.Find("bGerarTabelaMovimentacao", true)[0]).PerformClick();
+                Assert.Equal(new[] { "Erro" }, lRespondedor.Mensagens);
             }
-            lTracado.Close();
-            lTracado.Dispose();
+            lExperimento.Close();
+            lExperimento.Dispose();
         }
     }
 }
