@@ -1222,7 +1222,7 @@ namespace SELLENO.Formularios.Arquivo
                 this._frmConfigFiltro.ResetarFiltro += new frmConfigFiltro.d_Geral(this._frmConfigFiltro_ResetarFiltro);
                 this._frmConfigFiltro.NovoValor += new frmConfigFiltro.d_NovoValor(this._frmConfigFiltro_NovoValor);
                 this._frmConfigFiltro.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this._frmConfigFiltro_FormClosed);
-                this._frmConfigFiltro.Show();
+                this._frmConfigFiltro.Show(this);
             }
         }
 
