@@ -1,6 +1,9 @@
 // Substituto do amplificador HID (produto "amplificador"): um amplificador simulado, não o aparelho
 // real. Responde ao 'Z' com firmware 3 e comunicação hidamp01 e transmite em cada canal pedido um
-// seno próprio, em contagens de 12 bits de 3,3 V, como HID.cs decodifica.
+// seno próprio, em contagens de 12 bits de 3,3 V, como HID.cs decodifica. Cada 'G' recebido é
+// anotado numa linha ("G 1" força, "G 0" pressão) do arquivo "<arquivo de SELLENO_HID>.ganho".
+using System.IO;
+
 namespace USB
 {
     internal sealed class AmplificadorSimulado : DispositivoCanais
@@ -34,7 +37,10 @@ namespace USB
         protected override void Tratar(byte[] Comando)
         {
             if (Comando[0] == (byte)'G' && Comando.Length > 1)
+            {
                 _Forca = Comando[1] == 1;
+                File.AppendAllText(_Arquivo + ".ganho", "G " + Comando[1] + "\n");
+            }
             else
             {
                 if (Comando[0] == (byte)'A' && Comando.Length > 1)
