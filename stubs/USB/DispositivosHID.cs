@@ -343,6 +343,8 @@ namespace USB
                     DispositivoHID lDispositivo;
                     if (!_Ligados.TryGetValue(lChave, out lDispositivo))
                         lDispositivo = Criar(lTexto, lChave, lArquivo);
+                    else
+                        lDispositivo._Arquivo = lArquivo;
                     if (lDispositivo == null)
                         continue;
                     lNovos.Add(lChave, lDispositivo);

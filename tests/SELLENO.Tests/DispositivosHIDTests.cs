@@ -2,11 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Threading;
+using System.Windows.Forms;
 using Interfaces;
 using SELLENO.Classes_Config;
 using SELLENO.Classes_Gerais;
+using SELLENO.Classes_Gerais.BancoDados;
 using SELLENO.Comunicacao;
+using SELLENO.Formularios;
+using SELLENO.Formularios.Aquisicao;
+using SELLENO.Formularios.Calibracao;
 using DadosInterface = Interfaces.DadosInterface;
 using Xunit;
 
@@ -36,6 +43,7 @@ namespace SELLENO.Tests
         {
             Environment.SetEnvironmentVariable("SELLENO_HID", null);
             File.Delete(_Arquivo);
+            File.Delete(_Arquivo + ".ganho");
             foreach (string lArquivo in Directory.GetFiles(UsoGeral.RetornarPastaConfiguracoes()))
                 if (!_Configuracoes.ContainsKey(lArquivo))
                     File.Delete(lArquivo);
@@ -111,14 +119,14 @@ namespace SELLENO.Tests
         }
 
         /// <summary>
-        /// Configura como a tela de configurações salva (Interfaces.xml e um gráfico por canal na
-        /// taxa dada) e carrega e inicia a comunicação como a aquisição faz
+        /// Configura como a tela de configurações salva: Interfaces.xml com o ganho dado e um
+        /// gráfico por canal na taxa dada (a calibrar, o padrão)
         /// </summary>
-        private static SELLENO.Comunicacao.Comunicacao Adquirir(ClasseGeralTesteInterfaces Interfaces, clDadosInterfaceSELLENO Interface, int Canais, string Taxa)
+        private static void Configurar(clDadosInterfaceSELLENO Interface, int Canais, string Taxa, byte Ganho)
         {
             string lPasta = UsoGeral.RetornarPastaConfiguracoes();
             ColecaoInterface lConfiguradas = new ColecaoInterface();
-            Classes_Config.DadosInterface lConfigurada = new Classes_Config.DadosInterface(Interface.Interface, Interface.Porta, Interface.Modelo, Interface.Comunicacao, 0, 0);
+            Classes_Config.DadosInterface lConfigurada = new Classes_Config.DadosInterface(Interface.Interface, Interface.Porta, Interface.Modelo, Interface.Comunicacao, Ganho, 0);
             lConfigurada.Serie = Interface.Serial;
             lConfiguradas.Add(lConfigurada);
             lConfiguradas.Salvar(lPasta);
@@ -135,7 +143,14 @@ namespace SELLENO.Tests
                 lPlotagem.Add(lGrafico);
             }
             lPlotagem.Salvar(lPasta);
+        }
 
+        /// <summary>
+        /// Configura a interface e carrega e inicia a comunicação como a aquisição faz
+        /// </summary>
+        private static SELLENO.Comunicacao.Comunicacao Adquirir(ClasseGeralTesteInterfaces Interfaces, clDadosInterfaceSELLENO Interface, int Canais, string Taxa)
+        {
+            Configurar(Interface, Canais, Taxa, 0);
             SELLENO.Comunicacao.Comunicacao lComunicacao = new SELLENO.Comunicacao.Comunicacao(false);
             ManualResetEvent lCarregado = new ManualResetEvent(false);
             lComunicacao.CarregamentoCompleto += delegate { lCarregado.Set(); };
@@ -389,6 +404,224 @@ namespace SELLENO.Tests
                 Assert.True(lComunicacao.AbrirValvula(0));
                 Assert.True(lComunicacao.AbrirValvula(3));
                 lComunicacao.Dispose();
+            }
+        }
+
+
+        /// <summary>
+        /// Campo privado de uma tela ou classe do programa
+        /// </summary>
+        private static T Campo<T>(object Objeto, string Nome)
+        {
+            return (T)Objeto.GetType().GetField(Nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Objeto);
+        }
+
+        /// <summary>
+        /// Atende a interface (e as janelas modais abertas nela) até a condição valer
+        /// </summary>
+        private static void Esperar(Func<bool> Condicao)
+        {
+            Stopwatch lRelogio = Stopwatch.StartNew();
+            while (!Condicao())
+            {
+                Assert.True(lRelogio.Elapsed.TotalSeconds < 30, "a tela não chegou ao estado esperado");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// A cada 100 ms, também dentro das janelas modais, passa cada janela aberta à ação
+        /// </summary>
+        private static System.Windows.Forms.Timer Atender(Action<Form> Acao)
+        {
+            System.Windows.Forms.Timer lTimer = new System.Windows.Forms.Timer();
+            lTimer.Interval = 100;
+            lTimer.Tick += delegate
+            {
+                List<Form> lJanelas = new List<Form>();
+                foreach (Form lJanela in Application.OpenForms)
+                    lJanelas.Add(lJanela);
+                foreach (Form lJanela in lJanelas)
+                    Acao(lJanela);
+            };
+            lTimer.Start();
+            return lTimer;
+        }
+
+        /// <summary>
+        /// Responde as caixas de mensagem com a resposta dada
+        /// </summary>
+        private static System.Windows.Forms.Timer Responder(DialogResult Resposta)
+        {
+            return Atender(delegate (Form Janela)
+            {
+                if (Janela.GetType().FullName.Contains("MessageBox"))
+                    Janela.DialogResult = Resposta;
+            });
+        }
+
+        [Fact]
+        public void PrincipalMandaOGanhoUmaVezPorConexao()
+        {
+            Ligar("amplificador AECAD04H");
+            string lGanhos = _Arquivo + ".ganho";
+            using (ClasseGeralTesteInterfaces lInterfaces = new ClasseGeralTesteInterfaces(new clInterfaceSELLENO()))
+            {
+                clDadosInterfaceSELLENO lAmplificador = Encontrar(lInterfaces, 1, Idiomas.Configuracoes.Mensagens.amplificador);
+                // Ganho de força: o índice 1 num modelo híbrido
+                Configurar(lAmplificador, 1, "100 Hz", 1);
+
+                // O Principal ligado à listagem como o seu construtor o liga, sem a janela e sem o
+                // banco de dados
+                Principal lPrincipal = (Principal)FormatterServices.GetUninitializedObject(typeof(Principal));
+                GC.SuppressFinalize(lPrincipal);
+                typeof(Principal).GetField("_Interfaces", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(lPrincipal, lInterfaces);
+                lInterfaces.InterfacesAtualizadas += (ClasseGeralTesteInterfaces.UsoGeralHandler)Delegate.CreateDelegate(typeof(ClasseGeralTesteInterfaces.UsoGeralHandler), lPrincipal,
+                    typeof(Principal).GetMethod("_Interfaces_InterfacesAtualizadas", BindingFlags.NonPublic | BindingFlags.Instance));
+                lInterfaces.InterfaceRemovida += (ColecaoInterfaces.d_InterfaceRemovida)Delegate.CreateDelegate(typeof(ColecaoInterfaces.d_InterfaceRemovida), lPrincipal,
+                    typeof(Principal).GetMethod("_Interfaces_InterfaceRemovida", BindingFlags.NonPublic | BindingFlags.Instance));
+                lPrincipal.RecarregarPortasConfiguradas();
+
+                // O amplificador anota cada 'G' que recebe: um só, por mais listagens que venham
+                ListarAte(lInterfaces, delegate { return File.Exists(lGanhos); });
+                for (int i = 0; i < 5; i++)
+                    lInterfaces.ListarInterfaces();
+                Assert.Equal(new[] { "G 1" }, File.ReadAllLines(lGanhos));
+
+                // Tirado e posto de novo: nova conexão, novo envio
+                Ligar();
+                ListarAte(lInterfaces, delegate { return lInterfaces.Interfaces.Count == 0; });
+                Ligar("amplificador AECAD04H");
+                ListarAte(lInterfaces, delegate { return File.ReadAllLines(lGanhos).Length > 1; });
+                for (int i = 0; i < 5; i++)
+                    lInterfaces.ListarInterfaces();
+                Assert.Equal(new[] { "G 1", "G 1" }, File.ReadAllLines(lGanhos));
+            }
+        }
+
+        [Fact]
+        public void CalibracaoTomaOZeroEAReferenciaESalvaOFatorDoCanal()
+        {
+            Ligar("amplificador AECAD04H");
+            string lPasta = UsoGeral.RetornarPastaConfiguracoes();
+            using (ClasseGeralTesteInterfaces lInterfaces = new ClasseGeralTesteInterfaces(new clInterfaceSELLENO()))
+            {
+                clDadosInterfaceSELLENO lAmplificador = Encontrar(lInterfaces, 1, Idiomas.Configuracoes.Mensagens.amplificador);
+                Configurar(lAmplificador, 1, "100 Hz", 0);
+                // Aqui o banco de dados não abre: a conexão fica sem comando e o log não grava
+                Conexao lConexao = (Conexao)FormatterServices.GetUninitializedObject(typeof(Conexao));
+
+                Calibrar lTela = new Calibrar(lConexao, lInterfaces);
+                Controles.Calibracao.Calibrar lPainel = Campo<Controles.Calibracao.Calibrar>(lTela, "calibrar1");
+                Button lZerar = (Button)lPainel.Controls.Find("bBotao", true)[0];
+                lTela.Show();
+
+                // Ajustar: a faixa verde na parte de baixo do seno do canal 1 (1,65 ± 0,225 V)
+                Campo<NumericUpDown>(lTela, "nudSensibilidade").Value = 1.5m;
+                Campo<NumericUpDown>(lTela, "nudRange").Value = 0.08m;
+                Campo<Button>(lTela, "bAjustar").PerformClick();
+                DadosConfiguracoesGerais lGerais = new DadosConfiguracoesGerais();
+                lGerais.Carregar();
+                Assert.Equal(1.5, lGerais.Sensibilidade, 6);
+                Assert.Equal(0.08, lGerais.Range, 6);
+
+                // Zerar quando a leitura entra na faixa; a referência de 100 quando a leitura se
+                // afasta 0,25 V do zero
+                Esperar(delegate { return lZerar.Enabled; });
+                using (System.Windows.Forms.Timer lAtender = Atender(delegate (Form Janela)
+                {
+                    Ganho lGanho = Janela as Ganho;
+                    double lLeitura, lZero;
+                    if (lGanho != null && double.TryParse(Campo<Label>(lGanho, "lLeitura").Text.Replace(" V", ""), out lLeitura)
+                        && double.TryParse(Campo<Label>(lGanho, "lZero").Text.Replace(" V", ""), out lZero) && Math.Abs(lLeitura - lZero) >= 0.25)
+                    {
+                        Campo<NumericUpDown>(lGanho, "nudReferencia").Value = 100;
+                        Campo<Button>(lGanho, "bOK").PerformClick();
+                    }
+                }))
+                    lZerar.PerformClick();
+                float lZeroTomado = lPainel.ValorZeroEmVolts;
+                float lVolts = lPainel.ValorEmVolts;
+                float lFator = lPainel.FatorGanho;
+                Assert.Equal(100f, lPainel.PesoUtilizado);
+                Assert.InRange(lZeroTomado, 1.41, 1.59);
+                Assert.InRange(lVolts, 1.42, 1.88);
+                // 100 por volt acima do zero (a leitura anda até 0,07 V entre o cálculo e a volta)
+                Assert.InRange(lFator * (lVolts - lZeroTomado), 60, 140);
+
+                // OK, com o sensor descarregado: oito linhas, a do canal com o fator e o zero de agora
+                using (Responder(DialogResult.OK))
+                    Campo<Button>(lTela, "bOK").PerformClick();
+                ColecaoCalibracao lSalvas = new ColecaoCalibracao();
+                lSalvas.Carregar(lPasta);
+                Assert.Equal(8, lSalvas.Count);
+                Assert.Equal("HID1", lSalvas[0].Interface);
+                Assert.Equal(1, lSalvas[0].Canal);
+                Assert.Equal(100f, lSalvas[0].CalibracaoReferencia);
+                Assert.Equal(lFator, lSalvas[0].FatorGanho, 3);
+                Assert.Equal(lVolts, lSalvas[0].ValorEmVolts, 5);
+                Assert.InRange(lSalvas[0].ValorZeroEmVolts, 1.42, 1.88);
+                for (int i = 1; i < 8; i++)
+                    Assert.Equal(0f, lSalvas[i].FatorGanho);
+
+                // Aberta de novo, a tela traz a calibração; Resetar a apaga
+                lTela = new Calibrar(lConexao, lInterfaces);
+                lPainel = Campo<Controles.Calibracao.Calibrar>(lTela, "calibrar1");
+                lTela.Show();
+                Esperar(delegate { return lPainel.FatorGanho != 0; });
+                Assert.Equal(lFator, lPainel.FatorGanho, 3);
+                using (Responder(DialogResult.Yes))
+                    Campo<Button>(lTela, "bResetar").PerformClick();
+                Assert.False(File.Exists(lPasta + "calibracao.xml"));
+                Assert.Equal(0f, lPainel.FatorGanho);
+                lTela.Close();
+            }
+        }
+
+        [Fact]
+        public void AceitarDaTelaGripPreencheAMaximaEMarcaAProximaPata()
+        {
+            Ligar("von frey VONF01W");
+            using (ClasseGeralTesteInterfaces lInterfaces = new ClasseGeralTesteInterfaces(new clInterfaceSELLENO()))
+            {
+                clDadosInterfaceSELLENO lVonFrey = Encontrar(lInterfaces, 1, Idiomas.Configuracoes.Mensagens.vonfrey);
+                Configurar(lVonFrey, 1, "25 Hz", 0);
+                // A sequência padrão (PDE, PDD, PTE, PTD) sem a PTE
+                DadosGrip lSequencia = new DadosGrip();
+                lSequencia.PTE.Utilizar = false;
+                lSequencia.Texto = "Rato";
+                lSequencia.Salvar();
+
+                frmGripStrainght lTela = new frmGripStrainght(lInterfaces);
+                ListView lTabela = Campo<ListView>(lTela, "listView1");
+                lTela.Show();
+                Esperar(delegate { return Campo<ToolStripButton>(lTela, "mfIniciar").Enabled; });
+                Campo<ToolStripButton>(lTela, "mfIniciar").PerformClick();
+                Esperar(delegate { return Campo<bool>(lTela, "_Aquisitando"); });
+
+                // Aceitar pela barra e duas vezes pelo botão do aparelho
+                Campo<ToolStripButton>(lTela, "mfAceitar").PerformClick();
+                Esperar(delegate { return lTabela.Items.Count == 1; });
+                for (int lLinhas = 2; lLinhas <= 3; lLinhas++)
+                {
+                    Stopwatch lRelogio = Stopwatch.StartNew();
+                    Esperar(delegate { return lRelogio.ElapsedMilliseconds > 1500; });
+                    File.WriteAllText(_Arquivo + ".aceitar", "");
+                    Esperar(delegate { return lTabela.Items.Count == lLinhas; });
+                }
+                Campo<ToolStripButton>(lTela, "mfParar").PerformClick();
+                Esperar(delegate { return Campo<ToolStripButton>(lTela, "mfIniciar").Enabled; });
+                lTela.Close();
+
+                // A mais nova em cima: PDD, PTD (a PTE fica de fora) e a volta à PDE; as duas
+                // anteriores com a máxima da força desde o zero (1 ± 0,7 V)
+                Assert.Equal("RatoPDE", lTabela.Items[0].SubItems[1].Text);
+                Assert.Equal("RatoPTD", lTabela.Items[1].SubItems[1].Text);
+                Assert.Equal("RatoPDD", lTabela.Items[2].SubItems[1].Text);
+                Assert.Equal(2, lTabela.Items[0].SubItems.Count);
+                for (int i = 1; i <= 2; i++)
+                    Assert.InRange(double.Parse(lTabela.Items[i].SubItems[2].Text), 0, 1.8);
             }
         }
     }
