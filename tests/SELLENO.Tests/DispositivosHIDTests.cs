@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 using Interfaces;
@@ -466,38 +465,39 @@ namespace SELLENO.Tests
         {
             Ligar("amplificador AECAD04H");
             string lGanhos = _Arquivo + ".ganho";
+            // A configuração de um ganho de força (o índice 1 num modelo híbrido) para o
+            // amplificador, pelo seu número de série
             using (ClasseGeralTesteInterfaces lInterfaces = new ClasseGeralTesteInterfaces(new clInterfaceSELLENO()))
+                Configurar(Encontrar(lInterfaces, 1, Idiomas.Configuracoes.Mensagens.amplificador), 1, "100 Hz", 1);
+
+            // A janela principal aberta como Program.Main a abre, com a caixa de erro do banco
+            // respondida; o seu timer lista as interfaces
+            Principal lJanela;
+            using (Responder(DialogResult.OK))
             {
-                clDadosInterfaceSELLENO lAmplificador = Encontrar(lInterfaces, 1, Idiomas.Configuracoes.Mensagens.amplificador);
-                // Ganho de força: o índice 1 num modelo híbrido
-                Configurar(lAmplificador, 1, "100 Hz", 1);
-
-                // O Principal ligado à listagem como o seu construtor o liga, sem a janela e sem o
-                // banco de dados
-                Principal lPrincipal = (Principal)FormatterServices.GetUninitializedObject(typeof(Principal));
-                GC.SuppressFinalize(lPrincipal);
-                typeof(Principal).GetField("_Interfaces", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(lPrincipal, lInterfaces);
-                lInterfaces.InterfacesAtualizadas += (ClasseGeralTesteInterfaces.UsoGeralHandler)Delegate.CreateDelegate(typeof(ClasseGeralTesteInterfaces.UsoGeralHandler), lPrincipal,
-                    typeof(Principal).GetMethod("_Interfaces_InterfacesAtualizadas", BindingFlags.NonPublic | BindingFlags.Instance));
-                lInterfaces.InterfaceRemovida += (ColecaoInterfaces.d_InterfaceRemovida)Delegate.CreateDelegate(typeof(ColecaoInterfaces.d_InterfaceRemovida), lPrincipal,
-                    typeof(Principal).GetMethod("_Interfaces_InterfaceRemovida", BindingFlags.NonPublic | BindingFlags.Instance));
-                lPrincipal.RecarregarPortasConfiguradas();
-
-                // O amplificador anota cada 'G' que recebe: um só, por mais listagens que venham
-                ListarAte(lInterfaces, delegate { return File.Exists(lGanhos); });
-                for (int i = 0; i < 5; i++)
-                    lInterfaces.ListarInterfaces();
-                Assert.Equal(new[] { "G 1" }, File.ReadAllLines(lGanhos));
-
-                // Tirado e posto de novo: nova conexão, novo envio
-                Ligar();
-                ListarAte(lInterfaces, delegate { return lInterfaces.Interfaces.Count == 0; });
-                Ligar("amplificador AECAD04H");
-                ListarAte(lInterfaces, delegate { return File.ReadAllLines(lGanhos).Length > 1; });
-                for (int i = 0; i < 5; i++)
-                    lInterfaces.ListarInterfaces();
-                Assert.Equal(new[] { "G 1", "G 1" }, File.ReadAllLines(lGanhos));
+                lJanela = new Principal();
+                lJanela.Show();
             }
+            ClasseGeralTesteInterfaces lListagem = lJanela.GetInterfaces;
+            int lListagens = 0;
+            lListagem.InterfacesAtualizadas += delegate { lListagens++; };
+
+            // O amplificador anota cada 'G' que recebe: um só, por mais três listagens
+            Esperar(delegate { return File.Exists(lGanhos); });
+            int lAte = lListagens + 3;
+            Esperar(delegate { return lListagens >= lAte; });
+            Assert.Equal(new[] { "G 1" }, File.ReadAllLines(lGanhos));
+
+            // Tirado e posto de novo: nova conexão, novo envio
+            Ligar();
+            Esperar(delegate { return lListagem.Interfaces.Count == 0; });
+            Ligar("amplificador AECAD04H");
+            Esperar(delegate { return File.ReadAllLines(lGanhos).Length > 1; });
+            lAte = lListagens + 3;
+            Esperar(delegate { return lListagens >= lAte; });
+            Assert.Equal(new[] { "G 1", "G 1" }, File.ReadAllLines(lGanhos));
+            lJanela.Close();
+            lListagem.Dispose();
         }
 
         [Fact]
@@ -509,8 +509,10 @@ namespace SELLENO.Tests
             {
                 clDadosInterfaceSELLENO lAmplificador = Encontrar(lInterfaces, 1, Idiomas.Configuracoes.Mensagens.amplificador);
                 Configurar(lAmplificador, 1, "100 Hz", 0);
-                // Aqui o banco de dados não abre: a conexão fica sem comando e o log não grava
-                Conexao lConexao = (Conexao)FormatterServices.GetUninitializedObject(typeof(Conexao));
+                // Aqui o banco de dados não abre: a conexão mostra o erro e o log não grava
+                Conexao lConexao;
+                using (Responder(DialogResult.OK))
+                    lConexao = new Conexao();
 
                 Calibrar lTela = new Calibrar(lConexao, lInterfaces);
                 Controles.Calibracao.Calibrar lPainel = Campo<Controles.Calibracao.Calibrar>(lTela, "calibrar1");
