@@ -6,16 +6,17 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using XNAPlot;
 
 namespace Dundas.Gauges.WinControl
 {
     public class GaugeContainer : Control, ISupportInitialize
     {
-        private readonly object _Trava = new object();
-        private bool _RepintePendente;
+        private readonly Redesenho _Redesenho;
 
         public GaugeContainer()
         {
+            _Redesenho = new Redesenho(this);
             SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
             NumericIndicators = new ColecaoGauge<NumericIndicator>(this);
             Values = new ColecaoGauge<InputValue>(this);
@@ -69,44 +70,7 @@ namespace Dundas.Gauges.WinControl
         /// </summary>
         internal void Redesenhar()
         {
-            if (IsDisposed)
-            {
-                return;
-            }
-            if (!InvokeRequired)
-            {
-                Invalidate();
-                return;
-            }
-            lock (_Trava)
-            {
-                if (_RepintePendente)
-                {
-                    return;
-                }
-                _RepintePendente = true;
-            }
-            try
-            {
-                BeginInvoke(new MethodInvoker(RedesenharPendente));
-            }
-            catch (InvalidOperationException)
-            {
-                // Sem janela ou já descartado: não há o que desenhar
-                lock (_Trava)
-                {
-                    _RepintePendente = false;
-                }
-            }
-        }
-
-        private void RedesenharPendente()
-        {
-            lock (_Trava)
-            {
-                _RepintePendente = false;
-            }
-            Invalidate();
+            _Redesenho.Pedir();
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -132,7 +132,7 @@ namespace XNAPlot
         private float _FaixaInicial;
         private float _FaixaFinal;
 
-        private bool _RepintePendente;
+        private readonly Redesenho _Redesenho;
         private Size _TamanhoAnterior;
 
         /// <summary>
@@ -143,6 +143,7 @@ namespace XNAPlot
 
         public CurveControl()
         {
+            _Redesenho = new Redesenho(this);
             SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
             _TamanhoAnterior = Size;
         }
@@ -810,44 +811,7 @@ namespace XNAPlot
         /// </summary>
         private void Redesenhar()
         {
-            if (IsDisposed)
-            {
-                return;
-            }
-            if (!InvokeRequired)
-            {
-                Invalidate();
-                return;
-            }
-            lock (_Trava)
-            {
-                if (_RepintePendente)
-                {
-                    return;
-                }
-                _RepintePendente = true;
-            }
-            try
-            {
-                BeginInvoke(new MethodInvoker(RedesenharPendente));
-            }
-            catch (InvalidOperationException)
-            {
-                // Sem janela ou já descartado: não há o que desenhar
-                lock (_Trava)
-                {
-                    _RepintePendente = false;
-                }
-            }
-        }
-
-        private void RedesenharPendente()
-        {
-            lock (_Trava)
-            {
-                _RepintePendente = false;
-            }
-            Invalidate();
+            _Redesenho.Pedir();
         }
 
         /// <summary>

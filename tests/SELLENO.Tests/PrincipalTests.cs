@@ -152,6 +152,7 @@ namespace SELLENO.Tests
         /// </summary>
         private static Principal Abrir()
         {
+            UsoGeral.VerificarPastas();
             Principal lJanela = new Principal();
             lJanela.Show();
             Application.DoEvents();
