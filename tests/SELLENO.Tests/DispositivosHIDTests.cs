@@ -34,6 +34,8 @@ namespace SELLENO.Tests
         public DispositivosHIDTests()
         {
             Environment.SetEnvironmentVariable("SELLENO_HID", _Arquivo);
+            // As pastas de trabalho, como a partida do programa as cria
+            UsoGeral.VerificarPastas();
             foreach (string lArquivo in Directory.GetFiles(UsoGeral.RetornarPastaConfiguracoes()))
                 _Configuracoes.Add(lArquivo, File.ReadAllBytes(lArquivo));
         }
