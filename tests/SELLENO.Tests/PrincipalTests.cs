@@ -154,6 +154,7 @@ namespace SELLENO.Tests
         /// </summary>
         internal static Principal Abrir()
         {
+            UsoGeral.VerificarPastas();
             Principal lJanela = new Principal();
             lJanela.Show();
             Application.DoEvents();

@@ -1003,10 +1003,13 @@ namespace SELLENO.Formularios.Arquivo
             if (Status != null)
                 Status("Aguarde, preparando marcações...");
 
-            // Both temporary areas are cleared before the three files for this channel are
-            // written.
-            UsoGeral.LimparArquivosTemporarios(true);
-            UsoGeral.LimparArquivosTemporarios(false);
+            // Both temporary areas are cleared before the files of the first channel are written,
+            // so the channels saved after it stay beside it.
+            if (Identificacao == 0)
+            {
+                UsoGeral.LimparArquivosTemporarios(true);
+                UsoGeral.LimparArquivosTemporarios(false);
+            }
 
             try
             {
@@ -1219,7 +1222,7 @@ namespace SELLENO.Formularios.Arquivo
                 this._frmConfigFiltro.ResetarFiltro += new frmConfigFiltro.d_Geral(this._frmConfigFiltro_ResetarFiltro);
                 this._frmConfigFiltro.NovoValor += new frmConfigFiltro.d_NovoValor(this._frmConfigFiltro_NovoValor);
                 this._frmConfigFiltro.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this._frmConfigFiltro_FormClosed);
-                this._frmConfigFiltro.Show();
+                this._frmConfigFiltro.Show(this);
             }
         }
 
