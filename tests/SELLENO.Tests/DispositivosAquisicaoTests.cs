@@ -42,8 +42,6 @@ namespace SELLENO.Tests
             }
             if (Directory.Exists(_Registros))
                 Directory.Move(_Registros, _GuardaRegistros);
-            // Como o início do programa
-            UsoGeral.VerificarPastas();
         }
 
         public void Dispose()

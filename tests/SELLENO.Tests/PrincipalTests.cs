@@ -115,8 +115,6 @@ namespace SELLENO.Tests
                 File.Copy(lArquivo, Path.Combine(_Guarda, Path.GetFileName(lArquivo)));
                 File.Delete(lArquivo);
             }
-            // Como o início do programa
-            UsoGeral.VerificarPastas();
         }
 
         public void Dispose()
