@@ -2242,7 +2242,8 @@ namespace SELLENO.Formularios.Aquisicao
         /// </summary>
         private void IniciarPararChaveamentoValvulas()
         {
-            if (_ChaveamentoAutomatico && this.mfParar.Enabled && this.tsbChaveMetabolica.Visible)
+            // Available: Visible é falso enquanto o botão está na sobra da barra
+            if (_ChaveamentoAutomatico && this.mfParar.Enabled && this.tsbChaveMetabolica.Available)
             {
                 // Restarting only from the waiting state keeps a running cycle from being reset to
                 // its first valve.
