@@ -254,8 +254,9 @@ namespace SELLENO.Tests
                         Botao(Tela, "mfParar").PerformClick();
                         lEtapa = 7;
                     }
-                    else if (lEtapa == 7 && Aberta<Formularios.Salvar.Salvar>() != null && Directory.GetFiles(lDestino).Length > 0)
+                    else if (lEtapa == 7 && Formularios().Exists(delegate (Form lAberta) { return lAberta.Text == Idiomas.Idiomas.RetornaMensagem("tituloarquivosalvo", typeof(Idiomas.Salvar.mensagens)); }))
                     {
+                        // Salvo por inteiro: a mensagem só vem no fim
                         lEtapa = 8;
                     }
                     else if (lEtapa == 8)
