@@ -334,5 +334,49 @@ namespace SELLENO.Tests
                 lJanela.Close();
             }
         }
+
+        [Fact]
+        public void GravacaoInterrompidaEOferecidaNoInicioESalvaNosTresFormatos()
+        {
+            // O que uma gravação cortada deixa: as amostras, as informações e a marca de um canal
+            UsoGeral.VerificarPastas();
+            File.WriteAllLines(UsoGeral.PastaTemporariaGravacaoCanais(true) + "\\Channel0.txt", new[] { "Interval: 2.000 ms", "Time: 0.000 ms", "1.500", "2.500" });
+            File.WriteAllLines(UsoGeral.PastaTemporariaGravacaoInformacoesGerais(true) + "\\Channel0.txt", new[] { "Title: ", "Unit: ", "Zero Value Volts: 0", "Value Volts: 0", "Gain: 0" });
+            File.WriteAllLines(UsoGeral.PastaTemporariaGravacaoMarcacoes(true) + "\\Channel0.txt", new[] { "Time: 2", "Description: Queda", "" });
+            string lNome = Path.Combine(_Guarda, "queda");
+
+            using (Respondedor lRespostas = new Respondedor())
+            {
+                // O diálogo de salvar abre sozinho no início: os três formatos, e fechado depois
+                lRespostas.Formulario = delegate (Form lSalvar)
+                {
+                    ListView lFormatos = Controle<ListView>(lSalvar, "listView1");
+                    for (int i = 0; i < 3; i++)
+                        lFormatos.Items[i].Checked = true;
+                    lSalvar.BeginInvoke((MethodInvoker)delegate
+                    {
+                        Controle<Button>(lSalvar, "bSalvar").PerformClick();
+                        lSalvar.Close();
+                    });
+                };
+                lRespostas.Arquivos.Enqueue(new[] { "Save As", lNome });
+                Principal lJanela = Abrir();
+                Assert.Contains("Arquivo salvo", lRespostas.Titulos);
+                lJanela.Close();
+            }
+
+            string[] lAqd = File.ReadAllLines(lNome + ".aqd");
+            Assert.Equal("Version: 2.0", lAqd[0]);
+            Assert.Contains("Description: Queda", lAqd);
+            int lPontos = Array.IndexOf(lAqd, "[POINTS]");
+            Assert.Equal(new[] { "Interval: 2.000 ms", "Time: 0.000 ms", "1.500", "2.500" }, new List<string>(lAqd).GetRange(lPontos + 1, 4));
+            string[] lAscii = File.ReadAllLines(lNome + ".txt");
+            Assert.Contains("Description: Queda", lAscii);
+            Assert.Equal(new[] { "Interval: 2.000 ms", "1.500", "2.500" }, new List<string>(lAscii).GetRange(Array.IndexOf(lAscii, "[POINTS]") + 1, 3));
+            string[] lTempo = File.ReadAllLines(lNome + " Time.txt");
+            Assert.Equal(new[] { "0.000\t1.500", "2.000\t2.500" }, new List<string>(lTempo).GetRange(Array.IndexOf(lTempo, "[POINTS]") + 2, 2));
+            // Salva, a gravação sai da pasta temporária
+            Assert.False(UsoGeral.VerificarExisteDadosGravados());
+        }
     }
 }
