@@ -343,5 +343,52 @@ namespace SELLENO.Tests
                 Directory.Delete(lDestino, true);
             }
         }
+    
+        [Fact]
+        public void EscalasEscolhidasNaTelaFicamGuardadasAoFechar()
+        {
+            string[][] lGuardados = GuardarConfiguracao();
+            try
+            {
+                GravarPlotagem(new[] { "origem1", Idiomas.Idiomas.RetornaMensagem("ecghumano", typeof(Mensagens)), "200 Hz" },
+                               new[] { "origem2", Idiomas.Idiomas.RetornaMensagem("pressaorato", typeof(Mensagens)), "500 Hz" });
+                bool lAbriu = false;
+                bool lEscolheu = false;
+                RodarTela(delegate (TelaAquisicao Tela, double Tempo)
+                {
+                    Formularios.Aquisicao.frmEscalas lEscalas = Aberta<Formularios.Aquisicao.frmEscalas>();
+                    if (!lAbriu && Botao(Tela, "mfIniciar").Enabled)
+                    {
+                        lAbriu = true;
+                        Botao(Tela, "mfEscalas").PerformClick();
+                    }
+                    else if (lEscalas != null)
+                    {
+                        // Escalas para todos os gráficos, como o usuário as escolhe
+                        lEscalas.nudEscalaTempo.Value = 500;
+                        lEscalas.nudEscalaValor.Value = 2;
+                        lEscalas.cTracado.Text = UsoGeral.RetornarNomeTracado(XNAPlot.DrawType.Dots);
+                        lEscalas.AcceptButton.PerformClick();
+                        lEscolheu = true;
+                    }
+                    // Fechada a tela, as escalas vão para o arquivo dos gráficos
+                    return lEscolheu;
+                });
+
+                ColecaoPlotagem lLida = new ColecaoPlotagem();
+                lLida.Carregar(UsoGeral.RetornarPastaConfiguracoes());
+                foreach (DadosPlotagem lLinha in lLida)
+                {
+                    Assert.Equal(500d, lLinha.ConfigGrafico.EscalaX);
+                    Assert.Equal(2d, lLinha.ConfigGrafico.EscalaY);
+                    Assert.Equal(XNAPlot.DrawType.Dots, lLinha.ConfigGrafico.Tracado);
+                }
+                Assert.Equal("origem2", lLida[1].Origem);
+            }
+            finally
+            {
+                RestaurarConfiguracao(lGuardados);
+            }
+        }
     }
 }
