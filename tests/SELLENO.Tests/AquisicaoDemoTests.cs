@@ -390,5 +390,91 @@ namespace SELLENO.Tests
                 RestaurarConfiguracao(lGuardados);
             }
         }
+    
+        [Fact]
+        public void LavagemMarcaSoOGraficoDoNumeroEAPausaParaAsAmostras()
+        {
+            string[][] lGuardados = GuardarConfiguracao();
+            try
+            {
+                GravarPlotagem(new[] { "origem1", Idiomas.Idiomas.RetornaMensagem("ecghumano", typeof(Mensagens)), "200 Hz" },
+                               new[] { "origem2", Idiomas.Idiomas.RetornaMensagem("pressaorato", typeof(Mensagens)), "500 Hz" });
+                string lAmostras = UsoGeral.PastaTemporariaGravacaoCanais(true) + "\\Channel0.txt";
+                string lMarcas = UsoGeral.PastaTemporariaGravacaoMarcacoes(true) + "\\Channel";
+                string[] lMarcados = new string[2];
+                long lPausado = 0;
+                long lDepois = -1;
+                double lPausou = 0;
+                int lEtapa = 0;
+                RodarTela(delegate (TelaAquisicao Tela, double Tempo)
+                {
+                    if (lEtapa == 0 && Botao(Tela, "mfIniciar").Enabled)
+                    {
+                        Botao(Tela, "mfIniciar").PerformClick();
+                        lEtapa = 1;
+                    }
+                    else if (lEtapa == 1 && Botao(Tela, "mfParar").Enabled)
+                    {
+                        Tela.Aquisicao_KeyDown(Tela, new KeyEventArgs(Keys.Control | Keys.G));
+                        lEtapa = 2;
+                    }
+                    else if (lEtapa == 2 && Botao(Tela, "mfPausar").Enabled)
+                    {
+                        // Ctrl+W e depois o número do gráfico
+                        Tela.Aquisicao_KeyDown(Tela, new KeyEventArgs(Keys.Control | Keys.W));
+                        Tela.Aquisicao_KeyDown(Tela, new KeyEventArgs(Keys.D2));
+                        lEtapa = 3;
+                    }
+                    else if (lEtapa == 3 && File.ReadAllText(lMarcas + "1.txt") != "")
+                    {
+                        lMarcados[0] = File.ReadAllText(lMarcas + "0.txt");
+                        lMarcados[1] = File.ReadAllText(lMarcas + "1.txt");
+                        Tela.Aquisicao_KeyDown(Tela, new KeyEventArgs(Keys.Control | Keys.P));
+                        lEtapa = 4;
+                    }
+                    else if (lEtapa == 4 && Botao(Tela, "mfGravar").Enabled)
+                    {
+                        lPausado = new FileInfo(lAmostras).Length;
+                        lPausou = Tempo;
+                        lEtapa = 5;
+                    }
+                    else if (lEtapa == 5 && Tempo > lPausou + 1)
+                    {
+                        lDepois = new FileInfo(lAmostras).Length;
+                        Tela.BeginInvoke((MethodInvoker)delegate { Botao(Tela, "mfParar").PerformClick(); });
+                        lEtapa = 6;
+                    }
+                    else if (lEtapa == 6 && Aberta<Formularios.Salvar.Salvar>() != null)
+                    {
+                        // Fechado o diálogo sem salvar, a gravação é descartada com o Sim da pergunta
+                        Form lSalvar = Aberta<Formularios.Salvar.Salvar>();
+                        lSalvar.BeginInvoke((MethodInvoker)delegate { lSalvar.Close(); });
+                        lEtapa = 7;
+                    }
+                    else if (lEtapa == 7)
+                    {
+                        foreach (Form lAberta in Formularios())
+                        {
+                            if (lAberta.Text == Idiomas.Idiomas.RetornaMensagem("tituloapagar", typeof(Idiomas.Salvar.mensagens)))
+                            {
+                                lAberta.DialogResult = DialogResult.Yes;
+                            }
+                        }
+                        return Aberta<Formularios.Salvar.Salvar>() == null;
+                    }
+                    return false;
+                });
+
+                Assert.Equal(7, lEtapa);
+                Assert.Equal("", lMarcados[0]);
+                Assert.Contains("Description: Wash", lMarcados[1]);
+                Assert.True(lPausado > 0);
+                Assert.Equal(lPausado, lDepois);
+            }
+            finally
+            {
+                RestaurarConfiguracao(lGuardados);
+            }
+        }
     }
 }
