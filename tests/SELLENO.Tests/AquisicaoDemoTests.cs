@@ -343,7 +343,7 @@ namespace SELLENO.Tests
                 Directory.Delete(lDestino, true);
             }
         }
-    
+
         [Fact]
         public void EscalasEscolhidasNaTelaFicamGuardadasAoFechar()
         {
@@ -390,7 +390,7 @@ namespace SELLENO.Tests
                 RestaurarConfiguracao(lGuardados);
             }
         }
-    
+
         [Fact]
         public void LavagemMarcaSoOGraficoDoNumeroEAPausaParaAsAmostras()
         {
