@@ -398,12 +398,13 @@ namespace SELLENO.Tests
             try
             {
                 GravarPlotagem(new[] { "origem1", Idiomas.Idiomas.RetornaMensagem("ecghumano", typeof(Mensagens)), "200 Hz" },
-                               new[] { "origem2", Idiomas.Idiomas.RetornaMensagem("pressaorato", typeof(Mensagens)), "500 Hz" });
-                string lAmostras = UsoGeral.PastaTemporariaGravacaoCanais(true) + "\\Channel0.txt";
+                               new[] { "origem2", Idiomas.Idiomas.RetornaMensagem("pressaorato", typeof(Mensagens)), "500 Hz" },
+                               new[] { "origem3", "102", "50 Hz", "calculo2" });
+                string lAmostras = UsoGeral.PastaTemporariaGravacaoCanais(true) + "\\Channel";
                 string lMarcas = UsoGeral.PastaTemporariaGravacaoMarcacoes(true) + "\\Channel";
                 string[] lMarcados = new string[2];
-                long lPausado = 0;
-                long lDepois = -1;
+                long[] lPausado = new long[2];
+                long[] lDepois = new long[2];
                 double lPausou = 0;
                 int lEtapa = 0;
                 RodarTela(delegate (TelaAquisicao Tela, double Tempo)
@@ -434,13 +435,14 @@ namespace SELLENO.Tests
                     }
                     else if (lEtapa == 4 && Botao(Tela, "mfGravar").Enabled)
                     {
-                        lPausado = new FileInfo(lAmostras).Length;
+                        lPausado = new[] { new FileInfo(lAmostras + "0.txt").Length, new FileInfo(lAmostras + "2.txt").Length };
                         lPausou = Tempo;
                         lEtapa = 5;
                     }
-                    else if (lEtapa == 5 && Tempo > lPausou + 1)
+                    else if (lEtapa == 5 && Tempo > lPausou + 17)
                     {
-                        lDepois = new FileInfo(lAmostras).Length;
+                        // A média da pressão chega atrasada, uma a cada 15,5 s; pausada, não grava
+                        lDepois = new[] { new FileInfo(lAmostras + "0.txt").Length, new FileInfo(lAmostras + "2.txt").Length };
                         Tela.BeginInvoke((MethodInvoker)delegate { Botao(Tela, "mfParar").PerformClick(); });
                         lEtapa = 6;
                     }
@@ -468,7 +470,7 @@ namespace SELLENO.Tests
                 Assert.Equal(7, lEtapa);
                 Assert.Equal("", lMarcados[0]);
                 Assert.Contains("Description: Wash", lMarcados[1]);
-                Assert.True(lPausado > 0);
+                Assert.True(lPausado[0] > 0);
                 Assert.Equal(lPausado, lDepois);
             }
             finally

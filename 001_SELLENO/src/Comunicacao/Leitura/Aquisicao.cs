@@ -986,6 +986,7 @@ namespace SELLENO.Comunicacao.Leitura
             }
 
             _Gravando = false;
+            _TempoInicioGravacao = -1;
         }
         #endregion
 
