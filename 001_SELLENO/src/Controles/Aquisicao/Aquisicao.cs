@@ -1192,7 +1192,7 @@ namespace SELLENO.Controles.Aquisicao
 							}
 							else if (_FiltrosAlterados[0].Media)
 							{
-								text = text + Idiomas.Idiomas.RetornaMensagem("filtromd", typeof(Idiomas.Configuracoes.Mensagens)) + " " + Convert.ToString(_FiltrosAlterados[0].ValorPB);
+								text = text + Idiomas.Idiomas.RetornaMensagem("filtromd", typeof(Idiomas.Configuracoes.Mensagens)) + " " + Convert.ToString(_FiltrosAlterados[0].PontosMedia);
 							}
 							else
 							{
