@@ -380,5 +380,63 @@ namespace SELLENO.Tests
                 AquisicaoDemoTests.RestaurarConfiguracao(lGuardados);
             }
         }
+
+        [Fact]
+        public void ValoresInstantaneosDaoAFrequenciaDoECG()
+        {
+            string[][] lGuardados = AquisicaoDemoTests.GuardarConfiguracao();
+            try
+            {
+                // O ECG humano de demonstração bate a cada 800 ms: 75 bpm
+                AquisicaoDemoTests.GravarPlotagem(new[] { "origem1", Idiomas.Idiomas.RetornaMensagem("ecghumano", typeof(Mensagens)), "200 Hz" });
+                int lEtapa = 0;
+                double lMarcou = 0;
+                string lFrequencia = null;
+                Adquirir(delegate (TelaAquisicao Tela, double Tempo)
+                {
+                    Form lValores = AquisicaoDemoTests.Aberta<Formularios.Aquisicao.frmValoresInstantaneos>();
+                    Form lConfig = AquisicaoDemoTests.Aberta<Formularios.Aquisicao.frmConfigInstantaneos>();
+                    if (lEtapa == 0)
+                    {
+                        AquisicaoDemoTests.Botao(Tela, "mfGravar").PerformClick();
+                        BotaoGrafico(Tela, 1, "tbConfigurarCalculo").PerformClick();
+                        lEtapa = 1;
+                    }
+                    else if (lEtapa == 1 && lValores != null)
+                    {
+                        Tela.BeginInvoke((MethodInvoker)AquisicaoDemoTests.Controle<Button>(lValores, "bConfiguracao").PerformClick);
+                        lEtapa = 2;
+                    }
+                    else if (lEtapa == 2 && lConfig != null)
+                    {
+                        // A faixa de frequências do coração, em bpm
+                        AquisicaoDemoTests.Controle<NumericUpDown>(lConfig, "nudMaiorFrequencia").Value = 150;
+                        AquisicaoDemoTests.Controle<NumericUpDown>(lConfig, "nudMenorFrequencia").Value = 30;
+                        AquisicaoDemoTests.Controle<Button>(lConfig, "bOK").PerformClick();
+                        lEtapa = 3;
+                    }
+                    else if (lEtapa == 3 && lConfig == null)
+                    {
+                        AquisicaoDemoTests.Controle<CheckBox>(lValores, "chFrequencia").Checked = true;
+                        lMarcou = Tempo;
+                        lEtapa = 4;
+                    }
+                    else if (lEtapa == 4 && Tempo > lMarcou + 5)
+                    {
+                        lFrequencia = AquisicaoDemoTests.Controle<TextBox>(lValores, "tValorFrequencia").Text;
+                        return true;
+                    }
+                    return false;
+                }, delegate { });
+
+                string[] lPartes = lFrequencia.Split(' ');
+                Assert.Equal(Idiomas.Idiomas.RetornaMensagem("bpm", typeof(Mensagens)), lPartes[1]);
+                Assert.InRange(double.Parse(lPartes[0], CultureInfo.CurrentCulture), 74, 76);
+            }
+            finally
+            {
+                AquisicaoDemoTests.RestaurarConfiguracao(lGuardados);
+            }
+        }
     }
 }
