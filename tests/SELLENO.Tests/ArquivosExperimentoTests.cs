@@ -34,6 +34,8 @@ namespace SELLENO.Tests
 
             public Respondedor()
             {
+                // Ver PrincipalTests.Respondedor: sem a Área de Trabalho o diálogo do Mono não salva
+                Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
                 _Timer.Interval = 100;
                 _Timer.Tick += delegate { Responder(); };
                 _Timer.Start();

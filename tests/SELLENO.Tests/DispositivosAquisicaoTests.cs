@@ -258,8 +258,9 @@ namespace SELLENO.Tests
             for (int c = 0; c < 2; c++)
             {
                 Assert.InRange(lCanais[c].Count, 500, 1400);
-                Assert.InRange(lCanais[c].Max(), 1.65 + 0.3 * (1 + c * 0.5) - 0.05, 1.66 + 0.3 * (1 + c * 0.5));
-                Assert.InRange(lCanais[c].Min(), 1.64 - 0.3 * (1 + c * 0.5), 1.65 - 0.3 * (1 + c * 0.5) + 0.05);
+                // Dois trechos curtos podem não passar pelo pico do seno: folga para baixo
+                Assert.InRange(lCanais[c].Max(), 1.65 + 0.3 * (1 + c * 0.5) - 0.2, 1.66 + 0.3 * (1 + c * 0.5));
+                Assert.InRange(lCanais[c].Min(), 1.64 - 0.3 * (1 + c * 0.5), 1.65 - 0.3 * (1 + c * 0.5) + 0.2);
             }
         }
     }

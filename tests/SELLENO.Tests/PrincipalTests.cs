@@ -34,6 +34,9 @@ namespace SELLENO.Tests
 
             public Respondedor()
             {
+                // O diálogo de arquivo do Mono volta à Área de Trabalho quando a última pasta usada
+                // já foi apagada, e não salva se ela não existe
+                Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
                 _Timer.Interval = 100;
                 _Timer.Tick += delegate { Responder(); };
                 _Timer.Start();
