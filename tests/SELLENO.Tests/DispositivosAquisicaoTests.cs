@@ -188,8 +188,7 @@ namespace SELLENO.Tests
             using (PrincipalTests.Respondedor lRespostas = new PrincipalTests.Respondedor())
             {
                 Principal lJanela = PrincipalTests.Abrir();
-                PrincipalTests.Menu(lJanela, "Ferramentas", "Configurações");
-                Form lTela = lJanela.MdiChildren[0];
+                Form lTela = PrincipalTests.Tela(lJanela, "Ferramentas", "Configurações");
                 ctrlLista lLista = PrincipalTests.Controle<ctrlLista>(lTela, "lvListaInterfaces");
                 Func<ctrlItens[]> lLinhas = () => lLista.Items.Cast<ctrlItens>().Where(lItem => lItem.SubItems[2].Text == "HID1").ToArray();
                 Assert.True(Esperar(() => lLinhas().Length == 1 && lLinhas()[0].SubItems[8].Text != ""));

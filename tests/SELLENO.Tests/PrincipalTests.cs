@@ -151,6 +151,16 @@ namespace SELLENO.Tests
         }
 
         /// <summary>
+        /// Abre pelo menu uma tela da janela principal e a devolve
+        /// </summary>
+        internal static Form Tela(Principal Janela, string Menu, string Item)
+        {
+            PrincipalTests.Menu(Janela, Menu, Item);
+            Application.DoEvents();
+            return Janela.MdiChildren[0];
+        }
+
+        /// <summary>
         /// Abre a janela principal como Program.Main a abre
         /// </summary>
         internal static Principal Abrir()
@@ -255,9 +265,7 @@ namespace SELLENO.Tests
             using (Respondedor lRespostas = new Respondedor())
             {
                 Principal lJanela = Abrir();
-                Menu(lJanela, "Ferramentas", "Eventos e Drogas");
-                Application.DoEvents();
-                Form lTela = lJanela.MdiChildren[0];
+                Form lTela = Tela(lJanela, "Ferramentas", "Eventos e Drogas");
 
                 // Uma droga com unidade nova
                 lRespostas.Formulario = delegate (Form lAdicionar)
@@ -287,9 +295,7 @@ namespace SELLENO.Tests
                 Controle<Button>(lTela, "bSair").PerformClick();
                 Assert.True(lTela.IsDisposed);
 
-                Menu(lJanela, "Ferramentas", "Eventos e Drogas");
-                Application.DoEvents();
-                lLista = Controle<ListView>(lJanela.MdiChildren[0], "listView1");
+                lLista = Controle<ListView>(Tela(lJanela, "Ferramentas", "Eventos e Drogas"), "listView1");
                 Assert.Equal("Heparina 5 10^0UI/ml", lLista.Items[0].Text);
                 Assert.Equal("Anestesia", lLista.Items[1].Text);
                 Assert.Equal("F3", lLista.Items[1].SubItems[2].Text);
@@ -306,9 +312,7 @@ namespace SELLENO.Tests
             using (Respondedor lRespostas = new Respondedor())
             {
                 Principal lJanela = Abrir();
-                Menu(lJanela, "Ferramentas", "Configurações");
-                Application.DoEvents();
-                Form lTela = lJanela.MdiChildren[0];
+                Form lTela = Tela(lJanela, "Ferramentas", "Configurações");
                 Lista.ctrlLista lLista = Controle<Lista.ctrlLista>(lTela, "lista1");
 
                 // Saída 1 com o ECG de demonstração, a taxa sem tocar; o OK tira a seleção
@@ -325,9 +329,7 @@ namespace SELLENO.Tests
                 Assert.True(File.Exists(_Pasta + "graficos.xml") && File.Exists(_Pasta + "filtros.xml") && File.Exists(_Pasta + "Gerais.xml"));
 
                 // Reaberta, mostra a linha; uma troca cancelada não é gravada
-                Menu(lJanela, "Ferramentas", "Configurações");
-                Application.DoEvents();
-                lTela = lJanela.MdiChildren[0];
+                lTela = Tela(lJanela, "Ferramentas", "Configurações");
                 lLista = Controle<Lista.ctrlLista>(lTela, "lista1");
                 Assert.Equal("[Demo ECG]", lLista.Items[0].SubItems[2].Text);
                 Assert.Equal("50 Hz", lLista.Items[0].SubItems[5].Text);
