@@ -307,12 +307,19 @@ namespace SELLENO.Tests
             try
             {
                 AquisicaoDemoTests.GravarPlotagem(new[] { "origem2", Idiomas.Idiomas.RetornaMensagem("pressaorato", typeof(Mensagens)), "500 Hz" });
+                double lAdquirindo = -1;
                 double lGravou = -1;
                 float lMedia = 0;
                 List<double> lPressao = null;
                 Adquirir(delegate (TelaAquisicao Tela, double Tempo)
                 {
-                    if (lGravou < 0 && Tempo > 2)
+                    // Os tempos gravados contam do início da aquisição: gravando depois de um
+                    // segundo dela, passam das pressões
+                    if (lAdquirindo < 0)
+                    {
+                        lAdquirindo = Tempo;
+                    }
+                    else if (lGravou < 0 && Tempo > lAdquirindo + 1)
                     {
                         AquisicaoDemoTests.Botao(Tela, "mfGravar").PerformClick();
                         lGravou = Tempo;
@@ -324,9 +331,16 @@ namespace SELLENO.Tests
                     }
                     else if (lMedia == -1 && Tempo > lGravou + 5)
                     {
-                        // O trecho todo da gravação pausada: os tempos, em ms, passam de 1000 e
-                        // as pressões ficam abaixo
-                        lMedia = Leitura(Tela, 1).Media(1000, 1e9f);
+                        // O trecho todo da gravação pausada, do primeiro tempo, que o arquivo da
+                        // gravação traz em "Time: 1500.000 ms"
+                        string lPrimeiro;
+                        using (StreamReader lArquivo = new StreamReader(new FileStream(UsoGeral.PastarRegistros() + "DataTemp\\Channel0.txt", FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                        {
+                            while (!(lPrimeiro = lArquivo.ReadLine()).StartsWith("Time:"))
+                            {
+                            }
+                        }
+                        lMedia = Leitura(Tela, 1).Media(float.Parse(lPrimeiro.Split(' ')[1].Replace(',', '.'), CultureInfo.InvariantCulture), 1e9f);
                         return true;
                     }
                     return false;
