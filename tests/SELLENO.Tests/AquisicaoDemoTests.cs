@@ -20,32 +20,8 @@ namespace SELLENO.Tests
     public class AquisicaoDemoTests
     {
         /// <summary>
-        /// Grava as linhas de plotagem como a configuração grava, guardando a pasta que havia
+        /// Grava as linhas de plotagem como a configuração grava
         /// </summary>
-        internal static string[][] GuardarConfiguracao()
-        {
-            string lPasta = UsoGeral.RetornarPastaConfiguracoes();
-            Directory.CreateDirectory(lPasta);
-            List<string[]> lGuardados = new List<string[]>();
-            foreach (string lArquivo in Directory.GetFiles(lPasta))
-            {
-                lGuardados.Add(new[] { lArquivo, Convert.ToBase64String(File.ReadAllBytes(lArquivo)) });
-            }
-            return lGuardados.ToArray();
-        }
-
-        internal static void RestaurarConfiguracao(string[][] Guardados)
-        {
-            foreach (string lArquivo in Directory.GetFiles(UsoGeral.RetornarPastaConfiguracoes()))
-            {
-                File.Delete(lArquivo);
-            }
-            foreach (string[] lGuardado in Guardados)
-            {
-                File.WriteAllBytes(lGuardado[0], Convert.FromBase64String(lGuardado[1]));
-            }
-        }
-
         internal static void GravarPlotagem(params string[][] Linhas)
         {
             ColecaoPlotagem lPlotagem = new ColecaoPlotagem();
@@ -74,8 +50,7 @@ namespace SELLENO.Tests
         [Fact]
         public void PressaoDeDemoChegaInteiraAoGraficoAlemDoFimDoSinal()
         {
-            string[][] lGuardados = GuardarConfiguracao();
-            try
+            using (new ConfiguracoesGuardadas())
             {
                 // O nome do sinal é o texto que a configuração mostra e grava
                 GravarPlotagem(new[] { "origem2", Idiomas.Idiomas.RetornaMensagem("pressaorato", typeof(Mensagens)), "1000 Hz" });
@@ -104,10 +79,6 @@ namespace SELLENO.Tests
                 }
                 lComunicacao.Parar();
                 lComunicacao.Dispose();
-            }
-            finally
-            {
-                RestaurarConfiguracao(lGuardados);
             }
         }
     
@@ -194,9 +165,9 @@ namespace SELLENO.Tests
         [Fact]
         public void GravacaoDeDemoComMarcacaoESalvaAutomaticamenteNoAqd()
         {
-            string[][] lGuardados = GuardarConfiguracao();
             string lDestino = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(lDestino);
+            using (new ConfiguracoesGuardadas())
             try
             {
                 // Quatro gráficos de demonstração, gravados no .aqd na ordem dos gráficos
@@ -339,7 +310,6 @@ namespace SELLENO.Tests
             }
             finally
             {
-                RestaurarConfiguracao(lGuardados);
                 Directory.Delete(lDestino, true);
             }
         }
@@ -347,8 +317,7 @@ namespace SELLENO.Tests
         [Fact]
         public void EscalasEscolhidasNaTelaFicamGuardadasAoFechar()
         {
-            string[][] lGuardados = GuardarConfiguracao();
-            try
+            using (new ConfiguracoesGuardadas())
             {
                 GravarPlotagem(new[] { "origem1", Idiomas.Idiomas.RetornaMensagem("ecghumano", typeof(Mensagens)), "200 Hz" },
                                new[] { "origem2", Idiomas.Idiomas.RetornaMensagem("pressaorato", typeof(Mensagens)), "500 Hz" });
@@ -385,17 +354,12 @@ namespace SELLENO.Tests
                 }
                 Assert.Equal("origem2", lLida[1].Origem);
             }
-            finally
-            {
-                RestaurarConfiguracao(lGuardados);
-            }
         }
 
         [Fact]
         public void LavagemMarcaSoOGraficoDoNumeroEAPausaParaAsAmostras()
         {
-            string[][] lGuardados = GuardarConfiguracao();
-            try
+            using (new ConfiguracoesGuardadas())
             {
                 GravarPlotagem(new[] { "origem1", Idiomas.Idiomas.RetornaMensagem("ecghumano", typeof(Mensagens)), "200 Hz" },
                                new[] { "origem2", Idiomas.Idiomas.RetornaMensagem("pressaorato", typeof(Mensagens)), "500 Hz" },
@@ -472,10 +436,6 @@ namespace SELLENO.Tests
                 Assert.Contains("Description: Wash", lMarcados[1]);
                 Assert.True(lPausado[0] > 0);
                 Assert.Equal(lPausado, lDepois);
-            }
-            finally
-            {
-                RestaurarConfiguracao(lGuardados);
             }
         }
     }

@@ -153,8 +153,7 @@ namespace SELLENO.Tests
         [Fact]
         public void ServidorDePipesListaOsGraficosEMarcaSoOQueGrava()
         {
-            string[][] lGuardados = AquisicaoDemoTests.GuardarConfiguracao();
-            try
+            using (new ConfiguracoesGuardadas())
             {
                 // Dois gráficos de demonstração e um calculado, que não vem de uma porta
                 AquisicaoDemoTests.GravarPlotagem(new[] { "origem1", Idiomas.Idiomas.RetornaMensagem("ecghumano", typeof(Mensagens)), "200 Hz" },
@@ -189,17 +188,12 @@ namespace SELLENO.Tests
                 Assert.Contains("Description: Pipe A", lMarcas1);
                 Assert.DoesNotContain("Description: Pipe B", lMarcas2);
             }
-            finally
-            {
-                AquisicaoDemoTests.RestaurarConfiguracao(lGuardados);
-            }
         }
 
         [Fact]
         public void FiltroParaTodosPassaBaixaNosGraficosSemCalculo()
         {
-            string[][] lGuardados = AquisicaoDemoTests.GuardarConfiguracao();
-            try
+            using (new ConfiguracoesGuardadas())
             {
                 AquisicaoDemoTests.GravarPlotagem(new[] { "origem1", Idiomas.Idiomas.RetornaMensagem("ecghumano", typeof(Mensagens)), "1000 Hz" },
                                                   new[] { "origem3", "101", "50 Hz", "calculo2" });
@@ -240,17 +234,12 @@ namespace SELLENO.Tests
                 Assert.True(lECG.Max() < 0.6, "máximo " + lECG.Max());
                 Assert.False(lFiltroCalculo);
             }
-            finally
-            {
-                AquisicaoDemoTests.RestaurarConfiguracao(lGuardados);
-            }
         }
 
         [Fact]
         public void FiltroDoGraficoMediaMovelSuavizaEMarcaOsPontos()
         {
-            string[][] lGuardados = AquisicaoDemoTests.GuardarConfiguracao();
-            try
+            using (new ConfiguracoesGuardadas())
             {
                 AquisicaoDemoTests.GravarPlotagem(new[] { "origem1", Idiomas.Idiomas.RetornaMensagem("ecghumano", typeof(Mensagens)), "200 Hz" });
                 int lEtapa = 0;
@@ -294,17 +283,12 @@ namespace SELLENO.Tests
                 Assert.True(lECG.Count > 640);
                 Assert.True(lECG.Max() < 0.6, "máximo " + lECG.Max());
             }
-            finally
-            {
-                AquisicaoDemoTests.RestaurarConfiguracao(lGuardados);
-            }
         }
 
         [Fact]
         public void MediaDeUmTrechoEAMediaDosPontosGravadosNele()
         {
-            string[][] lGuardados = AquisicaoDemoTests.GuardarConfiguracao();
-            try
+            using (new ConfiguracoesGuardadas())
             {
                 AquisicaoDemoTests.GravarPlotagem(new[] { "origem2", Idiomas.Idiomas.RetornaMensagem("pressaorato", typeof(Mensagens)), "500 Hz" });
                 double lAdquirindo = -1;
@@ -350,17 +334,12 @@ namespace SELLENO.Tests
                 // Um ponto a mais ou a menos na borda da pausa muda pouco a média
                 Assert.InRange(lMedia, lPressao.Average() - 0.5, lPressao.Average() + 0.5);
             }
-            finally
-            {
-                AquisicaoDemoTests.RestaurarConfiguracao(lGuardados);
-            }
         }
 
         [Fact]
         public void ZerarOGraficoPoeOValorAtualNoZero()
         {
-            string[][] lGuardados = AquisicaoDemoTests.GuardarConfiguracao();
-            try
+            using (new ConfiguracoesGuardadas())
             {
                 AquisicaoDemoTests.GravarPlotagem(new[] { "origem2", Idiomas.Idiomas.RetornaMensagem("pressaorato", typeof(Mensagens)), "200 Hz" });
                 double lGravou = -1;
@@ -389,17 +368,12 @@ namespace SELLENO.Tests
                 Assert.True(lPressao.Count > lZero + 200);
                 Assert.True(lPressao.Skip(lZero).Max(delegate (double lValor) { return Math.Abs(lValor); }) < 45);
             }
-            finally
-            {
-                AquisicaoDemoTests.RestaurarConfiguracao(lGuardados);
-            }
         }
 
         [Fact]
         public void ValoresInstantaneosDaoAFrequenciaDoECG()
         {
-            string[][] lGuardados = AquisicaoDemoTests.GuardarConfiguracao();
-            try
+            using (new ConfiguracoesGuardadas())
             {
                 // O ECG humano de demonstração bate a cada 800 ms: 75 bpm
                 AquisicaoDemoTests.GravarPlotagem(new[] { "origem1", Idiomas.Idiomas.RetornaMensagem("ecghumano", typeof(Mensagens)), "200 Hz" });
@@ -446,10 +420,6 @@ namespace SELLENO.Tests
                 string[] lPartes = lFrequencia.Split(' ');
                 Assert.Equal(Idiomas.Idiomas.RetornaMensagem("bpm", typeof(Mensagens)), lPartes[1]);
                 Assert.InRange(double.Parse(lPartes[0], CultureInfo.CurrentCulture), 74, 76);
-            }
-            finally
-            {
-                AquisicaoDemoTests.RestaurarConfiguracao(lGuardados);
             }
         }
     }

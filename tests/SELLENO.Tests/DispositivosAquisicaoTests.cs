@@ -27,6 +27,7 @@ namespace SELLENO.Tests
         private readonly string _Arquivo = Path.GetTempFileName();
         private readonly string _Pasta = UsoGeral.RetornarPastaConfiguracoes();
         private readonly string _Guarda = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly ConfiguracoesGuardadas _Configuracoes = new ConfiguracoesGuardadas(true);
         private readonly string _Registros = UsoGeral.PastarRegistros().TrimEnd('\\');
         // Ao lado, no mesmo disco, para que Directory.Move sirva
         private readonly string _GuardaRegistros = UsoGeral.PastarRegistros().TrimEnd('\\') + " guardados";
@@ -35,11 +36,6 @@ namespace SELLENO.Tests
         {
             Environment.SetEnvironmentVariable("SELLENO_HID", _Arquivo);
             Directory.CreateDirectory(_Guarda);
-            foreach (string lArquivo in Directory.GetFiles(_Pasta))
-            {
-                File.Copy(lArquivo, Path.Combine(_Guarda, Path.GetFileName(lArquivo)));
-                File.Delete(lArquivo);
-            }
             if (Directory.Exists(_Registros))
                 Directory.Move(_Registros, _GuardaRegistros);
         }
@@ -48,10 +44,7 @@ namespace SELLENO.Tests
         {
             Environment.SetEnvironmentVariable("SELLENO_HID", null);
             File.Delete(_Arquivo);
-            foreach (string lArquivo in Directory.GetFiles(_Pasta))
-                File.Delete(lArquivo);
-            foreach (string lArquivo in Directory.GetFiles(_Guarda))
-                File.Copy(lArquivo, _Pasta + Path.GetFileName(lArquivo));
+            _Configuracoes.Dispose();
             Directory.Delete(_Registros, true);
             if (Directory.Exists(_GuardaRegistros))
                 Directory.Move(_GuardaRegistros, _Registros);

@@ -26,18 +26,14 @@ namespace SELLENO.Tests
     {
         private readonly string _Arquivo = Path.GetTempFileName();
 
-        /// <summary>
-        /// A pasta de configurações como estava, para voltar a ela no fim
-        /// </summary>
-        private readonly Dictionary<string, byte[]> _Configuracoes = new Dictionary<string, byte[]>();
+        private readonly ConfiguracoesGuardadas _Configuracoes;
 
         public DispositivosHIDTests()
         {
             Environment.SetEnvironmentVariable("SELLENO_HID", _Arquivo);
             // As pastas de trabalho, como a partida do programa as cria
             UsoGeral.VerificarPastas();
-            foreach (string lArquivo in Directory.GetFiles(UsoGeral.RetornarPastaConfiguracoes()))
-                _Configuracoes.Add(lArquivo, File.ReadAllBytes(lArquivo));
+            _Configuracoes = new ConfiguracoesGuardadas();
         }
 
         public void Dispose()
@@ -45,11 +41,7 @@ namespace SELLENO.Tests
             Environment.SetEnvironmentVariable("SELLENO_HID", null);
             File.Delete(_Arquivo);
             File.Delete(_Arquivo + ".ganho");
-            foreach (string lArquivo in Directory.GetFiles(UsoGeral.RetornarPastaConfiguracoes()))
-                if (!_Configuracoes.ContainsKey(lArquivo))
-                    File.Delete(lArquivo);
-            foreach (KeyValuePair<string, byte[]> lArquivo in _Configuracoes)
-                File.WriteAllBytes(lArquivo.Key, lArquivo.Value);
+            _Configuracoes.Dispose();
         }
 
         /// <summary>

@@ -109,23 +109,16 @@ namespace SELLENO.Tests
 
         private readonly string _Pasta = UsoGeral.RetornarPastaConfiguracoes();
         private readonly string _Guarda = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly ConfiguracoesGuardadas _Configuracoes = new ConfiguracoesGuardadas(true);
 
         public PrincipalTests()
         {
             Directory.CreateDirectory(_Guarda);
-            foreach (string lArquivo in Directory.GetFiles(_Pasta))
-            {
-                File.Copy(lArquivo, Path.Combine(_Guarda, Path.GetFileName(lArquivo)));
-                File.Delete(lArquivo);
-            }
         }
 
         public void Dispose()
         {
-            foreach (string lArquivo in Directory.GetFiles(_Pasta))
-                File.Delete(lArquivo);
-            foreach (string lArquivo in Directory.GetFiles(_Guarda))
-                File.Copy(lArquivo, _Pasta + Path.GetFileName(lArquivo));
+            _Configuracoes.Dispose();
             Directory.Delete(_Guarda, true);
         }
 
