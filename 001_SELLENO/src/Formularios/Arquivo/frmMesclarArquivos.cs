@@ -169,7 +169,14 @@ namespace SELLENO.Formularios.Arquivo
                 ComboBox ComboSelecao = sender as ComboBox;
                 int IndexJuncao = (int)ComboSelecao.Tag;
 
-                _Juncoes[IndexJuncao].IndexCanal2 = ComboSelecao.SelectedIndex;
+                if (_ComboSelecao.SelectedIndex == 1)
+                {
+                    _Juncoes[IndexJuncao].IndexCanal1 = ComboSelecao.SelectedIndex;
+                }
+                else
+                {
+                    _Juncoes[IndexJuncao].IndexCanal2 = ComboSelecao.SelectedIndex;
+                }
             }
         }
         private void xiComboArquivoPrimeiro_SelectChanged(object sender, EventArgs e)
@@ -179,7 +186,14 @@ namespace SELLENO.Formularios.Arquivo
                 ComboBox ComboSelecao = sender as ComboBox;
                 int IndexJuncao = (int)ComboSelecao.Tag;
 
-                _Juncoes[IndexJuncao].IndexCanal1 = ComboSelecao.SelectedIndex;
+                if (_ComboSelecao.SelectedIndex == 1)
+                {
+                    _Juncoes[IndexJuncao].IndexCanal2 = ComboSelecao.SelectedIndex;
+                }
+                else
+                {
+                    _Juncoes[IndexJuncao].IndexCanal1 = ComboSelecao.SelectedIndex;
+                }
             }
         }
 
