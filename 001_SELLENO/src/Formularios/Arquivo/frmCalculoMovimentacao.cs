@@ -268,7 +268,6 @@ namespace SELLENO.Formularios.Arquivo
             ulong calculoTotalPontos;
             ulong calculoPontosAtual;
             List<float> listaFloat;
-            float timeInterval;
             double aux;
             double Somatorio;
             double timerinterval;
@@ -310,9 +309,8 @@ namespace SELLENO.Formularios.Arquivo
                 //necessário pois a cada laço de canal é necessário criar novamente as variáveis
                 if (bbf != null) { bbf.Dispose(); bbf = null; }
                 if (bhf != null) { bhf.Dispose(); bhf = null; }
-                timeInterval = 1 / (data.Taxa / 1000);
-                bbf = new ButterworthBandpassFilter(3, timeInterval, 0.1, 1);
-                bhf = new ButterworthHighpassFilter(3, timeInterval, 0.1);
+                bbf = new ButterworthBandpassFilter(3, data.Taxa, 0.1, 1);
+                bhf = new ButterworthHighpassFilter(3, data.Taxa, 0.1);
 
                 Somatorio = 0;
                 calculoPontosAtual = 0;
