@@ -2,11 +2,13 @@
 // dispara Ticked a cada Interval milissegundos (até 1 ms) numa thread de fundo. Os disparos são
 // marcados num Stopwatch a partir de Iniciar; um disparo atrasado é compensado logo em seguida,
 // de modo que n disparos correspondem a n intervalos. Com ContarTempo, Tempo é o tempo contado
-// desde Iniciar, em ms: Interval somado a cada disparo.
+// desde Iniciar, em ms: Interval somado a cada disparo. Parar só volta quando nenhum disparo está
+// em curso e nenhum outro vai começar, como os donos esperam ao limpar o que os disparos usam.
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Threading;
+using System.Windows.Forms;
 
 namespace meuTimer
 {
@@ -50,9 +52,14 @@ namespace meuTimer
 
         /// <summary>
         /// Muda a cada Iniciar e Parar: a thread de uma partida anterior vê que não é mais a atual
-        /// e termina, sem que Parar precise esperar por ela
+        /// e termina sem disparar de novo
         /// </summary>
         private volatile int _Geracao;
+
+        /// <summary>
+        /// Thread cujo disparo está em curso; null entre os disparos
+        /// </summary>
+        private Thread _Disparando;
 
         private object _Trava = new object();
 
@@ -110,7 +117,9 @@ namespace meuTimer
         }
 
         /// <summary>
-        /// Para de disparar; pode ser chamado de dentro de Ticked e não espera o disparo em curso
+        /// Para de disparar e espera o fim do disparo em curso; chamado de dentro de Ticked, não
+        /// espera por ele mesmo. Enquanto espera na thread de uma janela aberta, atende as
+        /// mensagens dela, pois o disparo pode estar num Invoke para essa thread
         /// </summary>
         public void Parar()
         {
@@ -119,6 +128,41 @@ namespace meuTimer
                 _Executando = false;
                 _Geracao++;
             }
+            bool lAtender = ThreadDeJanela();
+            while (true)
+            {
+                lock (_Trava)
+                {
+                    if ((_Disparando == null) || (_Disparando == Thread.CurrentThread))
+                    {
+                        return;
+                    }
+                    if (!lAtender)
+                    {
+                        Monitor.Wait(_Trava);
+                        continue;
+                    }
+                }
+                Application.DoEvents();
+                Thread.Sleep(1);
+            }
+        }
+
+        /// <summary>
+        /// Diz se a thread atual é a de alguma janela aberta
+        /// </summary>
+        private static bool ThreadDeJanela()
+        {
+            FormCollection lJanelas = Application.OpenForms;
+            for (int i = lJanelas.Count - 1; i >= 0; i--)
+            {
+                Form lJanela = lJanelas[i];
+                if ((lJanela != null) && lJanela.IsHandleCreated && !lJanela.InvokeRequired)
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         protected override void Dispose(bool disposing)
@@ -143,6 +187,14 @@ namespace meuTimer
                     Thread.Sleep(lRestante >= 3 ? (int)lRestante - 1 : 1);
                     continue;
                 }
+                lock (_Trava)
+                {
+                    if (_Geracao != lGeracao)
+                    {
+                        break;
+                    }
+                    _Disparando = Thread.CurrentThread;
+                }
                 ulong lTempo = 0;
                 if (_ContarTempo)
                 {
@@ -154,6 +206,11 @@ namespace meuTimer
                 if (lTratador != null)
                 {
                     lTratador(this, new EventoTicked(lTempo));
+                }
+                lock (_Trava)
+                {
+                    _Disparando = null;
+                    Monitor.PulseAll(_Trava);
                 }
             }
         }
