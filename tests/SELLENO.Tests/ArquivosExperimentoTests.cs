@@ -319,7 +319,12 @@ namespace SELLENO.Tests
             List<float> lValores = new List<float>();
             for (int i = 0; i < 1200; i++)
                 lValores.Add(i < 600 ? 0 : (i % 2 == 0 ? 100 : -100));
-            string lArquivo = Aqd("caixa.aqd", "13/12/2026\t10:59:00", Canal(0, "Caixa"), Coluna(100, 0, lValores));
+            // E um canal a 1000 Hz (a taxa de um ECG): um segundo parado antes das 11 h, a partir
+            // de 10:59:59, e um segundo de passos de ±100 depois
+            List<float> lRapido = new List<float>();
+            for (int i = 0; i < 2000; i++)
+                lRapido.Add(i < 1000 ? 0 : (i % 2 == 0 ? 100 : -100));
+            string lArquivo = Aqd("caixa.aqd", "13/12/2026\t10:59:00", Canal(0, "Caixa") + Canal(1, "ECG"), Coluna(100, 0, lValores), Coluna(1, 59000, lRapido));
             frmCalculoMovimentacao lTabela = new frmCalculoMovimentacao(Abrir(lArquivo), lArquivo);
             using (Respondedor lRespondedor = new Respondedor())
             {
@@ -327,13 +332,22 @@ namespace SELLENO.Tests
                 Esperar(() => lRespondedor.Mensagens.Contains("Calculado"));
             }
 
+            // Uma linha por canal, cada um filtrado na sua própria taxa em Hz
             ListView lLista = (ListView)lTabela.Controls.Find("listView1", true)[0];
-            Assert.Single(lLista.Items);
+            Assert.Equal(2, lLista.Items.Count);
             Assert.Equal(new[] { "1", "13/12/2026" }, new[] { lLista.Items[0].SubItems[1].Text, lLista.Items[0].SubItems[2].Text });
             Assert.Equal("0.00", lLista.Items[0].SubItems[3 + 10].Text);
-            // 600 passos de ±100: quase tudo passa pelo filtro e acima do corte
-            Assert.InRange(double.Parse(lLista.Items[0].SubItems[3 + 11].Text, CultureInfo.InvariantCulture), 57000, 63000);
+            // 600 passos de ±100 passam pelo passa-alta de 0,1 Hz e ficam acima do corte; a soma
+            // fica 100 x tan(pi x 0,1 / 10) = 3,14 abaixo de 60000: 59996,86. Com 100 Hz no lugar
+            // de 10 daria 59999,67
+            Assert.InRange(double.Parse(lLista.Items[0].SubItems[3 + 11].Text, CultureInfo.InvariantCulture), 59996.8, 59996.9);
             Assert.Equal("0.00", lLista.Items[0].SubItems[3 + 12].Text);
+            // A 1000 Hz: 1000 passos de ±100, a falta em relação a 100000 é de centésimos
+            // (99999,98); com o intervalo de 1 ms como taxa o passa-faixa até 1 Hz nem se monta
+            Assert.Equal(new[] { "2", "13/12/2026" }, new[] { lLista.Items[1].SubItems[1].Text, lLista.Items[1].SubItems[2].Text });
+            Assert.Equal("0.00", lLista.Items[1].SubItems[3 + 10].Text);
+            Assert.InRange(double.Parse(lLista.Items[1].SubItems[3 + 11].Text, CultureInfo.InvariantCulture), 99999.9, 100000);
+            Assert.Equal("0.00", lLista.Items[1].SubItems[3 + 12].Text);
             lTabela.Close();
             lTabela.Dispose();
         }
