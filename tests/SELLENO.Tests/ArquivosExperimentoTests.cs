@@ -313,6 +313,41 @@ namespace SELLENO.Tests
         }
 
         [Fact]
+        public void MesclagemComAOrdemTrocadaUsaOsCanaisEscolhidosDepoisDaTroca()
+        {
+            string lPrimeiro = Experimento("um.aqd", 0);
+            string lSegundo = Experimento("dois.aqd", 1000);
+            string lMesclado = Path.Combine(_Pasta, "mesclado");
+            frmMesclarArquivos lMesclar = new frmMesclarArquivos(lPrimeiro, Abrir(lPrimeiro), lSegundo);
+            using (Respondedor lRespondedor = new Respondedor())
+            {
+                lRespondedor.Arquivos.Enqueue(lMesclado);
+                lMesclar.Show();
+                Lista.ctrlLista lLista = (Lista.ctrlLista)lMesclar.Controls.Find("ctrlLista1", true)[0];
+                Esperar(() => lLista.Items.Count > 1);
+                // dois.aqd primeiro; depois da troca, o Canal 1 só com o ECG de dois.aqd (segunda
+                // coluna em branco) e o Canal 2 só com a pressão de um.aqd ("Parear tempo")
+                ((ComboBox)lLista.Items[0].SubItems[1].Controle).SelectedIndex = 1;
+                ((ComboBox)lLista.Items[2].SubItems[2].Controle).SelectedIndex = 0;
+                ((ComboBox)lLista.Items[3].SubItems[1].Controle).SelectedIndex = 1;
+                ((Button)lMesclar.Controls.Find("bSalvar", true)[0]).PerformClick();
+                Assert.DoesNotContain("Erro mesclagem", lRespondedor.Mensagens);
+            }
+
+            Canais lCanais = Abrir(lMesclado + ".aqd");
+            // O ECG de dois.aqd como está: 40 pontos a partir de 1000
+            Assert.Equal("ECG", lCanais[0].Titulo);
+            Assert.Equal(40, lCanais[0].Pontos.Count / 2);
+            Assert.Equal(new float[] { 0, 1000, 5, 1000.5f }, lCanais[0].Pontos.GetRange(0, 4).ToArray());
+            // A pressão de um.aqd um intervalo depois do fim de dois.aqd (195 ms), com a marcação
+            Assert.Equal(20, lCanais[1].Pontos.Count / 2);
+            Assert.Equal(new float[] { 200, 100 }, lCanais[1].Pontos.GetRange(0, 2).ToArray());
+            Assert.Equal(250, lCanais[1].Marcacoes[0].Tempo);
+            lMesclar.Close();
+            lMesclar.Dispose();
+        }
+
+        [Fact]
         public void TabelaDeMovimentacaoSomaAMovimentacaoDeCadaHora()
         {
             // Um minuto parado antes das 11 h e um minuto de passos de ±100 depois, a 10 Hz
