@@ -237,10 +237,7 @@ namespace SELLENO.Idiomas.Configuracoes {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to A configuração foi resetada.
-        ///O Aquisitor será fechado agora.
-        ///Quando reiniciado todas as configurações de fabrica serão recarregadas.
-        ///.
+        ///   Looks up a localized string similar to As configurações foram apagadas. As configurações de fábrica serão carregadas na próxima vez que cada janela for aberta.
         /// </summary>
         internal static string configuracaoresetada {
             get {
