@@ -57,9 +57,15 @@ namespace meuTimer
         private volatile int _Geracao;
 
         /// <summary>
-        /// Thread cujo disparo está em curso; null entre os disparos
+        /// Disparos em curso
         /// </summary>
-        private Thread _Disparando;
+        private int _Disparos;
+
+        /// <summary>
+        /// Verdadeiro na thread do temporizador e no que ela chama na janela por Invoke, que leva
+        /// consigo o contexto de execução: é o que corre dentro de um disparo
+        /// </summary>
+        private readonly AsyncLocal<bool> _DentroDoDisparo = new AsyncLocal<bool>();
 
         private object _Trava = new object();
 
@@ -117,9 +123,10 @@ namespace meuTimer
         }
 
         /// <summary>
-        /// Para de disparar e espera o fim do disparo em curso; chamado de dentro de Ticked, não
-        /// espera por ele mesmo. Enquanto espera na thread de uma janela aberta, atende as
-        /// mensagens dela, pois o disparo pode estar num Invoke para essa thread
+        /// Para de disparar e espera o fim do disparo em curso; chamado de dentro de um disparo
+        /// (em Ticked ou num Invoke feito por ele), não espera por ele mesmo. Enquanto espera na
+        /// thread de uma janela aberta, atende as mensagens dela, pois o disparo pode estar num
+        /// Invoke para essa thread
         /// </summary>
         public void Parar()
         {
@@ -133,7 +140,7 @@ namespace meuTimer
             {
                 lock (_Trava)
                 {
-                    if ((_Disparando == null) || (_Disparando == Thread.CurrentThread))
+                    if ((_Disparos == 0) || _DentroDoDisparo.Value)
                     {
                         return;
                     }
@@ -174,6 +181,7 @@ namespace meuTimer
         private void Executar(object Geracao)
         {
             int lGeracao = (int)Geracao;
+            _DentroDoDisparo.Value = true;
             Stopwatch lRelogio = Stopwatch.StartNew();
             int lIntervalo = _Interval;
             double lProximo = lIntervalo;
@@ -193,7 +201,7 @@ namespace meuTimer
                     {
                         break;
                     }
-                    _Disparando = Thread.CurrentThread;
+                    _Disparos++;
                 }
                 ulong lTempo = 0;
                 if (_ContarTempo)
@@ -209,7 +217,7 @@ namespace meuTimer
                 }
                 lock (_Trava)
                 {
-                    _Disparando = null;
+                    _Disparos--;
                     Monitor.PulseAll(_Trava);
                 }
             }
