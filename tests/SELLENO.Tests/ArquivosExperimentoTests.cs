@@ -284,8 +284,11 @@ namespace SELLENO.Tests
             lReamostrar.Dispose();
         }
 
-        [Fact]
-        public void MesclagemPoeOSegundoArquivoDepoisDoPrimeiro()
+        /// <summary>
+        /// Mescla um.aqd com dois.aqd (1000 ms depois) pela tela, com as escolhas dadas feitas na
+        /// lista antes de salvar, e abre o arquivo mesclado
+        /// </summary>
+        private Canais Mesclar(Action<Lista.ctrlLista> Escolher)
         {
             string lPrimeiro = Experimento("um.aqd", 0);
             string lSegundo = Experimento("dois.aqd", 1000);
@@ -298,43 +301,40 @@ namespace SELLENO.Tests
                 // Os canais se pareiam um a um quando o segundo arquivo acaba de carregar
                 Lista.ctrlLista lLista = (Lista.ctrlLista)lMesclar.Controls.Find("ctrlLista1", true)[0];
                 Esperar(() => lLista.Items.Count > 1);
+                Escolher(lLista);
                 ((Button)lMesclar.Controls.Find("bSalvar", true)[0]).PerformClick();
+                Assert.DoesNotContain("Erro mesclagem", lRespondedor.Mensagens);
             }
 
             Canais lCanais = Abrir(lMesclado + ".aqd");
+            lMesclar.Close();
+            lMesclar.Dispose();
+            return lCanais;
+        }
+
+        [Fact]
+        public void MesclagemPoeOSegundoArquivoDepoisDoPrimeiro()
+        {
+            Canais lCanais = Mesclar(delegate (Lista.ctrlLista Pares) { });
             Assert.Equal(3, lCanais.Count);
             // O segundo arquivo começa um intervalo depois do último ponto do primeiro (195 ms)
             Assert.Equal(80, lCanais[0].Pontos.Count / 2);
             Assert.Equal(new float[] { 195, 19.5f, 200, 1000 }, lCanais[0].Pontos.GetRange(78, 4).ToArray());
             Assert.Equal(new double[] { 50, 150, 250, 350 }, new[] { lCanais[0].Marcacoes[0].Tempo, lCanais[0].Marcacoes[1].Tempo, lCanais[0].Marcacoes[2].Tempo, lCanais[0].Marcacoes[3].Tempo });
             Assert.Equal(40, lCanais[1].Pontos.Count / 2);
-            lMesclar.Close();
-            lMesclar.Dispose();
         }
 
         [Fact]
         public void MesclagemComAOrdemTrocadaUsaOsCanaisEscolhidosDepoisDaTroca()
         {
-            string lPrimeiro = Experimento("um.aqd", 0);
-            string lSegundo = Experimento("dois.aqd", 1000);
-            string lMesclado = Path.Combine(_Pasta, "mesclado");
-            frmMesclarArquivos lMesclar = new frmMesclarArquivos(lPrimeiro, Abrir(lPrimeiro), lSegundo);
-            using (Respondedor lRespondedor = new Respondedor())
+            // dois.aqd primeiro; depois da troca, o Canal 1 só com o ECG de dois.aqd (segunda coluna
+            // em branco) e o Canal 2 só com a pressão de um.aqd ("Parear tempo")
+            Canais lCanais = Mesclar(delegate (Lista.ctrlLista Pares)
             {
-                lRespondedor.Arquivos.Enqueue(lMesclado);
-                lMesclar.Show();
-                Lista.ctrlLista lLista = (Lista.ctrlLista)lMesclar.Controls.Find("ctrlLista1", true)[0];
-                Esperar(() => lLista.Items.Count > 1);
-                // dois.aqd primeiro; depois da troca, o Canal 1 só com o ECG de dois.aqd (segunda
-                // coluna em branco) e o Canal 2 só com a pressão de um.aqd ("Parear tempo")
-                ((ComboBox)lLista.Items[0].SubItems[1].Controle).SelectedIndex = 1;
-                ((ComboBox)lLista.Items[2].SubItems[2].Controle).SelectedIndex = 0;
-                ((ComboBox)lLista.Items[3].SubItems[1].Controle).SelectedIndex = 1;
-                ((Button)lMesclar.Controls.Find("bSalvar", true)[0]).PerformClick();
-                Assert.DoesNotContain("Erro mesclagem", lRespondedor.Mensagens);
-            }
-
-            Canais lCanais = Abrir(lMesclado + ".aqd");
+                ((ComboBox)Pares.Items[0].SubItems[1].Controle).SelectedIndex = 1;
+                ((ComboBox)Pares.Items[2].SubItems[2].Controle).SelectedIndex = 0;
+                ((ComboBox)Pares.Items[3].SubItems[1].Controle).SelectedIndex = 1;
+            });
             // O ECG de dois.aqd como está: 40 pontos a partir de 1000
             Assert.Equal("ECG", lCanais[0].Titulo);
             Assert.Equal(40, lCanais[0].Pontos.Count / 2);
@@ -343,8 +343,6 @@ namespace SELLENO.Tests
             Assert.Equal(20, lCanais[1].Pontos.Count / 2);
             Assert.Equal(new float[] { 200, 100 }, lCanais[1].Pontos.GetRange(0, 2).ToArray());
             Assert.Equal(250, lCanais[1].Marcacoes[0].Tempo);
-            lMesclar.Close();
-            lMesclar.Dispose();
         }
 
         [Fact]
