@@ -555,8 +555,8 @@ namespace SELLENO.Tests
                 Assert.Equal("HID1", lSalvas[0].Interface);
                 Assert.Equal(1, lSalvas[0].Canal);
                 Assert.Equal(100f, lSalvas[0].CalibracaoReferencia);
-                Assert.Equal(lFator, lSalvas[0].FatorGanho, 3);
-                Assert.Equal(lVolts, lSalvas[0].ValorEmVolts, 5);
+                Assert.Equal(lFator, lSalvas[0].FatorGanho, 0.001f);
+                Assert.Equal(lVolts, lSalvas[0].ValorEmVolts, 0.00001f);
                 Assert.InRange(lSalvas[0].ValorZeroEmVolts, 1.42, 1.88);
                 for (int i = 1; i < 8; i++)
                     Assert.Equal(0f, lSalvas[i].FatorGanho);
@@ -566,7 +566,7 @@ namespace SELLENO.Tests
                 lPainel = Campo<Controles.Calibracao.Calibrar>(lTela, "calibrar1");
                 lTela.Show();
                 Esperar(delegate { return lPainel.FatorGanho != 0; });
-                Assert.Equal(lFator, lPainel.FatorGanho, 3);
+                Assert.Equal(lFator, lPainel.FatorGanho, 0.001f);
                 using (Responder(DialogResult.Yes))
                     Campo<Button>(lTela, "bResetar").PerformClick();
                 Assert.False(File.Exists(lPasta + "calibracao.xml"));
