@@ -357,7 +357,11 @@ namespace SELLENO.Tests
             List<float> lRapido = new List<float>();
             for (int i = 0; i < 2000; i++)
                 lRapido.Add(i < 1000 ? 0 : (i % 2 == 0 ? 100 : -100));
-            string lArquivo = Aqd("caixa.aqd", "13/12/2026\t10:59:00", Canal(0, "Caixa") + Canal(1, "ECG"), Coluna(100, 0, lValores), Coluna(1, 59000, lRapido));
+            // E um canal a 2 Hz (taxa que as Configurações oferecem): um minuto parado e um de passos
+            List<float> lLento = new List<float>();
+            for (int i = 0; i < 240; i++)
+                lLento.Add(i < 120 ? 0 : (i % 2 == 0 ? 100 : -100));
+            string lArquivo = Aqd("caixa.aqd", "13/12/2026\t10:59:00", Canal(0, "Caixa") + Canal(1, "ECG") + Canal(2, "Gaiola"), Coluna(100, 0, lValores), Coluna(1, 59000, lRapido), Coluna(500, 0, lLento));
             frmCalculoMovimentacao lTabela = new frmCalculoMovimentacao(Abrir(lArquivo), lArquivo);
             using (Respondedor lRespondedor = new Respondedor())
             {
@@ -367,7 +371,7 @@ namespace SELLENO.Tests
 
             // Uma linha por canal, cada um filtrado na sua própria taxa em Hz
             ListView lLista = (ListView)lTabela.Controls.Find("listView1", true)[0];
-            Assert.Equal(2, lLista.Items.Count);
+            Assert.Equal(3, lLista.Items.Count);
             Assert.Equal(new[] { "1", "13/12/2026" }, new[] { lLista.Items[0].SubItems[1].Text, lLista.Items[0].SubItems[2].Text });
             Assert.Equal("0.00", lLista.Items[0].SubItems[3 + 10].Text);
             // 600 passos de ±100 passam pelo passa-alta de 0,1 Hz e ficam acima do corte; a soma
@@ -376,11 +380,16 @@ namespace SELLENO.Tests
             Assert.InRange(double.Parse(lLista.Items[0].SubItems[3 + 11].Text, CultureInfo.InvariantCulture), 59996.8, 59996.9);
             Assert.Equal("0.00", lLista.Items[0].SubItems[3 + 12].Text);
             // A 1000 Hz: 1000 passos de ±100, a falta em relação a 100000 é de centésimos
-            // (99999,98); com o intervalo de 1 ms como taxa o passa-faixa até 1 Hz nem se monta
+            // (99999,98); com o intervalo de 1 ms no lugar da taxa o filtro não se monta
             Assert.Equal(new[] { "2", "13/12/2026" }, new[] { lLista.Items[1].SubItems[1].Text, lLista.Items[1].SubItems[2].Text });
             Assert.Equal("0.00", lLista.Items[1].SubItems[3 + 10].Text);
             Assert.InRange(double.Parse(lLista.Items[1].SubItems[3 + 11].Text, CultureInfo.InvariantCulture), 99999.9, 100000);
             Assert.Equal("0.00", lLista.Items[1].SubItems[3 + 12].Text);
+            // A 2 Hz: 120 passos de ±100, 100 x tan(pi x 0,1 / 2) = 15,84 abaixo de 12000 (um
+            // passa-faixa até 1 Hz, a metade da taxa, não se monta e encerrava o programa)
+            Assert.Equal("0.00", lLista.Items[2].SubItems[3 + 10].Text);
+            Assert.InRange(double.Parse(lLista.Items[2].SubItems[3 + 11].Text, CultureInfo.InvariantCulture), 11984.1, 11984.2);
+            Assert.Equal("0.00", lLista.Items[2].SubItems[3 + 12].Text);
             lTabela.Close();
             lTabela.Dispose();
         }

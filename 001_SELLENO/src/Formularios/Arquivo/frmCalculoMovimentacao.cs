@@ -257,7 +257,6 @@ namespace SELLENO.Formularios.Arquivo
             EscreverEstatus("Progressão Total: ", "", 0, 0);
 
             #region "Variaveis"
-            NationalInstruments.Analysis.Dsp.Filters.ButterworthBandpassFilter bbf = null;
             NationalInstruments.Analysis.Dsp.Filters.ButterworthHighpassFilter bhf = null;
             DadosCanais data;
 
@@ -307,9 +306,7 @@ namespace SELLENO.Formularios.Arquivo
 
                 #region "Zerar/criar vars novamente"
                 //necessário pois a cada laço de canal é necessário criar novamente as variáveis
-                if (bbf != null) { bbf.Dispose(); bbf = null; }
                 if (bhf != null) { bhf.Dispose(); bhf = null; }
-                bbf = new ButterworthBandpassFilter(3, data.Taxa, 0.1, 1);
                 bhf = new ButterworthHighpassFilter(3, data.Taxa, 0.1);
 
                 Somatorio = 0;
