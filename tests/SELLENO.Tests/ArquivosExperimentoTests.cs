@@ -137,6 +137,17 @@ namespace SELLENO.Tests
         }
 
         /// <summary>
+        /// Metade dos valores em 0 e a outra metade em passos de ±100
+        /// </summary>
+        private static List<float> Passos(int Metade)
+        {
+            List<float> lPassos = new List<float>();
+            for (int i = 0; i < 2 * Metade; i++)
+                lPassos.Add(i < Metade ? 0 : (i % 2 == 0 ? 100 : -100));
+            return lPassos;
+        }
+
+        /// <summary>
         /// Bloco de informações de um canal, com as marcações dadas como tempo e descrição
         /// </summary>
         private static string Canal(int Numero, string Titulo, params object[] Marcacoes)
@@ -348,20 +359,10 @@ namespace SELLENO.Tests
         [Fact]
         public void TabelaDeMovimentacaoSomaAMovimentacaoDeCadaHora()
         {
-            // Um minuto parado antes das 11 h e um minuto de passos de ±100 depois, a 10 Hz
-            List<float> lValores = new List<float>();
-            for (int i = 0; i < 1200; i++)
-                lValores.Add(i < 600 ? 0 : (i % 2 == 0 ? 100 : -100));
-            // E um canal a 1000 Hz (a taxa de um ECG): um segundo parado antes das 11 h, a partir
-            // de 10:59:59, e um segundo de passos de ±100 depois
-            List<float> lRapido = new List<float>();
-            for (int i = 0; i < 2000; i++)
-                lRapido.Add(i < 1000 ? 0 : (i % 2 == 0 ? 100 : -100));
-            // E um canal a 2 Hz (taxa que as Configurações oferecem): um minuto parado e um de passos
-            List<float> lLento = new List<float>();
-            for (int i = 0; i < 240; i++)
-                lLento.Add(i < 120 ? 0 : (i % 2 == 0 ? 100 : -100));
-            string lArquivo = Aqd("caixa.aqd", "13/12/2026\t10:59:00", Canal(0, "Caixa") + Canal(1, "ECG") + Canal(2, "Gaiola"), Coluna(100, 0, lValores), Coluna(1, 59000, lRapido), Coluna(500, 0, lLento));
+            // Cada canal parado até as 11 h e com o mesmo número de passos depois: um minuto de cada
+            // a 10 Hz; um segundo de cada a 1000 Hz (a taxa de um ECG), a partir de 10:59:59; um
+            // minuto de cada a 2 Hz (taxa que as Configurações oferecem)
+            string lArquivo = Aqd("caixa.aqd", "13/12/2026\t10:59:00", Canal(0, "Caixa") + Canal(1, "ECG") + Canal(2, "Gaiola"), Coluna(100, 0, Passos(600)), Coluna(1, 59000, Passos(1000)), Coluna(500, 0, Passos(120)));
             frmCalculoMovimentacao lTabela = new frmCalculoMovimentacao(Abrir(lArquivo), lArquivo);
             using (Respondedor lRespondedor = new Respondedor())
             {
