@@ -62,18 +62,18 @@ namespace SELLENO.Classes_Aquisicao
             {
                 string NomeSistema = "Estimulador";
 
-                rkSoftware = Registry.LocalMachine.OpenSubKey("Software", true);
+                rkSoftware = Registry.LocalMachine.OpenSubKey("Software", false);
                 string[] SubKeys = rkSoftware.GetSubKeyNames();
 
                 if (ExisteChave(SubKeys, "DRAMEVAN Projetos"))
                 {
-                    rkSoftware = Registry.LocalMachine.OpenSubKey("Software\\DRAMEVAN Projetos", true);
+                    rkSoftware = Registry.LocalMachine.OpenSubKey("Software\\DRAMEVAN Projetos", false);
 
                     SubKeys = rkSoftware.GetSubKeyNames();
 
                     if (ExisteChave(SubKeys, NomeSistema))
                     {
-                        rkSoftware = Registry.LocalMachine.OpenSubKey("Software\\DRAMEVAN Projetos\\" + NomeSistema, true);
+                        rkSoftware = Registry.LocalMachine.OpenSubKey("Software\\DRAMEVAN Projetos\\" + NomeSistema, false);
                         int Versao = Convert.ToInt32(rkSoftware.GetValue("Versao").ToString().Replace(".",""));
 
                         if (Versao >= 2000)
