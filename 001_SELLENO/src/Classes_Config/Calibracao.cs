@@ -204,9 +204,14 @@ namespace SELLENO.Classes_Config
 
 		public DadosCalibracao Copy()
 		{
-			// Only the voltage, gain, interface, channel and reference values are passed on. The
-			// four gas fields start at zero in the copy.
-			return new DadosCalibracao(_ValorZeroEmVolts, _ValorEmVolts, _FatorGanho, _Interface, _Canal, _CalibracaoReferencia);
+			// The voltage, gain, interface, channel and reference values are passed on, and the
+			// four gas fields are copied as well.
+			DadosCalibracao Copia = new DadosCalibracao(_ValorZeroEmVolts, _ValorEmVolts, _FatorGanho, _Interface, _Canal, _CalibracaoReferencia);
+			Copia._O2Referencia = _O2Referencia;
+			Copia._CO2Referencia = _CO2Referencia;
+			Copia._O2Zero = _O2Zero;
+			Copia._CO2Zero = _CO2Zero;
+			return Copia;
 		}
 
 		/// <summary>
