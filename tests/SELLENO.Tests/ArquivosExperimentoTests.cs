@@ -246,6 +246,10 @@ namespace SELLENO.Tests
             Assert.Equal(new[] { "Droga A", "Lavagem" }, new[] { lCanais[0].Marcacoes[0].Letra, lCanais[0].Marcacoes[1].Letra });
             Assert.Equal(150, lCanais[0].Marcacoes[1].Tempo);
             Assert.Equal(new float[] { 45, 4.5f }, lCanais[0].Pontos.GetRange(18, 2).ToArray());
+            // O mesmo arquivo gravado com vírgula decimal dá os mesmos tempos e valores
+            string lVirgula = Experimento("virgula.aqd", 0);
+            File.WriteAllText(lVirgula, File.ReadAllText(lVirgula).Replace('.', ','));
+            Assert.Equal(new float[] { 45, 4.5f }, Abrir(lVirgula)[0].Pontos.GetRange(18, 2).ToArray());
 
             lExperimento.Close();
             lExperimento.Dispose();

@@ -200,8 +200,8 @@ namespace SELLENO.Classes_Gerais.AbrirArquivos
 
                     MarcacaoAtual = new DadosMarcacao();
                     // "time" lines in the header are marks, not point times. The value is parsed
-                    // with the current culture, without swapping the decimal separator.
-                    MarcacaoAtual.Tempo = double.Parse(Linha.Substring(5, Linha.Length - 5).Trim());
+                    // with the current culture, after swapping the file's decimal separator.
+                    MarcacaoAtual.Tempo = double.Parse(TrocarSeparador(Linha.Substring(5, Linha.Length - 5).Trim(), SeparadorDecimal, SeparadorDecimalSistema));
                     // Mark numbers are 1-based and taken from the current channel's list. This
                     // throws if a "time" line appears before any "[Channel" header.
                     MarcacaoAtual.Numero = DadosCanalAtual.Marcacoes.Count + 1;
@@ -356,7 +356,7 @@ namespace SELLENO.Classes_Gerais.AbrirArquivos
                             {
                                 // A "Time:" cell resets the running time of that column. The value
                                 // must be a plain number once "time:" and "ms" are removed.
-                                Linha = StringAuxiliar9[I].ToLower().Replace("time:", "").Replace("ms", "").Trim();
+                                Linha = TrocarSeparador(StringAuxiliar9[I].ToLower().Replace("time:", "").Replace("ms", "").Trim(), SeparadorDecimal, SeparadorDecimalSistema);
                                 if (UsoGeral.ENumero(Linha, true))
                                 {
                                     PosicoesAuxiliar[I].Tempo = float.Parse(Linha);
@@ -366,7 +366,7 @@ namespace SELLENO.Classes_Gerais.AbrirArquivos
                             {
                                 if (StringAuxiliar9[I].ToLower().IndexOf("interval") == -1)
                                 {
-                                    Linha = StringAuxiliar9[I].ToLower().Trim();
+                                    Linha = TrocarSeparador(StringAuxiliar9[I].ToLower().Trim(), SeparadorDecimal, SeparadorDecimalSistema);
                                     if (UsoGeral.ENumero(Linha, true))
                                     {
                                         if (_AdicionarPonto != null)
@@ -431,6 +431,15 @@ namespace SELLENO.Classes_Gerais.AbrirArquivos
             Ler = null;
 
             InvokeTerminado(Lista);
+        }
+
+        private static string TrocarSeparador(string Texto, string SeparadorArquivo, string SeparadorSistema)
+        {
+            if (!string.IsNullOrEmpty(SeparadorArquivo) && SeparadorArquivo != SeparadorSistema)
+            {
+                return Texto.Replace(SeparadorArquivo, SeparadorSistema);
+            }
+            return Texto;
         }
 
         private void Escrever()
