@@ -29,11 +29,9 @@ namespace SELLENO.Classes_Gerais.BancoDados
 
         public Conexao()
         {
-            bool CriadoNovoBanco = false;
-
             #region Criar Banco de Dados novo
             // The database file is only created when it is absent, by writing the embedded
-            // template, and the flag below records that it is new.
+            // template.
             if (!File.Exists(UsoGeral.RetornarPastaConfiguracoes() + _Encoding.GetString(_NomeBanco)))
             {
                 byte[] BCD = Properties.Resources.selleno;
@@ -54,8 +52,6 @@ namespace SELLENO.Classes_Gerais.BancoDados
                 }
                 catch { }
                 FS = null;
-
-                CriadoNovoBanco = true;
             }
 	#endregion
 
@@ -86,14 +82,11 @@ namespace SELLENO.Classes_Gerais.BancoDados
 
                 _CMD = _Bcd.CreateCommand();
 
-                // Only a freshly created database runs Atualizacao, and it does so after the
+                // Every database, new or existing, runs Atualizacao, and it does so after the
                 // connection opens and before the log purge.
-                if (CriadoNovoBanco)
-                {
-                    Atualizacao At = new Atualizacao(this);
-                    At.Atualizar();
-                    At = null;
-                }
+                Atualizacao At = new Atualizacao(this);
+                At.Atualizar();
+                At = null;
                 
                 _CMD.Parameters.Clear();
                 // Log rows older than six months from now are deleted on every connection.
