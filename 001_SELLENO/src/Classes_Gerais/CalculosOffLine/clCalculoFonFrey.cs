@@ -178,7 +178,7 @@ namespace SELLENO.Classes_Gerais.CalculosOffLine
                     if (_Dados.Pontos[I2] < _Forca)
                     {
                         //se não foi a primeira leitura
-                        if (I2 != I)
+                        if (I2 != I && MarcacaoPata(_Dados.Marcacoes[IMarcacao].Letra))
                         {
                             AdicionarNovoValor(_Dados.Marcacoes[IMarcacao].Letra, Valor, TempoValor);
                         }
