@@ -183,7 +183,7 @@ namespace SELLENO.Classes_Gerais
         private static bool VerificarPlugIn(Microsoft.Win32.RegistryKey Registro, string Caminho, string NomeSoftware, string Chave, string ValorChave)
         {
             bool deuCerto = false;
-            RegistryKey OsRegistry = Registro.OpenSubKey(Caminho, true);
+            RegistryKey OsRegistry = Registro.OpenSubKey(Caminho, false);
 
             deuCerto = (OsRegistry != null);
 
@@ -216,7 +216,7 @@ namespace SELLENO.Classes_Gerais
         {
             RegistryKey OsRegistry;
             bool Permitido = true;
-            OsRegistry = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software", true);
+            OsRegistry = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software", false);
             string[] Chaves = OsRegistry.GetSubKeyNames();
             if (!ExisteChave(Chaves, "DRAMEVAN Projetos"))
             {
@@ -224,7 +224,7 @@ namespace SELLENO.Classes_Gerais
             }
             else
             {
-                OsRegistry = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\DRAMEVAN Projetos", true);
+                OsRegistry = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\DRAMEVAN Projetos", false);
                 Chaves = OsRegistry.GetSubKeyNames();
                 if (!ExisteChave(Chaves, NomeSoftware))
                 {
@@ -232,7 +232,7 @@ namespace SELLENO.Classes_Gerais
                 }
                 else
                 {
-                    OsRegistry = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\DRAMEVAN Projetos\" + NomeSoftware, true);
+                    OsRegistry = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\DRAMEVAN Projetos\" + NomeSoftware, false);
                     Chaves = OsRegistry.GetSubKeyNames();
                     if (OsRegistry.GetValue(Chave) == null || OsRegistry.GetValue(Chave).ToString() != ValorChave)
                     {
