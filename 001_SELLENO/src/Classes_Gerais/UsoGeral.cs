@@ -665,7 +665,7 @@ namespace SELLENO.Classes_Gerais
         {
             String NovoNum = "";
             String Valor = "0";
-            // Only digits are kept, plus "," and "." when SomenteInteiro is true. The leading "0"
+            // Only digits are kept, plus "," and "." when SomenteInteiro is false. The leading "0"
             // means that text with no digits gives 0. Example: "ab12" gives "012", which parses as
             // 12.
             for (int i = 0; i < Numero.Length; i++)
@@ -674,7 +674,7 @@ namespace SELLENO.Classes_Gerais
                 if (NovoNum == "0" || NovoNum == "1" || NovoNum == "2" || NovoNum == "3" ||
                     NovoNum == "4" || NovoNum == "5" || NovoNum == "6" || NovoNum == "7" ||
                     NovoNum == "8" || NovoNum == "9" || 
-                    (SomenteInteiro && (NovoNum == "," || NovoNum == ".")))
+                    (!SomenteInteiro && (NovoNum == "," || NovoNum == ".")))
                 {
                     Valor += NovoNum;
                 }
