@@ -615,7 +615,7 @@ namespace SELLENO.Classes_Gerais
         {
             //Calculando os Vales
 
-            float Freq = (Tempo - _Picos.TempoUltimoValor) / 1000;
+            float Freq = (Tempo - _Vales.TempoUltimoValor) / 1000;
             Freq = 1 / Freq;
             bool FreqOk = (Freq <= _MaiorFrequencia);
 
