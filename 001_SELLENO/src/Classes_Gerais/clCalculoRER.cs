@@ -68,6 +68,9 @@ namespace SELLENO.Classes_Gerais
         {
             List<double> Retorno = new List<double>();
 
+            lock (VO2)
+            lock (VCO2)
+            {
             while (VO2.Count > 0 && VCO2.Count > 0)
             {
                 if (VO2[0][0] != VCO2[0][0])
@@ -96,6 +99,7 @@ namespace SELLENO.Classes_Gerais
 
                 VO2.RemoveAt(0);
                 VCO2.RemoveAt(0);
+            }
             }
 
             return Retorno.ToArray();
