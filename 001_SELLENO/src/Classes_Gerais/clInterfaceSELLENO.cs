@@ -709,8 +709,8 @@ namespace SELLENO.Classes_Gerais
                 Dados.Porta = Argumentos[0];
                 if (Dispositivo.Length > 1)
                 {
-                    // Uses Dispositivo[2], so a device field with exactly one '_' throws.
-                    ProcessarModelo(Dispositivo[1], Dispositivo[2], Dados);
+                    // A device field with exactly one '_' has no communication part, so it is left empty.
+                    ProcessarModelo(Dispositivo[1], Dispositivo.Length > 2 ? Dispositivo[2] : "", Dados);
                 }
                 else
                 {
@@ -784,13 +784,13 @@ namespace SELLENO.Classes_Gerais
                 string tModelo = Modelo.ToLower().Replace("aecad", "");
 
                 // Para stays 0 unless a "pew" model is found, and then the digits of the name are
-                // used.
-                Dados.Canais = Para == 0 ? IsolarNumero(Modelo).ToString() : Para.ToString();
+                // used, leaving out the "8bn" suffix of "aecad18bn".
+                Dados.Canais = Para == 0 ? IsolarNumero(Modelo.ToLower() == "aecad18bn" ? Modelo.ToLower().Replace("8bn", "") : Modelo).ToString() : Para.ToString();
                 //tratando a porta de força do modelo ae teste de pressão
                 //a idéia de usar o modelo usado de força e de pressão como
                 //hibrido poderia causar problemas em outros sensores
                 //colocando apenas para resolver o momento
-                if (tModelo.IndexOf("f") > -1)
+                if (tModelo.IndexOf("f") > -1 || tModelo.EndsWith("8bn"))
                 {
                     Dados.Ganho = 0;
                     Dados.Forca = true;
