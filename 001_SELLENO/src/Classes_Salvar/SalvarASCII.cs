@@ -144,10 +144,10 @@ namespace SELLENO.Classes_Salvar
                     string[] retanlisi = arquivo.ReadToEnd().Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                     arquivo.Close();
                     arquivo = null;
+                    if (i > 0)
+                    { _Intervals += "\t"; }
                     if (retanlisi.Length > 0)
                     {
-                        if (_Intervals != "")
-                        { _Intervals += "\t"; }
                         _Intervals += retanlisi[retanlisi.Length - 1];
                     }
                 }
@@ -155,7 +155,7 @@ namespace SELLENO.Classes_Salvar
                 {
                     // A cell is still added for a channel without intervals, so the cells stay
                     // aligned with channel order.
-                    if (_Intervals != "")
+                    if (i > 0)
                     { _Intervals += "\t"; }
 
                     _Intervals += "";
@@ -198,7 +198,7 @@ namespace SELLENO.Classes_Salvar
                     {
                         if (ft != "")
                         { ft += "\t"; }
-                        if (intervals[i] != "")
+                        if (i < intervals.Length && intervals[i] != "")
                         { ft += intervals[i]; }
                         else
                         { ft += ls[i]; }
