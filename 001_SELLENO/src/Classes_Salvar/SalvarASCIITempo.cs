@@ -189,10 +189,10 @@ namespace SELLENO.Classes_Salvar
                     }
                     else if (Str[i].ToLower().IndexOf("time:") != -1)
                     {
-                        // The stored time is moved back by one interval because it is advanced by
-                        // one interval right after being printed; with time 100 and interval 10
-                        // the row prints 100.000 and leaves 110.
-                        _Tempos[i]._Tempo = double.Parse(Str[i].ToLower().Replace("time:", "").Replace("ms", "").Trim()) - _Tempos[i]._Interval;
+                        // The stored time is printed on this row and advanced by one interval
+                        // right after; with time 100 and interval 10 the row prints 100.000 and
+                        // leaves 110.
+                        _Tempos[i]._Tempo = double.Parse(Str[i].ToLower().Replace("time:", "").Replace("ms", "").Trim());
                         Str[i] = "";
                     }
                     AuxT = Str[i] + AuxT;
