@@ -858,13 +858,12 @@ namespace SELLENO.Classes_Salvar
 
                 #region Salvar no final, baseado no tempo
 
-                // A row reaches the file only when the clock has advanced exactly 1000 ms since
-                // the last written row, or on the first call after Iniciar. The comparison is
-                // exact on floats, so an interval that does not add up to 1000 exactly (for
-                // example 300 ms: 0, 300, 600, 900, 1200) never matches again and only the first
-                // row is written. Rows built in between are discarded, and their values are still
-                // cleared below.
-                if (_Tempo - _TempoA == 1000 || _PrimeiraEscrita)
+                // A row reaches the file only when the clock has advanced at least 1000 ms since
+                // the last written row, or on the first call after Iniciar. With an interval that
+                // does not add up to 1000 exactly (for example 300 ms: 0, 300, 600, 900, 1200),
+                // the first time at or past 1000 ms is written. Rows built in between are
+                // discarded, and their values are still cleared below.
+                if (_Tempo - _TempoA >= 1000 || _PrimeiraEscrita)
                 {
                     _Escrever.WriteLine(Texto.ToString());
                     _TempoA = _Tempo;
