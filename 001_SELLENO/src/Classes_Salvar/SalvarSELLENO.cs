@@ -114,6 +114,8 @@ namespace SELLENO.Classes_Salvar
                 {
                     StreamReader arqTempo = new StreamReader(dir2);
                     string linhas = arqTempo.ReadToEnd();
+                    arqTempo.Close();
+                    arqTempo.Dispose();
                     string[] linhas2 = linhas.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                     if (_Intervals != "")
                     {
