@@ -48,14 +48,14 @@ namespace SELLENO.Comunicacao
             catch { }
         }
         /// <summary>
-        /// Raises CarregamentoCompleto only when no list entry is null. The Porta passed is that of
+        /// Raises CarregamentoCompleto only when every entry other than NI has its driver. The Porta passed is that of
         /// the thread that happened to finish last in the check.
         /// </summary>
         private void InvokeVerificarTerminou(string Porta)
         {
             for (int i = 0; i < this.List.Count; i++)
             {
-                if (this.List[i] == null) return;
+                if (((DadosComunicacao)this.List[i]).Comunicacao == null && ((DadosComunicacao)this.List[i]).TipoComunicacao != Geral.e_TiposComunicacao.NI) return;
             }
 
             this.InvokeCarregamento(Porta);
@@ -463,7 +463,7 @@ namespace SELLENO.Comunicacao
             }
 
             // Runs after the lock is released. Each finishing thread checks the whole list, so
-            // CarregamentoCompleto can fire more than once, or not at all if an entry was null.
+            // CarregamentoCompleto can fire more than once, or not at all if a driver was not created.
             this.InvokeVerificarTerminou(((DadosComunicacao)Dados).Porta);
         }
         /// <summary>
