@@ -383,7 +383,8 @@ namespace SELLENO.Comunicacao
                     _Dados.TipoComunicacao == Geral.e_TiposComunicacao.Pic16 ||
                     _Dados.TipoComunicacao == Geral.e_TiposComunicacao.ECG ||
                     _Dados.TipoComunicacao == Geral.e_TiposComunicacao.PIC10USB ||
-                    _Dados.TipoComunicacao == Geral.e_TiposComunicacao.Pic10ABS)
+                    _Dados.TipoComunicacao == Geral.e_TiposComunicacao.Pic10ABS ||
+                    _Dados.TipoComunicacao == Geral.e_TiposComunicacao.Pic10TUR)
                 {
                     _Dados.Comunicacao = new SerialRS232(_Dados);
                     _Dados.Comunicacao.Calibracao = _Calibracao;

@@ -84,7 +84,8 @@ namespace SELLENO.Comunicacao {
             hidvon01,
             hidamp03,
             hidsens01,
-            DemoEspirometria
+            DemoEspirometria,
+            Pic10TUR
         }
 
         internal enum e_Interfaces {
