@@ -204,6 +204,14 @@ namespace SELLENO.Tests
                     }
                     Assert.True(Faixa(lValores[3]) > Faixa(lValores[0]) + 0.1);
                 }
+                // A 2400 Hz os quatro canais pedem mais pontos que a parte de cada um no buffer, e
+                // cada canal segue recebendo amostras
+                using (SELLENO.Comunicacao.Comunicacao lComunicacao = Adquirir(lInterfaces, lAmplificador, 4, "2400 Hz"))
+                {
+                    List<double>[] lValores = Ler(lComunicacao, 4, 1500);
+                    lComunicacao.Parar();
+                    Assert.All(lValores, delegate (List<double> Valores) { Assert.True(Valores.Count > 100); });
+                }
             }
         }
 

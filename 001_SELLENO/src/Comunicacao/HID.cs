@@ -70,7 +70,7 @@ namespace SELLENO.Comunicacao
 
                         // The decimation step. For example, with one channel, 10000 / 200 gives
                         // one kept sample in every 50.
-                        _Amostragem[i].PontosLer = (int)Math.Floor(TotalValores / PontosDesejado);
+                        _Amostragem[i].PontosLer = Math.Max(1, (int)Math.Floor(TotalValores / PontosDesejado));
 
                         _Amostragem[i].Amostrar = true;
                     }
