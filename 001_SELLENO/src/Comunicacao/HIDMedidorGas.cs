@@ -556,7 +556,11 @@ namespace SELLENO.Comunicacao
                     }
                     // For channel 3 the parsed text value is used as-is. The second byte and the
                     // span arguments are ignored by the callee.
-                    AdicionarCanalHIDGAS01CO2(3, ProcessandoTexto(_ConexaoHID.Encoding.GetString(_Bytes)).Valor, data[6], _Fator, _Zeros);
+                    s_PalavraProcesada _Palavra = ProcessandoTexto(_ConexaoHID.Encoding.GetString(_Bytes));
+                    if (_Palavra.Processada)
+                    {
+                        AdicionarCanalHIDGAS01CO2(3, _Palavra.Valor, data[6], _Fator, _Zeros);
+                    }
                 }
             }
             catch
@@ -588,7 +592,11 @@ namespace SELLENO.Comunicacao
                     {
                         _Bytes[i] = data[i + 9];
                     }
-                    AdicionarCanalHIDGAS01CO3(3, ProcessandoTexto(_ConexaoHID.Encoding.GetString(_Bytes)).Valor, data[6], _Fator, _Zeros);
+                    s_PalavraProcesada _Palavra = ProcessandoTexto(_ConexaoHID.Encoding.GetString(_Bytes));
+                    if (_Palavra.Processada)
+                    {
+                        AdicionarCanalHIDGAS01CO3(3, _Palavra.Valor, data[6], _Fator, _Zeros);
+                    }
                 }
             }
             catch
