@@ -121,14 +121,15 @@ namespace SELLENO.Comunicacao.Leitura
 
         /// <summary>
         /// The requested total is split across the c_TotalBuffer blocks. Example: 4,320,000 gives
-        /// 216000 floats per block. It must be set before ReservarMemoria, which sizes the blocks
+        /// 216000 floats per block; an odd share is rounded down to even, so no time/value pair
+        /// straddles two blocks. It must be set before ReservarMemoria, which sizes the blocks
         /// from _TotalPontos.
         /// </summary>
         public Aquisicao(int Canal, int TotalPontosBuffer)
             : this(Canal)
         {
             TotalPontosBuffer /= c_TotalBuffer;
-            _TotalPontos = TotalPontosBuffer;
+            _TotalPontos = TotalPontosBuffer - (TotalPontosBuffer % 2);
         }
 
         private void IniciarParametros()
@@ -1257,7 +1258,7 @@ namespace SELLENO.Comunicacao.Leitura
                                         }
 
                                         New2 = new float[2];
-                                        New2[0] = (float)Dados.TempoInicial + i;
+                                        New2[0] = (float)Dados.TempoInicial + (i * Y);
                                         New2[1] = Pos;
 
                                         _CalculosPicosVales.Calcular(New2[0], New2[1]);
@@ -1970,13 +1971,13 @@ namespace SELLENO.Comunicacao.Leitura
 
             if ((TempoIngressou == false) || (TempoFIngressou == false))
             {
-                if ((TempoI >= *_Buffers[_QualBuffer].Buffers) || (TempoI <= _Buffers[_QualBuffer].Buffers[_TotalPontos - 2]))
+                if ((TempoIngressou == false) && ((TempoI >= *_Buffers[_QualBuffer].Buffers) || (TempoI <= _Buffers[_QualBuffer].Buffers[_TotalPontos - 2])))
                 {
                     Tempo1 = _QualBuffer;
                     TempoIngressou = true;
                 }
 
-                if ((TempoF >= *_Buffers[_QualBuffer].Buffers) || (TempoF <= _Buffers[_QualBuffer].Buffers[_TotalPontos - 2]))
+                if ((TempoFIngressou == false) && ((TempoF >= *_Buffers[_QualBuffer].Buffers) || (TempoF <= _Buffers[_QualBuffer].Buffers[_TotalPontos - 2])))
                 {
                     Tempo2 = _QualBuffer;
                     TempoFIngressou = true;
@@ -1994,10 +1995,9 @@ namespace SELLENO.Comunicacao.Leitura
                     {
                         for (int i = Tempo1; i <= Tempo2; i++)
                         {
-                            // t steps by one and tests every float against the time window, so
-                            // values whose magnitude falls in the window are also counted as
-                            // times.
-                            for (int t = 0; t < _TotalPontos; t++)
+                            // t steps by pairs, testing each time against the time window and
+                            // summing the value that follows it.
+                            for (int t = 0; t + 1 < _TotalPontos; t += 2)
                             {
                                 if ((_Buffers[i].Buffers[t] >= TempoI) && (_Buffers[i].Buffers[t] <= TempoF))
                                 {
@@ -2011,7 +2011,7 @@ namespace SELLENO.Comunicacao.Leitura
                     {
                         for (int i = Tempo1; i < _Buffers.Length; i++)
                         {
-                            for (int t = 0; t < _TotalPontos; t++)
+                            for (int t = 0; t + 1 < _TotalPontos; t += 2)
                             {
                                 if ((_Buffers[i].Buffers[t] >= TempoI) && (_Buffers[i].Buffers[t] <= TempoF))
                                 {
@@ -2023,7 +2023,7 @@ namespace SELLENO.Comunicacao.Leitura
 
                         for (int i = 0; i <= Tempo2; i++)
                         {
-                            for (int t = 0; t < _TotalPontos; t++)
+                            for (int t = 0; t + 1 < _TotalPontos; t += 2)
                             {
                                 if ((_Buffers[i].Buffers[t] >= TempoI) && (_Buffers[i].Buffers[t] <= TempoF))
                                 {
@@ -2159,7 +2159,7 @@ namespace SELLENO.Comunicacao.Leitura
         {
             if (Abrir)
             {
-                if (_FormularioEspirometria != null)
+                if ((_FormularioEspirometria != null) && (!_FormularioEspirometria.IsDisposed))
                 {
                     return;
                 }

@@ -416,7 +416,7 @@ namespace SELLENO.Comunicacao.Leitura
                 _FormularioValoresInstantaneos.Visible = Mostrar;
             }
 
-            if (_FormularioEspirometria != null)
+            if ((_FormularioEspirometria != null) && (!_FormularioEspirometria.IsDisposed))
             {
                 _FormularioEspirometria.Visible = Mostrar;
             }
