@@ -1,6 +1,6 @@
 // Substituto dos filtros Butterworth da biblioteca de análise da National Instruments
 // (NationalInstruments.Analysis.Dsp.Filters) usados pelo programa: passa-baixa, passa-alta e
-// passa-faixa IIR de verdade. Cada filtro é projetado pela transformação bilinear do protótipo
+// passa-faixa e corta-faixa IIR de verdade. Cada filtro é projetado pela transformação bilinear do protótipo
 // analógico de Butterworth (frequências pré-distorcidas) e aplicado como seções de segunda ordem
 // em cascata, que guardam o estado entre as chamadas de FilterData. Frequências em Hz.
 using System;
@@ -127,8 +127,47 @@ namespace NationalInstruments.Analysis.Dsp.Filters
     }
 
     /// <summary>
+    /// Filtro Butterworth corta-faixa; a ordem é a do protótipo, o filtro digital tem o dobro
+    /// </summary>
+    public class ButterworthBandstopFilter : IDisposable
+    {
+        private CascataButterworth _Cascata;
+
+        public ButterworthBandstopFilter(int Ordem, double FrequenciaAmostragem, double CorteInferior, double CorteSuperior)
+        {
+            _Cascata = new CascataButterworth(CascataButterworth.e_Tipo.CortaFaixa, Ordem, FrequenciaAmostragem, CorteInferior, CorteSuperior);
+        }
+
+        /// <summary>
+        /// Refaz o projeto com os novos parâmetros e zera o estado
+        /// </summary>
+        public void Reset(int Ordem, double FrequenciaAmostragem, double CorteInferior, double CorteSuperior)
+        {
+            _Cascata.Reset(Ordem, FrequenciaAmostragem, CorteInferior, CorteSuperior);
+        }
+
+        public double SamplingFrequency
+        {
+            get { return _Cascata.FrequenciaAmostragem; }
+            set { _Cascata.FrequenciaAmostragem = value; }
+        }
+
+        public double[] FilterData(double[] Dados)
+        {
+            return _Cascata.Filtrar(Dados);
+        }
+
+        /// <summary>
+        /// O filtro não guarda recurso externo: nada a liberar
+        /// </summary>
+        public void Dispose()
+        {
+        }
+    }
+
+    /// <summary>
     /// Projeto e aplicação de um filtro Butterworth digital em seções de segunda ordem
-    /// (forma direta II transposta), comum aos três filtros
+    /// (forma direta II transposta), comum aos quatro filtros
     /// </summary>
     internal class CascataButterworth
     {
@@ -136,7 +175,8 @@ namespace NationalInstruments.Analysis.Dsp.Filters
         {
             PassaBaixa,
             PassaAlta,
-            PassaFaixa
+            PassaFaixa,
+            CortaFaixa
         }
 
         private e_Tipo _Tipo;
@@ -247,7 +287,7 @@ namespace NationalInstruments.Analysis.Dsp.Filters
             {
                 throw new ArgumentOutOfRangeException("FrequenciaCorte", _CorteInferior, "A frequência de corte deve ficar entre zero e a metade da frequência de amostragem (" + lNyquist + " Hz).");
             }
-            if (_Tipo == e_Tipo.PassaFaixa && !(_CorteSuperior > _CorteInferior && _CorteSuperior < lNyquist))
+            if ((_Tipo == e_Tipo.PassaFaixa || _Tipo == e_Tipo.CortaFaixa) && !(_CorteSuperior > _CorteInferior && _CorteSuperior < lNyquist))
             {
                 throw new ArgumentOutOfRangeException("CorteSuperior", _CorteSuperior, "O corte superior deve ficar entre o corte inferior e a metade da frequência de amostragem (" + lNyquist + " Hz).");
             }
@@ -276,6 +316,13 @@ namespace NationalInstruments.Analysis.Dsp.Filters
                         Complex lRaiz = Complex.Sqrt(lP * lP * lB * lB - 4 * lW1 * lW2);
                         lPolos.Add((lP * lB + lRaiz) / 2);
                         lPolos.Add((lP * lB - lRaiz) / 2);
+                        break;
+                    case e_Tipo.CortaFaixa:
+                        // s -> s B / (s² + W0²): cada polo vira as raízes de s² - (B / p) s + W0² = 0
+                        double lBc = lW2 - lW1;
+                        Complex lRaizC = Complex.Sqrt(lBc * lBc / (lP * lP) - 4 * lW1 * lW2);
+                        lPolos.Add((lBc / lP + lRaizC) / 2);
+                        lPolos.Add((lBc / lP - lRaizC) / 2);
                         break;
                 }
             }
@@ -306,6 +353,9 @@ namespace NationalInstruments.Analysis.Dsp.Filters
                 case e_Tipo.PassaAlta:
                     lReferencia = -Complex.One;
                     break;
+                case e_Tipo.CortaFaixa:
+                    lReferencia = Complex.One;
+                    break;
                 default:
                     lReferencia = Complex.FromPolarCoordinates(1, 2 * Math.Atan(Math.Sqrt(lW1 * lW2)));
                     break;
@@ -334,7 +384,8 @@ namespace NationalInstruments.Analysis.Dsp.Filters
 
         /// <summary>
         /// Monta uma seção com o denominador dado e os zeros do tipo de filtro (em z = -1 no
-        /// passa-baixa, z = 1 no passa-alta, um em cada no passa-faixa), com ganho 1 na referência
+        /// passa-baixa, z = 1 no passa-alta, um em cada no passa-faixa, o par em e^(±jW0) no
+        /// corta-faixa), com ganho 1 na referência
         /// </summary>
         private double[] Secao(double A1, double A2, int Ordem, Complex Referencia)
         {
@@ -346,6 +397,11 @@ namespace NationalInstruments.Analysis.Dsp.Filters
                     break;
                 case e_Tipo.PassaAlta:
                     lB = Ordem == 2 ? new double[] { 1, -2, 1 } : new double[] { 1, -1, 0 };
+                    break;
+                case e_Tipo.CortaFaixa:
+                    // Zeros do centro da faixa: s = ±jW0 vira z = (1 + jW0) / (1 - jW0)
+                    double lW0Quadrado = Math.Tan(Math.PI * _CorteInferior / _FrequenciaAmostragem) * Math.Tan(Math.PI * _CorteSuperior / _FrequenciaAmostragem);
+                    lB = new double[] { 1, -2 * (1 - lW0Quadrado) / (1 + lW0Quadrado), 1 };
                     break;
                 default:
                     lB = new double[] { 1, 0, -1 };

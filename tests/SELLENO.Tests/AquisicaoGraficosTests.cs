@@ -190,48 +190,73 @@ namespace SELLENO.Tests
             }
         }
 
+        /// <summary>
+        /// Grava mais que uma volta do ECG de 1000 Hz, ao lado de um gráfico calculado, depois de
+        /// dar um filtro para todos pela tela de filtros, como pelo usuário; os valores do ECG
+        /// </summary>
+        private static List<double> GravarComFiltro(Action<Form> Filtrar, out bool FiltroCalculo)
+        {
+            AquisicaoDemoTests.GravarPlotagem(new[] { "origem1", Idiomas.Idiomas.RetornaMensagem("ecghumano", typeof(Mensagens)), "1000 Hz" },
+                                              new[] { "origem3", "101", "50 Hz", "calculo2" });
+            int lEtapa = 0;
+            double lGravou = 0;
+            bool lFiltroCalculo = true;
+            List<double> lECG = null;
+            Adquirir(delegate (TelaAquisicao Tela, double Tempo)
+            {
+                if (lEtapa == 0)
+                {
+                    Tela.BeginInvoke((MethodInvoker)delegate { AquisicaoDemoTests.Botao(Tela, "mfFiltros").PerformClick(); });
+                    lEtapa = 1;
+                }
+                else if (lEtapa == 1 && AquisicaoDemoTests.Aberta<Formularios.Ferramentas.Configuracoes.Filtros>() != null)
+                {
+                    Form lFiltros = AquisicaoDemoTests.Aberta<Formularios.Ferramentas.Configuracoes.Filtros>();
+                    Filtrar(lFiltros);
+                    AquisicaoDemoTests.Controle<Button>(lFiltros, "bOK").PerformClick();
+                    lEtapa = 2;
+                }
+                else if (lEtapa == 2 && AquisicaoDemoTests.Aberta<Formularios.Ferramentas.Configuracoes.Filtros>() == null)
+                {
+                    lFiltroCalculo = Leitura(Tela, 2).DadosPlotagem.Filtro.PassaBaixa || Leitura(Tela, 2).DadosPlotagem.Filtro.CortaFaixa;
+                    AquisicaoDemoTests.Botao(Tela, "mfGravar").PerformClick();
+                    lGravou = Tempo;
+                    lEtapa = 3;
+                }
+                // Mais que uma volta do ECG (3,2 s)
+                return lEtapa == 3 && Tempo > lGravou + 4;
+            }, delegate { lECG = Gravados(1); });
+            FiltroCalculo = lFiltroCalculo;
+            return lECG;
+        }
+
         [Fact]
         public void FiltroParaTodosPassaBaixaNosGraficosSemCalculo()
         {
             using (new ConfiguracoesGuardadas())
             {
-                AquisicaoDemoTests.GravarPlotagem(new[] { "origem1", Idiomas.Idiomas.RetornaMensagem("ecghumano", typeof(Mensagens)), "1000 Hz" },
-                                                  new[] { "origem3", "101", "50 Hz", "calculo2" });
-                int lEtapa = 0;
-                double lGravou = 0;
-                bool lFiltroCalculo = true;
-                List<double> lECG = null;
-                Adquirir(delegate (TelaAquisicao Tela, double Tempo)
+                bool lFiltroCalculo;
+                // Passa baixa de 5 Hz para todos
+                List<double> lECG = GravarComFiltro(delegate (Form Filtros)
                 {
-                    if (lEtapa == 0)
-                    {
-                        Tela.BeginInvoke((MethodInvoker)delegate { AquisicaoDemoTests.Botao(Tela, "mfFiltros").PerformClick(); });
-                        lEtapa = 1;
-                    }
-                    else if (lEtapa == 1 && AquisicaoDemoTests.Aberta<Formularios.Ferramentas.Configuracoes.Filtros>() != null)
-                    {
-                        // Passa baixa de 5 Hz para todos, como pelo usuário
-                        Form lFiltros = AquisicaoDemoTests.Aberta<Formularios.Ferramentas.Configuracoes.Filtros>();
-                        AquisicaoDemoTests.Controle<CheckBox>(lFiltros, "chkPassaBaixa").Checked = true;
-                        AquisicaoDemoTests.Controle<NumericUpDown>(lFiltros, "nudPassaBaixa").Value = 5;
-                        AquisicaoDemoTests.Controle<Button>(lFiltros, "bOK").PerformClick();
-                        lEtapa = 2;
-                    }
-                    else if (lEtapa == 2 && AquisicaoDemoTests.Aberta<Formularios.Ferramentas.Configuracoes.Filtros>() == null)
-                    {
-                        lFiltroCalculo = Leitura(Tela, 2).DadosPlotagem.Filtro.PassaBaixa;
-                        AquisicaoDemoTests.Botao(Tela, "mfGravar").PerformClick();
-                        lGravou = Tempo;
-                        lEtapa = 3;
-                    }
-                    // Mais que uma volta do ECG (3,2 s)
-                    return lEtapa == 3 && Tempo > lGravou + 4;
-                }, delegate { lECG = Gravados(1); });
+                    AquisicaoDemoTests.Controle<CheckBox>(Filtros, "chkPassaBaixa").Checked = true;
+                    AquisicaoDemoTests.Controle<NumericUpDown>(Filtros, "nudPassaBaixa").Value = 5;
+                }, out lFiltroCalculo);
 
                 // O QRS do ECG (até 1,2 mV) passa por um passa baixa de 5 Hz bem menor; o gráfico
                 // calculado fica sem filtro
                 Assert.True(lECG.Count > 3200);
                 Assert.True(lECG.Max() < 0.6, "máximo " + lECG.Max());
+                Assert.False(lFiltroCalculo);
+
+                // Um corta faixa de 100 a 200 Hz tira só essa faixa, e o QRS passa
+                lECG = GravarComFiltro(delegate (Form Filtros)
+                {
+                    AquisicaoDemoTests.Controle<CheckBox>(Filtros, "chkCortaFaixa").Checked = true;
+                    AquisicaoDemoTests.Controle<NumericUpDown>(Filtros, "nudCortaFaixaLow").Value = 100;
+                    AquisicaoDemoTests.Controle<NumericUpDown>(Filtros, "nudCortaFaixaHigh").Value = 200;
+                }, out lFiltroCalculo);
+                Assert.True(lECG.Max() > 0.9, "máximo " + lECG.Max());
                 Assert.False(lFiltroCalculo);
             }
         }

@@ -196,7 +196,7 @@ namespace SELLENO.Comunicacao.Leitura
         private NationalInstruments.Analysis.Dsp.Filters.ButterworthBandpassFilter _FiltroPassaFaixa;
 
         // Filtro corta faixa
-        private NationalInstruments.Analysis.Dsp.Filters.ButterworthBandpassFilter _FiltroCortaFaixa;
+        private NationalInstruments.Analysis.Dsp.Filters.ButterworthBandstopFilter _FiltroCortaFaixa;
 
         /// <summary>
         /// Variável que informa o filtro ativo, se houver
@@ -439,7 +439,7 @@ namespace SELLENO.Comunicacao.Leitura
             
             _FiltroPassaFaixa = new NationalInstruments.Analysis.Dsp.Filters.ButterworthBandpassFilter(3, (1 / 0.0002), 1, 70);
             
-            _FiltroCortaFaixa = new NationalInstruments.Analysis.Dsp.Filters.ButterworthBandpassFilter(3, (1 / 0.0002), 1, 70);
+            _FiltroCortaFaixa = new NationalInstruments.Analysis.Dsp.Filters.ButterworthBandstopFilter(3, (1 / 0.0002), 1, 70);
         }
 
         #endregion
