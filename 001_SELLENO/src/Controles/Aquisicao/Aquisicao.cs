@@ -1151,12 +1151,12 @@ namespace SELLENO.Controles.Aquisicao
 				float[] array = new float[Array.Length];
 				Array.CopyTo(array, 0);
 				// Plot is given half the array length as its point count, so the array holds two
-				// floats per point. For example, 10 floats plot 5 points. The camera is moved from
-				// the index of the last pair (Length - 2) converted through the graph's current
-				// scale.
+				// floats per point. For example, 10 floats plot 5 points. The camera is moved to
+				// the time of the last pair (array[Length - 2]) converted through the graph's
+				// current scale.
 				if (ReposicionarCamera.Reposicionar && array.Length >= 2)
 				{
-					GraficoPrincipal.SetCamera(UsoGeral.ConversaoTempoParaEscala(GraficoPrincipal.Scale, array.Length - 2), GraficoPrincipal.CameraYPosition);
+					GraficoPrincipal.SetCamera(UsoGeral.ConversaoTempoParaEscala(GraficoPrincipal.Scale, array[array.Length - 2]), GraficoPrincipal.CameraYPosition);
 				}
 				if (_Plotar)
 				{
@@ -1221,7 +1221,7 @@ namespace SELLENO.Controles.Aquisicao
 				}
 				if (GraficoGravado.AutoMoveCamera && ReposicionarCamera.Reposicionar && ReposicionarCamera.Visualizacao && array.Length >= 2)
 				{
-					GraficoGravado.SetCamera(UsoGeral.ConversaoTempoParaEscala(GraficoGravado.Scale, array.Length - 2), GraficoGravado.CameraYPosition);
+					GraficoGravado.SetCamera(UsoGeral.ConversaoTempoParaEscala(GraficoGravado.Scale, array[array.Length - 2]), GraficoGravado.CameraYPosition);
 				}
 				if (_Plotar)
 				{
@@ -1569,6 +1569,12 @@ namespace SELLENO.Controles.Aquisicao
 					{
 						_SelecaoEsquerda.Setado = true;
 						_SelecaoEsquerda.PontoTela = e.X;
+					}
+					else
+					{
+						// Both ends were set before: the graph may have been panned since, so
+						// their stored times stay.
+						return;
 					}
 					_SelecaoEsquerda.PontoWorld = GraficoGravado.XScreenToWorld(_SelecaoEsquerda.PontoTela);
 					_SelecaoDireita.PontoWorld = GraficoGravado.XScreenToWorld(_SelecaoDireita.PontoTela);
