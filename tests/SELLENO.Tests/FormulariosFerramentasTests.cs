@@ -156,6 +156,14 @@ namespace SELLENO.Tests
             Assert.True(lCancelada.DadosCronometro.Crescente);
             Assert.Equal(DadosCronometro.e_Som.Caixa, lCancelada.DadosCronometro.Som);
             lCancelada.Dispose();
+
+            // No controle, os segundos deixados em branco contam como zero
+            using (ControleCronometro lControle = new ControleCronometro())
+            {
+                lControle.Controls.Find("tValorTempo", true)[0].Text = "0130";
+                lControle.IniciarCronometro();
+                Assert.Equal(5400UL, lControle.Tempo);
+            }
         }
 
         [Fact]

@@ -150,15 +150,15 @@ namespace SELLENO.Controles.Cronometro
 
         /// <summary>
         /// Reads the "h:m:s" text as a total in seconds. For example, "01:30:05" gives 3600 + 1800
-        /// + 5 = 5405. The text must split into at least three numeric parts, or the conversion
-        /// throws.
+        /// + 5 = 5405. The text must split into at least three parts, and a blank part counts
+        /// as zero.
         /// </summary>
         public void IniciarCronometro()
         {
             String[] Lista = tValorTempo.Text.Split(new String[] { ":" }, StringSplitOptions.None);
-            _Tempo = Convert.ToUInt64(Lista[0]) * 3600;
-            _Tempo += Convert.ToUInt64(Lista[1]) * 60;
-            _Tempo += Convert.ToUInt64(Lista[2]);
+            _Tempo = ConverterSegmento(Lista[0]) * 3600;
+            _Tempo += ConverterSegmento(Lista[1]) * 60;
+            _Tempo += ConverterSegmento(Lista[2]);
             // Both times are stored as offsets from 0001-01-01 00:00:00, so only their time-of-day
             // parts carry the value.
             _TempoFinal = new DateTime(1, 1, 1, 0, 0, 0);
@@ -270,6 +270,11 @@ namespace SELLENO.Controles.Cronometro
         #endregion
 
         #region Metodos Privados
+        private static UInt64 ConverterSegmento(String Segmento)
+        {
+            String Valor = Segmento.Trim();
+            return Valor.Length == 0 ? 0UL : Convert.ToUInt64(Valor);
+        }
         /// <summary>
         /// Packs the time into one integer whose decimal digits read HHMMSS, so the "00-00-00"
         /// format shows it as a clock. For example, 01:02:03 becomes "010203", which is 10203 and
