@@ -110,7 +110,7 @@ namespace SELLENO.Formularios.Aquisicao
 
             // Firmware 4 gas02o2 has no CO2, so its input is hidden. label3.Visible later acts as
             // the "has CO2" flag in timer1_Tick.
-            if (_Comunicacao.DadosInterface.VersaoFirmware == 4 && _Aquisicao.DadosPlotagem.DadosComunicacao.Modelo.ToLower() == "gas02o2")
+            if (_Comunicacao.DadosInterface.VersaoFirmware == 4 && _Aquisicao != null && _Aquisicao.DadosPlotagem.DadosComunicacao.Modelo.ToLower() == "gas02o2")
             {
                 this.label3.Visible = false;
                 this.nudConcentracaoCO2.Visible = false;
