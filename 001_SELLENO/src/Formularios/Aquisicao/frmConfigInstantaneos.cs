@@ -317,7 +317,7 @@ namespace SELLENO.Formularios.Aquisicao
     private void bOK_Click(object sender, System.EventArgs e)
     {
       // Se usuário confirmar, salvar dados dos instantâneos
-      bool ReiniciarCalculosFreq = (_Leitura.DadosPlotagem.ConfigGrafico.FrequenciaMaxima != (float)nudMaiorFrequencia.Value || _Leitura.DadosPlotagem.ConfigGrafico.FrequenciaMinima != (float)nudMenorFrequencia.Value);
+      bool ReiniciarCalculosFreq = (_Leitura.DadosPlotagem.ConfigGrafico.FrequenciaMaxima != (float)nudMaiorFrequencia.Value || _Leitura.DadosPlotagem.ConfigGrafico.FrequenciaMinima != (float)nudMenorFrequencia.Value || _Leitura.DadosPlotagem.ConfigGrafico.TipoFrequencia != (rdHz.Checked ? "hz" : "bpm"));
 
       _Leitura.DadosPlotagem.ConfigGrafico.FrequenciaMaxima = (float)nudMaiorFrequencia.Value;
       _Leitura.DadosPlotagem.ConfigGrafico.FrequenciaMinima = (float)nudMenorFrequencia.Value;
