@@ -597,6 +597,11 @@ namespace SELLENO.Tests
                 lSequencia.Texto = "Rato";
                 lSequencia.Salvar();
 
+                // Fechada antes de carregar o aparelho
+                frmGripStrainght lCedo = new frmGripStrainght(lInterfaces);
+                lCedo.Show();
+                lCedo.Close();
+
                 frmGripStrainght lTela = new frmGripStrainght(lInterfaces);
                 ListView lTabela = Campo<ListView>(lTela, "listView1");
                 lTela.Show();
@@ -616,7 +621,6 @@ namespace SELLENO.Tests
                 }
                 Campo<ToolStripButton>(lTela, "mfParar").PerformClick();
                 Esperar(delegate { return Campo<ToolStripButton>(lTela, "mfIniciar").Enabled; });
-                lTela.Close();
 
                 // A mais nova em cima: PDD, PTD (a PTE fica de fora) e a volta à PDE; as duas
                 // anteriores com a máxima da força desde o zero (1 ± 0,7 V)
@@ -626,6 +630,17 @@ namespace SELLENO.Tests
                 Assert.Equal(2, lTabela.Items[0].SubItems.Count);
                 for (int i = 1; i <= 2; i++)
                     Assert.InRange(double.Parse(lTabela.Items[i].SubItems[2].Text), 0, 1.8);
+
+                // Iniciada de novo, cada aperto do botão do aparelho aceita uma vez só
+                Campo<ToolStripButton>(lTela, "mfIniciar").PerformClick();
+                Esperar(delegate { return Campo<bool>(lTela, "_Aquisitando"); });
+                File.WriteAllText(_Arquivo + ".aceitar", "");
+                Stopwatch lEspera = Stopwatch.StartNew();
+                Esperar(delegate { return lEspera.ElapsedMilliseconds > 1500; });
+                Assert.Equal(4, lTabela.Items.Count);
+                Campo<ToolStripButton>(lTela, "mfParar").PerformClick();
+                Esperar(delegate { return Campo<ToolStripButton>(lTela, "mfIniciar").Enabled; });
+                lTela.Close();
             }
         }
     }

@@ -147,6 +147,10 @@ namespace SELLENO.Formularios.Aquisicao
             }
 
             meuTimer1.Parar();
+            if (_Leitura == null)
+            {
+                return;
+            }
             var Col = new ColecaoPlotagem();
             // The plotting config, including scale and filter, is saved on close so
             // _Comunicacao_CarregamentoCompleto can restore it next time.
@@ -546,6 +550,7 @@ namespace SELLENO.Formularios.Aquisicao
 			var TesteXiC = _Comunicacao[0].Comunicacao as HIDVonFrey;
 			if (TesteXiC != null)
 			{
+				TesteXiC.onBotao -= xiC_onBotao;
 				TesteXiC.onBotao += xiC_onBotao;
 			}
 		}
@@ -646,6 +651,7 @@ namespace SELLENO.Formularios.Aquisicao
 			}
 
 			_Gravando = false;
+			_IniciarGravacao = false;
 			_Leitura.PararGravar();
 			mfGravar.Enabled = true;
 			mfPausar.Enabled = false;
