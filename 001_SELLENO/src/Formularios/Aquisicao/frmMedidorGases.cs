@@ -53,6 +53,7 @@ namespace SELLENO.Formularios.Aquisicao
 					else if (_ColecaoLeitura[i].DadosPlotagem.Calculo == "calculo8")
 					{						
                         nudMassa.Value = (decimal)Leit1.CalculoVolume.Massa;
+                        nudFluxo.Maximum = decimal.MaxValue;
                         nudFluxo.Value = (decimal)Leit1.CalculoVolume.FluxoFixo;
                         // 0.2093 is the default O2 fraction. Any calculo8 reading that holds a
                         // different value marks the baseline as already adopted. Because of |=,
@@ -81,7 +82,7 @@ namespace SELLENO.Formularios.Aquisicao
 					{
                         // On hidgas05, channel 3 carries VO2, not CO2. In that case iGrafico[2]
                         // stays 0, and CO2 comes from channel 4 instead.
-                        if (_HIDMG.DadosComunicacao.TipoComunicacao != e_TiposComunicacao.hidgas05)
+                        if (_HIDMG == null || _HIDMG.DadosComunicacao.TipoComunicacao != e_TiposComunicacao.hidgas05)
                         {
                             iGrafico[2] = Leit1.DadosPlotagem.Grafico;
                             Leit1.onUltimoValor += new d_UltimoValor(MostrarCO2);
@@ -199,7 +200,7 @@ namespace SELLENO.Formularios.Aquisicao
                 // Firmware 2 or higher otherwise uses the older dialog. In both cases this window
                 // is hidden while the modal dialog runs, and the method returns without sending a
                 // raw command.
-                if (((_Controle.DadosPlotagem.DadosComunicacao.Comunicacao as HIDMedidorGas).DadosInterface.VersaoFirmware == 4 &&
+                if ((_Controle.DadosPlotagem.DadosComunicacao.Comunicacao is HIDMedidorGas && (_Controle.DadosPlotagem.DadosComunicacao.Comunicacao as HIDMedidorGas).DadosInterface.VersaoFirmware == 4 &&
                     _Controle.DadosPlotagem.DadosComunicacao.TipoComunicacao == e_TiposComunicacao.hidgas04) || _Controle.DadosPlotagem.DadosComunicacao.TipoComunicacao == e_TiposComunicacao.hidgas05)
                 {
                     frmCalibrarGas FCG = new frmCalibrarGas(_Controle.DadosPlotagem.DadosComunicacao.Comunicacao, b_EnviarValor, b_EntrarCalibracao, b_ComandoDePassos, b_IniciarCalibracaoCO2, _ColecaoScripts, _ColecaoLeitura);
@@ -347,9 +348,9 @@ namespace SELLENO.Formularios.Aquisicao
         private delegate void d_DadosEsteira(string Velocidade, string Inclinacao);
         #endregion
         /// <summary>
-        /// This mirrors the constructor's subscriptions only for channels 1–3 and the
-        /// calculo8/calculo9 readings. Channels 4–6, and VO2 on hidgas05 channel 3, are not removed
-        /// here. This loop also fills iGrafico as it goes, so a calculo8 reading is matched only if
+        /// This mirrors the constructor's subscriptions for channels 1–6 and the
+        /// calculo8/calculo9 readings, including VO2 on hidgas05 channel 3. This loop also fills
+        /// iGrafico as it goes, so a calculo8 reading is matched only if
         /// its source reading comes before it in the list.
         /// </summary>
         private void RemoverEventos()
@@ -372,7 +373,14 @@ namespace SELLENO.Formularios.Aquisicao
 				{
 					iGrafico[2] = Leit1.DadosPlotagem.Grafico;
 					Leit1.onUltimoValor -= new d_UltimoValor(MostrarCO2);
+					Leit1.onUltimoValor -= new d_UltimoValor(MostrarVO2);
 				}
+				else if (Leit1.DadosPlotagem.Canal == "4")
+					Leit1.onUltimoValor -= new d_UltimoValor(MostrarCO2);
+				else if (Leit1.DadosPlotagem.Canal == "5")
+					Leit1.onUltimoValor -= new d_UltimoValor(MostrarVCO2);
+				else if (Leit1.DadosPlotagem.Canal == "6")
+					Leit1.onUltimoValor -= new d_UltimoValor(MostrarRER);
 
 				if (Leit1.DadosPlotagem.Calculo == "calculo8")
 				{
