@@ -329,6 +329,8 @@ namespace SELLENO.Formularios.Arquivo
                     {
                         // Clicking an edge frees it and re-enters selection mode, so the next drag
                         // moves only that edge.
+                        this._SelecaoEsquerda.PontoTela = this.curveControl1.XWorldToScreen(this._SelecaoEsquerda.PontoWorld);
+                        this._SelecaoDireita.PontoTela = this.curveControl1.XWorldToScreen(this._SelecaoDireita.PontoWorld);
                         if (this._MouseSobreBorda == e_QualBorda.Esquerda)
                             this._SelecaoEsquerda.Setado = false;
                         else
