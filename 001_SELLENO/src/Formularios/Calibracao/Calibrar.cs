@@ -350,13 +350,14 @@ namespace SELLENO.Formularios.Calibracao
                     }
                     _Colecao.Clear();
                     _Colecao = null;
-                    // The timer starts only after all readings are registered, so the first tick
-                    // never sees a partial _Valores.
-                    this.meuTimer1.Iniciar();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+                // The timer starts after the readings are registered, so the first tick never sees
+                // a partial _Valores; after a failure it starts with the readings registered so far.
+                this.meuTimer1.Iniciar();
                 _ColecaoPlotagem.Clear();
                 _ColecaoPlotagem = null;
             }
