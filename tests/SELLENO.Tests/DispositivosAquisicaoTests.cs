@@ -190,6 +190,13 @@ namespace SELLENO.Tests
                 // O amplificador dito à mão: depois de duas buscas a linha ainda é uma só
                 PrincipalTests.Controle<TabControl>(lTela, "tabControl1").SelectedTab = PrincipalTests.Controle<TabPage>(lTela, "tbEntradas");
                 lLinhas()[0].Selected = true;
+                // Um tipo com menos modelos que a posição escolhida fica no seu primeiro modelo
+                ComboBox lTipo = PrincipalTests.Controle<ComboBox>(lTela, "cInterface");
+                int lAmplificador = lTipo.SelectedIndex;
+                PrincipalTests.Controle<ComboBox>(lTela, "cModelo").SelectedIndex = 3;
+                lTipo.SelectedIndex = 1;
+                Assert.Equal("MP01D", PrincipalTests.Controle<ComboBox>(lTela, "cModelo").Text);
+                lTipo.SelectedIndex = lAmplificador;
                 PrincipalTests.Controle<ComboBox>(lTela, "cModelo").SelectedItem = "AECAD04F";
                 PrincipalTests.Controle<ComboBox>(lTela, "cComunicacao").SelectedItem = "Pic10+";
                 PrincipalTests.Controle<Button>(lTela, "bSetarManual").PerformClick();

@@ -136,7 +136,10 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                 CarregarIdioma();
                 CarregarConfiguracoes();
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString(), "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
 
             timer1.Start();
             bSetarManual.Enabled = false;
@@ -299,8 +302,12 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                 cModelo.Items.Add(Models[i]);
             }
 
-            // If the new interface has fewer models than the kept index, this assignment throws.
-            cModelo.SelectedIndex = iPosNova;
+            // The kept index is restored only if the new interface has that many models; else the
+            // first model is selected.
+            if (iPosNova >= cModelo.Items.Count)
+                iPosNova = 0;
+            if (cModelo.Items.Count > 0)
+                cModelo.SelectedIndex = iPosNova;
         }
 
         /// <summary>
@@ -692,7 +699,7 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
                                         frm.ShowDialog();
                                         frm.Dispose();
                                         frm = null;
-                                        n = _Interfaces.Count;
+                                        n = _ManipulacaoInterfaces.Interfaces.Count;
                                         y = lstColecaoTrocadas.Count;
                                     }
                                 }
