@@ -337,11 +337,7 @@ namespace SELLENO.Tests
         [Fact]
         public void GravacaoInterrompidaEOferecidaNoInicioESalvaNosTresFormatos()
         {
-            // O que uma gravação cortada deixa: as amostras, as informações e a marca de um canal
-            UsoGeral.VerificarPastas();
-            File.WriteAllLines(UsoGeral.PastaTemporariaGravacaoCanais(true) + "\\Channel0.txt", new[] { "Interval: 2.000 ms", "Time: 0.000 ms", "1.500", "2.500" });
-            File.WriteAllLines(UsoGeral.PastaTemporariaGravacaoInformacoesGerais(true) + "\\Channel0.txt", new[] { "Title: ", "Unit: ", "Zero Value Volts: 0", "Value Volts: 0", "Gain: 0" });
-            File.WriteAllLines(UsoGeral.PastaTemporariaGravacaoMarcacoes(true) + "\\Channel0.txt", new[] { "Time: 2", "Description: Queda", "" });
+            GravacaoCortada();
             string lNome = Path.Combine(_Guarda, "queda");
 
             using (Respondedor lRespostas = new Respondedor())
@@ -376,6 +372,51 @@ namespace SELLENO.Tests
             Assert.Equal(new[] { "0.000\t1.500", "2.000\t2.500" }, new List<string>(lTempo).GetRange(Array.IndexOf(lTempo, "[POINTS]") + 2, 2));
             // Salva, a gravação sai da pasta temporária
             Assert.False(UsoGeral.VerificarExisteDadosGravados());
+        }
+
+        /// <summary>
+        /// O que uma gravação cortada deixa: as amostras, as informações e a marca de um canal
+        /// </summary>
+        private static void GravacaoCortada()
+        {
+            UsoGeral.VerificarPastas();
+            File.WriteAllLines(UsoGeral.PastaTemporariaGravacaoCanais(true) + "\\Channel0.txt", new[] { "Interval: 2.000 ms", "Time: 0.000 ms", "1.500", "2.500" });
+            File.WriteAllLines(UsoGeral.PastaTemporariaGravacaoInformacoesGerais(true) + "\\Channel0.txt", new[] { "Title: ", "Unit: ", "Zero Value Volts: 0", "Value Volts: 0", "Gain: 0" });
+            File.WriteAllLines(UsoGeral.PastaTemporariaGravacaoMarcacoes(true) + "\\Channel0.txt", new[] { "Time: 2", "Description: Queda", "" });
+        }
+
+        [Fact]
+        public void SalvarCanceladoNaoDizSalvoEPerguntaAntesDeApagarAGravacao()
+        {
+            GravacaoCortada();
+            using (Respondedor lRespostas = new Respondedor())
+            {
+                // Cancelado no meio do salvamento, e confirmado: ao fechar, apagar a gravação é
+                // perguntado
+                lRespostas.Botoes.Enqueue("Yes");
+                lRespostas.Botoes.Enqueue("Yes");
+                lRespostas.Formulario = delegate (Form lSalvar)
+                {
+                    Controle<ListView>(lSalvar, "listView1").Items[0].Checked = true;
+                    ToolStripItem lEstatus = (ToolStripItem)lSalvar.GetType().GetField("sEstatus", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(lSalvar);
+                    lEstatus.TextChanged += delegate
+                    {
+                        if (lEstatus.Text == "Salvando...")
+                            lSalvar.BeginInvoke((MethodInvoker)delegate { Controle<Button>(lSalvar, "bCancelar").PerformClick(); });
+                    };
+                    lSalvar.BeginInvoke((MethodInvoker)delegate
+                    {
+                        Controle<Button>(lSalvar, "bSalvar").PerformClick();
+                        lSalvar.Close();
+                    });
+                };
+                lRespostas.Arquivos.Enqueue(new[] { "Save As", Path.Combine(_Guarda, "queda") });
+                Principal lJanela = Abrir();
+                Assert.Contains("Salvando...", lRespostas.Titulos);
+                Assert.Contains("Apagar a gravação", lRespostas.Titulos);
+                Assert.DoesNotContain("Arquivo salvo", lRespostas.Titulos);
+                lJanela.Close();
+            }
         }
     }
 }

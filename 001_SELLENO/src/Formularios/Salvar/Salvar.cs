@@ -308,6 +308,7 @@ namespace SELLENO.Formularios.Salvar
                                     catch { }
                                     ListaArquivosSalvar.Clear();
                                 }
+                                if (_Abortar) break;
                             }
                         }
                         else
@@ -340,7 +341,7 @@ namespace SELLENO.Formularios.Salvar
             // After a completed auto-save with a new acquisition to follow, the window closes. In
             // that case FormClosing sees _Salvo true and clears the temporary files without
             // asking.
-            if (Salvou && this._AutoGravar.AutoSalvar)
+            if (Salvou && !_Abortar && this._AutoGravar.AutoSalvar)
             {
                 if(!this._AutoGravar.IniciarNovaAquisicao)
                 {
@@ -522,8 +523,13 @@ namespace SELLENO.Formularios.Salvar
 
             Arquivos.Dispose(); Arquivos = null;
 
-            progressBar1.Value = progressBar1.Maximum;
             _Salvando = false;
+            if (_Abortar)
+            {
+                Escrever();
+                return;
+            }
+            progressBar1.Value = progressBar1.Maximum;
             _Salvo = true;
             Escrever();
             if (!this._AutoGravar.AutoSalvar)
