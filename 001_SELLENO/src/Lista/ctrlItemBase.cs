@@ -79,8 +79,7 @@ namespace Lista
     {
       InitializeComponent();
 
-      // These are static events, so every row built subscribes to them. Nothing shown ever
-      // unsubscribes.
+      // These are static events, so every row built subscribes to them. Dispose unsubscribes.
       clListaColumnEditor.MyPropertyValueChanged += new clListaColumnEditor.MyPropertyValueChangedEventHandler(clListaColumnEditor_MyPropertyValueChanged);
       clListaColumnEditor.ItemAdd += new clListaColumnEditor.ItemAddedHandler(clListaColumnEditor_ItemAdd);
 
@@ -296,6 +295,8 @@ namespace Lista
     {
       if (disposing)
       {
+        clListaColumnEditor.MyPropertyValueChanged -= new clListaColumnEditor.MyPropertyValueChangedEventHandler(clListaColumnEditor_MyPropertyValueChanged);
+        clListaColumnEditor.ItemAdd -= new clListaColumnEditor.ItemAddedHandler(clListaColumnEditor_ItemAdd);
         if (components != null)
         {
           components.Dispose();
