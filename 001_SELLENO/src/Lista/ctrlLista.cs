@@ -85,6 +85,8 @@ namespace Lista
             {
                 onItemSelected = null;
                 onItemChecked = null;
+                clListaColumnEditor.MyPropertyValueChanged -= new clListaColumnEditor.MyPropertyValueChangedEventHandler(Invalidate);
+                clListaColumnEditor.ItemAdd -= new clListaColumnEditor.ItemAddedHandler(MyCollectionEditor_ItemAdd);
             }
             if (disposing && (components != null))
             {
@@ -379,6 +381,11 @@ namespace Lista
                     i--;
                 }
             }
+
+            _TotalHeightItens = 0;
+            _YLinha = Margin.Top + ctrlItensCabecalho1.Height;
+            vScrollBar1.Value = 0;
+            ReposicionarScrollBars();
         }
 
         private void _SelectedLinhas_onAdded(ctrlItemBase Linha)
