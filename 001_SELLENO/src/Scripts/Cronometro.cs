@@ -203,6 +203,7 @@ namespace SELLENO.Scripts
 
                 
                 _Aguardando = true;
+                InvokeFinalizou();
                 return true;
             }
             return false;
