@@ -55,6 +55,7 @@ namespace SELLENO.Scripts
         {
             _Graficos = Graficos;
             _Marcacao = Marcacao;
+            _VidaScript = VidaScript;
             _MarcacaoPreDefinida = true;
         }
 
@@ -166,7 +167,7 @@ namespace SELLENO.Scripts
         public override void TeclaPressionada(System.Windows.Forms.KeyEventArgs Teclas, ulong Tempo)
         {
             // tratamento para a tecla de atalho para nova marcação
-            if ((Teclas.Alt == _Tecla.Alt) && (Teclas.Control == _Tecla.Control) && (Teclas.Shift == _Tecla.Shift) && (Teclas.KeyCode == _Tecla.Tecla))
+            if ((_Tecla != null) && (Teclas.Alt == _Tecla.Alt) && (Teclas.Control == _Tecla.Control) && (Teclas.Shift == _Tecla.Shift) && (Teclas.KeyCode == _Tecla.Tecla))
             {
                 if (!_AguardarNumeroCanal)
                 {
