@@ -21,7 +21,7 @@ namespace SELLENO.Scripts
 
         public PararGravacao(int [] Graficos)
         {
-            _TipoScript = e_TipoScript.IniciarGravacao;
+            _TipoScript = e_TipoScript.PararGravacao;
             _Graficos = Graficos;
 
             _Tecla = null;
@@ -71,7 +71,7 @@ namespace SELLENO.Scripts
         {
             // All three modifier states and the key code must match exactly, so Ctrl+F1 does not
             // trigger a script bound to F1.
-            if (Teclas.Alt == _Tecla.Alt &&
+            if (_Tecla != null && Teclas.Alt == _Tecla.Alt &&
                 Teclas.Control == _Tecla.Control &&
                 Teclas.Shift == _Tecla.Shift &&
                 Teclas.KeyCode == _Tecla.Tecla)
