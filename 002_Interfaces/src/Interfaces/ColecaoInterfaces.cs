@@ -234,7 +234,8 @@ namespace Interfaces
                             // configuration and stops RemoverInexistentes from deleting the entry.
                             Novo.CopyTo(List[i]);
                         }
-                        Novo.Dispose();
+                        if (!ReferenceEquals(Novo, Dado))
+                            Novo.Dispose();
                         Novo = null;
                     }
                     Dado = null;
