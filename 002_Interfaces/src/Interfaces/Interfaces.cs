@@ -660,6 +660,7 @@ namespace Interfaces
                 if (con != null)
                 {
                     bool Processado = true;
+                    lock (this)
                     for (int i = 0; i < _Interfaces.Count; i++)
                     {
                         if (_Interfaces[i].InformacaoUSB != null && _Interfaces[i].InformacaoUSB.Path == args.Path)
@@ -764,6 +765,7 @@ namespace Interfaces
                 //obtem o serial da interface
                 con = (USB.USBInterface)sender;
 
+                lock (this)
                 if (con != null)
                 {
                     //indica que a thread terminou
