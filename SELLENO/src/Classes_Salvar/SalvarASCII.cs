@@ -141,14 +141,14 @@ namespace SELLENO.Classes_Salvar
                 if (File.Exists(Diretorio))
                 {
                     arquivo = new StreamReader(Diretorio);
-                    string[] retanlisi = arquivo.ReadToEnd().Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] LinhasIntervalo = arquivo.ReadToEnd().Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                     arquivo.Close();
                     arquivo = null;
                     if (i > 0)
                     { _Intervals += "\t"; }
-                    if (retanlisi.Length > 0)
+                    if (LinhasIntervalo.Length > 0)
                     {
-                        _Intervals += retanlisi[retanlisi.Length - 1];
+                        _Intervals += LinhasIntervalo[LinhasIntervalo.Length - 1];
                     }
                 }
                 else

@@ -126,21 +126,21 @@ namespace SELLENO.Comunicacao
             Calibracao.Carregar(SELLENO.Classes_Gerais.UsoGeral.RetornarPastaConfiguracoes());
             for (int k = 0; k < Interfaces.Count; k++)
             {
-                DadosComunicacao Totem = new DadosComunicacao();
-                Totem.Porta = Interfaces[k].Porta;
-                Totem.BaudRate = Interfaces[k].Baudrate;
-                Totem.Ganho = Interfaces[k].Ganho;
-                Totem.TipoComunicacao = Geral.ParseTipoComunicacao(Interfaces[k].Comunicacao);
-                Totem.Modelo = Interfaces[k].Modelo;
-                Totem.TipoInterface = Interfaces[k].TipoInterface;
-                Totem.Serie = Interfaces[k].Serie;
+                DadosComunicacao NovaComunicacao = new DadosComunicacao();
+                NovaComunicacao.Porta = Interfaces[k].Porta;
+                NovaComunicacao.BaudRate = Interfaces[k].Baudrate;
+                NovaComunicacao.Ganho = Interfaces[k].Ganho;
+                NovaComunicacao.TipoComunicacao = Geral.ParseTipoComunicacao(Interfaces[k].Comunicacao);
+                NovaComunicacao.Modelo = Interfaces[k].Modelo;
+                NovaComunicacao.TipoInterface = Interfaces[k].TipoInterface;
+                NovaComunicacao.Serie = Interfaces[k].Serie;
                 for (int j = 0; j < PlotagemInterface.Count; j++)
                 {
                     // This holds the channel number of the current plot entry. It stays 0 if the
                     // conversion fails, and then the calibration lookup below compares against
                     // channel 0.
                     i = 0;
-                    if (PlotagemInterface[j].Origem.ToLower() == Totem.Porta.ToLower())
+                    if (PlotagemInterface[j].Origem.ToLower() == NovaComunicacao.Porta.ToLower())
                     {
                         try
                         {
@@ -149,28 +149,28 @@ namespace SELLENO.Comunicacao
                         catch { }
 
                         // In calibration mode, a plot channel for this port that is not flagged
-                        // Calibrar discards the whole interface. Totem is set to null and the loop
+                        // Calibrar discards the whole interface. NovaComunicacao is set to null and the loop
                         // ends, so the interface is not added at all.
                         if (_Calibracao == false || (_Calibracao == true && PlotagemInterface[j].Calibrar))
                         {
-                            PlotagemInterface[j].DadosComunicacao = Totem;
+                            PlotagemInterface[j].DadosComunicacao = NovaComunicacao;
                             // Channels are 1-based. Channel 3 writes Taxas[2], and only numbers
                             // below 100 are considered.
                             if (SELLENO.Classes_Gerais.UsoGeral.ENumero(PlotagemInterface[j].Canal, false) && int.Parse(PlotagemInterface[j].Canal) < 100)
                             {
-                                Totem.Taxas[int.Parse(PlotagemInterface[j].Canal) - 1] = PlotagemInterface[j].Interval();
+                                NovaComunicacao.Taxas[int.Parse(PlotagemInterface[j].Canal) - 1] = PlotagemInterface[j].Interval();
                             }
-                            if (Totem.TipoComunicacao != Geral.e_TiposComunicacao.ECG)
+                            if (NovaComunicacao.TipoComunicacao != Geral.e_TiposComunicacao.ECG)
                             {
                                 try
                                 {
                                     // QNDCanais becomes the highest channel number seen for the
                                     // port. Channels 1 and 4, for example, give QNDCanais = 4.
-                                    if (Totem.QNDCanais < System.Convert.ToInt32(PlotagemInterface[j].Canal))
+                                    if (NovaComunicacao.QNDCanais < System.Convert.ToInt32(PlotagemInterface[j].Canal))
                                     {
-                                        Totem.QNDCanais = System.Convert.ToInt32(PlotagemInterface[j].Canal);
+                                        NovaComunicacao.QNDCanais = System.Convert.ToInt32(PlotagemInterface[j].Canal);
                                     }
-                                    Totem.DadosPlotagem = PlotagemInterface[j];
+                                    NovaComunicacao.DadosPlotagem = PlotagemInterface[j];
                                 }
                                 catch { }
 
@@ -181,14 +181,14 @@ namespace SELLENO.Comunicacao
                                 {
                                     for (int b = 0; b < Calibracao.Count; b++)
                                     {
-                                        if (Calibracao[b].Interface == Totem.Porta && Calibracao[b].Canal == i)
+                                        if (Calibracao[b].Interface == NovaComunicacao.Porta && Calibracao[b].Canal == i)
                                         {
                                             // A calibration entry with channel 0, for example from
                                             // a failed conversion above, would index -1 and throw.
-                                            Totem._CalibracaoReferencia[i - 1] = Calibracao[b].CalibracaoReferencia;
-                                            Totem._ValorEmVolts[i - 1] = Calibracao[b].ValorEmVolts;
-                                            Totem._ValorZeroEmVolts[i - 1] = Calibracao[b].ValorZeroEmVolts;
-                                            Totem._CalibracaoReferencia[i - 1] = Calibracao[b].CalibracaoReferencia;
+                                            NovaComunicacao._CalibracaoReferencia[i - 1] = Calibracao[b].CalibracaoReferencia;
+                                            NovaComunicacao._ValorEmVolts[i - 1] = Calibracao[b].ValorEmVolts;
+                                            NovaComunicacao._ValorZeroEmVolts[i - 1] = Calibracao[b].ValorZeroEmVolts;
+                                            NovaComunicacao._CalibracaoReferencia[i - 1] = Calibracao[b].CalibracaoReferencia;
                                             break;
                                         }
                                     }
@@ -198,10 +198,10 @@ namespace SELLENO.Comunicacao
                             {
                                 // ECG interfaces always use two channels, whatever the plot
                                 // configuration says.
-                                Totem.DadosPlotagem = PlotagemInterface[j];
-                                Totem.QNDCanais = 2;
-                                Totem.CanaisUtilizados[0] = true;
-                                Totem.CanaisUtilizados[1] = true;
+                                NovaComunicacao.DadosPlotagem = PlotagemInterface[j];
+                                NovaComunicacao.QNDCanais = 2;
+                                NovaComunicacao.CanaisUtilizados[0] = true;
+                                NovaComunicacao.CanaisUtilizados[1] = true;
                             }
                             // This compares the interface index k with the calibration count, not
                             // a channel. It copies the calibration whose channel text equals the
@@ -210,11 +210,11 @@ namespace SELLENO.Comunicacao
                             {
                                 for (int m = 0; m < Calibracao.Count; m++)
                                 {
-                                    if (Totem.Porta == Calibracao[m].Interface)
+                                    if (NovaComunicacao.Porta == Calibracao[m].Interface)
                                     {
-                                        if (Totem.DadosPlotagem.Canal == Calibracao[m].Canal.ToString())
+                                        if (NovaComunicacao.DadosPlotagem.Canal == Calibracao[m].Canal.ToString())
                                         {
-                                            Totem.DadosPlotagem.DadosCalibracao = Calibracao[m].Copy();
+                                            NovaComunicacao.DadosPlotagem.DadosCalibracao = Calibracao[m].Copy();
                                             break;
                                         }
                                     }
@@ -223,14 +223,14 @@ namespace SELLENO.Comunicacao
                         }
                         else
                         {
-                            Totem = null;
+                            NovaComunicacao = null;
                             break;
                         }
                     }
                 }
-                if (Totem != null)
+                if (NovaComunicacao != null)
                 {
-                    this.List.Add(Totem);
+                    this.List.Add(NovaComunicacao);
                 }
             }
             // Demo sources are added only outside calibration mode. At most one entry per demo

@@ -103,7 +103,7 @@ namespace Lista
         #region Propertys
 
         /// <summary>
-        /// Cria uma nova instância da classe ctrlCelunaBase
+        /// Cria uma nova instância da classe ctrlCelulaBase
         /// </summary>
         public ctrlCelulaBase()
         {
@@ -120,7 +120,7 @@ namespace Lista
         }
 
         /// <summary>
-        /// Cria uma nova instância da classe ctrlCelunaBase com o texto especificado
+        /// Cria uma nova instância da classe ctrlCelulaBase com o texto especificado
         /// </summary>
         /// <param name="Text"></param>
         public ctrlCelulaBase(string Text)

@@ -113,7 +113,7 @@ namespace SELLENO.Classes_Gerais.AbrirArquivos
             float Procentagem = 100f / Arquivo.Length;
             Arquivo = null;
 
-            string[] StringAuxiliar1;
+            string[] PartesDataHora;
 
             Escrever("Processando marcações");
             while (!Ler.EndOfStream && !FlagPontos)
@@ -129,29 +129,24 @@ namespace SELLENO.Classes_Gerais.AbrirArquivos
                 }
                 else if (Linha.ToLower().StartsWith("[datetime]"))
                 {
-                    string StringAuxiliar2 = Linha.ToLower().Replace("[datetime]", "").Trim();
-                    StringAuxiliar1 = StringAuxiliar2.Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                    if (StringAuxiliar1.Length == 2)
+                    PartesDataHora = Linha.ToLower().Replace("[datetime]", "").Trim().Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                    if (PartesDataHora.Length == 2)
                     {
-                        string[] StringAuxiliar3;
-                        string StringAuxiliar4 = StringAuxiliar1[0];
-                        StringAuxiliar3 = StringAuxiliar4.Split(new string[] { "/" }, StringSplitOptions.RemoveEmptyEntries);
-                        if (StringAuxiliar3.Length == 3)
+                        string[] PartesData = PartesDataHora[0].Split(new string[] { "/" }, StringSplitOptions.RemoveEmptyEntries);
+                        if (PartesData.Length == 3)
                         {
                             try
                             {
-                                VetorAuxData[0] = int.Parse(StringAuxiliar3[0]);
-                                VetorAuxData[1] = int.Parse(StringAuxiliar3[1]);
-                                VetorAuxData[2] = int.Parse(StringAuxiliar3[2]);
+                                VetorAuxData[0] = int.Parse(PartesData[0]);
+                                VetorAuxData[1] = int.Parse(PartesData[1]);
+                                VetorAuxData[2] = int.Parse(PartesData[2]);
 
-                                string[] StringAuxiliar5;
-                                string StringAuxiliar6 = StringAuxiliar1[1];
-                                StringAuxiliar5 = StringAuxiliar6.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                if (StringAuxiliar5.Length == 3)
+                                string[] PartesHora = PartesDataHora[1].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                if (PartesHora.Length == 3)
                                 {
-                                    VetorAuxData[3] = int.Parse(StringAuxiliar5[0]);
-                                    VetorAuxData[4] = int.Parse(StringAuxiliar5[1]);
-                                    VetorAuxData[5] = int.Parse(StringAuxiliar5[2]);
+                                    VetorAuxData[3] = int.Parse(PartesHora[0]);
+                                    VetorAuxData[4] = int.Parse(PartesHora[1]);
+                                    VetorAuxData[5] = int.Parse(PartesHora[2]);
                                     // The date is written day/month/year, and DateTime takes year,
                                     // month, day. An invalid date leaves Data at its default
                                     // because the exception is swallowed.
@@ -265,12 +260,10 @@ namespace SELLENO.Classes_Gerais.AbrirArquivos
             {
                 Linha = Ler.ReadLine();
      
-                string[] StringAuxiliar7;
-                string StringAuxiliar8 = Linha;
-                StringAuxiliar7 = StringAuxiliar8.Split(new string[] { "\t" }, StringSplitOptions.None);
-                for (int I = 0; I < StringAuxiliar7.Length; I++)
+                string[] Celulas = Linha.Split(new string[] { "\t" }, StringSplitOptions.None);
+                for (int I = 0; I < Celulas.Length; I++)
                 {
-                    if (StringAuxiliar7[I].ToLower().IndexOf("time") > -1)
+                    if (Celulas[I].ToLower().IndexOf("time") > -1)
                     {
                         if (!PosicoesAuxiliar[I].Terminado)
                         {
@@ -285,7 +278,7 @@ namespace SELLENO.Classes_Gerais.AbrirArquivos
                             PosicoesAuxiliar[I].TotalPontosTime = 0;
                         }
                     }
-                    else if (StringAuxiliar7[I].ToLower().IndexOf("interval") > -1)
+                    else if (Celulas[I].ToLower().IndexOf("interval") > -1)
                     {
                         // Only the first row after "[Points]" is read for the interval. Later
                         // "interval" cells are skipped, so a mid-file interval change does not
@@ -297,17 +290,17 @@ namespace SELLENO.Classes_Gerais.AbrirArquivos
                             // becomes "0.5" before parsing.
                             if (SeparadorDecimal != SeparadorDecimalSistema)
                             {
-                                Lista[I].Taxa = float.Parse(StringAuxiliar7[I].ToLower().Replace("ms", "").Replace("interval:", "").Trim().Replace(SeparadorDecimal, SeparadorDecimalSistema));
+                                Lista[I].Taxa = float.Parse(Celulas[I].ToLower().Replace("ms", "").Replace("interval:", "").Trim().Replace(SeparadorDecimal, SeparadorDecimalSistema));
                             }
                             else
                             {
-                                Lista[I].Taxa = float.Parse(StringAuxiliar7[I].ToLower().Replace("ms", "").Replace("interval:", "").Trim());
+                                Lista[I].Taxa = float.Parse(Celulas[I].ToLower().Replace("ms", "").Replace("interval:", "").Trim());
                             }
                         }
                     }
                     else
                     {
-                        if (StringAuxiliar7[I].ToLower() != "")
+                        if (Celulas[I].ToLower() != "")
                         {
                             PosicoesAuxiliar[I].TotalPontosTime++;
                             // A second value after a "Time" cell means the column holds a real run
@@ -347,26 +340,24 @@ namespace SELLENO.Classes_Gerais.AbrirArquivos
                     }
                     else if (FlagPontos)
                     {
-                        string[] StringAuxiliar9;
-                        string StringAuxiliar10 = Linha;
-                        StringAuxiliar9 = StringAuxiliar10.Split(new string[] { "\t" }, StringSplitOptions.None);
-                        for (int I = 0; I < StringAuxiliar9.Length; I++)
+                        string[] Celulas = Linha.Split(new string[] { "\t" }, StringSplitOptions.None);
+                        for (int I = 0; I < Celulas.Length; I++)
                         {
-                            if (StringAuxiliar9[I].ToLower().IndexOf("time") > -1)
+                            if (Celulas[I].ToLower().IndexOf("time") > -1)
                             {
                                 // A "Time:" cell resets the running time of that column. The value
                                 // must be a plain number once "time:" and "ms" are removed.
-                                Linha = TrocarSeparador(StringAuxiliar9[I].ToLower().Replace("time:", "").Replace("ms", "").Trim(), SeparadorDecimal, SeparadorDecimalSistema);
+                                Linha = TrocarSeparador(Celulas[I].ToLower().Replace("time:", "").Replace("ms", "").Trim(), SeparadorDecimal, SeparadorDecimalSistema);
                                 if (UsoGeral.ENumero(Linha, true))
                                 {
                                     PosicoesAuxiliar[I].Tempo = float.Parse(Linha);
                                 }
                             }
-                            else if (StringAuxiliar9[I] != "")
+                            else if (Celulas[I] != "")
                             {
-                                if (StringAuxiliar9[I].ToLower().IndexOf("interval") == -1)
+                                if (Celulas[I].ToLower().IndexOf("interval") == -1)
                                 {
-                                    Linha = TrocarSeparador(StringAuxiliar9[I].ToLower().Trim(), SeparadorDecimal, SeparadorDecimalSistema);
+                                    Linha = TrocarSeparador(Celulas[I].ToLower().Trim(), SeparadorDecimal, SeparadorDecimalSistema);
                                     if (UsoGeral.ENumero(Linha, true))
                                     {
                                         if (_AdicionarPonto != null)
