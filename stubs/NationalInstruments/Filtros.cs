@@ -10,12 +10,37 @@ using System.Numerics;
 namespace NationalInstruments.Analysis.Dsp.Filters
 {
     /// <summary>
+    /// O que os quatro filtros têm em comum: a cascata que filtra, a frequência de amostragem e a
+    /// filtragem dos dados
+    /// </summary>
+    public abstract class FiltroButterworth : IDisposable
+    {
+        private protected CascataButterworth _Cascata;
+
+        public double SamplingFrequency
+        {
+            get { return _Cascata.FrequenciaAmostragem; }
+            set { _Cascata.FrequenciaAmostragem = value; }
+        }
+
+        public double[] FilterData(double[] Dados)
+        {
+            return _Cascata.Filtrar(Dados);
+        }
+
+        /// <summary>
+        /// O filtro não guarda recurso externo: nada a liberar
+        /// </summary>
+        public void Dispose()
+        {
+        }
+    }
+
+    /// <summary>
     /// Filtro Butterworth passa-baixa
     /// </summary>
-    public class ButterworthLowpassFilter : IDisposable
+    public class ButterworthLowpassFilter : FiltroButterworth
     {
-        private CascataButterworth _Cascata;
-
         public ButterworthLowpassFilter(int Ordem, double FrequenciaAmostragem, double FrequenciaCorte)
         {
             _Cascata = new CascataButterworth(CascataButterworth.e_Tipo.PassaBaixa, Ordem, FrequenciaAmostragem, FrequenciaCorte, 0);
@@ -28,33 +53,13 @@ namespace NationalInstruments.Analysis.Dsp.Filters
         {
             _Cascata.Reset(Ordem, FrequenciaAmostragem, FrequenciaCorte, 0);
         }
-
-        public double SamplingFrequency
-        {
-            get { return _Cascata.FrequenciaAmostragem; }
-            set { _Cascata.FrequenciaAmostragem = value; }
-        }
-
-        public double[] FilterData(double[] Dados)
-        {
-            return _Cascata.Filtrar(Dados);
-        }
-
-        /// <summary>
-        /// O filtro não guarda recurso externo: nada a liberar
-        /// </summary>
-        public void Dispose()
-        {
-        }
     }
 
     /// <summary>
     /// Filtro Butterworth passa-alta
     /// </summary>
-    public class ButterworthHighpassFilter : IDisposable
+    public class ButterworthHighpassFilter : FiltroButterworth
     {
-        private CascataButterworth _Cascata;
-
         public ButterworthHighpassFilter(int Ordem, double FrequenciaAmostragem, double FrequenciaCorte)
         {
             _Cascata = new CascataButterworth(CascataButterworth.e_Tipo.PassaAlta, Ordem, FrequenciaAmostragem, FrequenciaCorte, 0);
@@ -67,33 +72,13 @@ namespace NationalInstruments.Analysis.Dsp.Filters
         {
             _Cascata.Reset(Ordem, FrequenciaAmostragem, FrequenciaCorte, 0);
         }
-
-        public double SamplingFrequency
-        {
-            get { return _Cascata.FrequenciaAmostragem; }
-            set { _Cascata.FrequenciaAmostragem = value; }
-        }
-
-        public double[] FilterData(double[] Dados)
-        {
-            return _Cascata.Filtrar(Dados);
-        }
-
-        /// <summary>
-        /// O filtro não guarda recurso externo: nada a liberar
-        /// </summary>
-        public void Dispose()
-        {
-        }
     }
 
     /// <summary>
     /// Filtro Butterworth passa-faixa; a ordem é a do protótipo, o filtro digital tem o dobro
     /// </summary>
-    public class ButterworthBandpassFilter : IDisposable
+    public class ButterworthBandpassFilter : FiltroButterworth
     {
-        private CascataButterworth _Cascata;
-
         public ButterworthBandpassFilter(int Ordem, double FrequenciaAmostragem, double CorteInferior, double CorteSuperior)
         {
             _Cascata = new CascataButterworth(CascataButterworth.e_Tipo.PassaFaixa, Ordem, FrequenciaAmostragem, CorteInferior, CorteSuperior);
@@ -106,33 +91,13 @@ namespace NationalInstruments.Analysis.Dsp.Filters
         {
             _Cascata.Reset(Ordem, FrequenciaAmostragem, CorteInferior, CorteSuperior);
         }
-
-        public double SamplingFrequency
-        {
-            get { return _Cascata.FrequenciaAmostragem; }
-            set { _Cascata.FrequenciaAmostragem = value; }
-        }
-
-        public double[] FilterData(double[] Dados)
-        {
-            return _Cascata.Filtrar(Dados);
-        }
-
-        /// <summary>
-        /// O filtro não guarda recurso externo: nada a liberar
-        /// </summary>
-        public void Dispose()
-        {
-        }
     }
 
     /// <summary>
     /// Filtro Butterworth corta-faixa; a ordem é a do protótipo, o filtro digital tem o dobro
     /// </summary>
-    public class ButterworthBandstopFilter : IDisposable
+    public class ButterworthBandstopFilter : FiltroButterworth
     {
-        private CascataButterworth _Cascata;
-
         public ButterworthBandstopFilter(int Ordem, double FrequenciaAmostragem, double CorteInferior, double CorteSuperior)
         {
             _Cascata = new CascataButterworth(CascataButterworth.e_Tipo.CortaFaixa, Ordem, FrequenciaAmostragem, CorteInferior, CorteSuperior);
@@ -144,24 +109,6 @@ namespace NationalInstruments.Analysis.Dsp.Filters
         public void Reset(int Ordem, double FrequenciaAmostragem, double CorteInferior, double CorteSuperior)
         {
             _Cascata.Reset(Ordem, FrequenciaAmostragem, CorteInferior, CorteSuperior);
-        }
-
-        public double SamplingFrequency
-        {
-            get { return _Cascata.FrequenciaAmostragem; }
-            set { _Cascata.FrequenciaAmostragem = value; }
-        }
-
-        public double[] FilterData(double[] Dados)
-        {
-            return _Cascata.Filtrar(Dados);
-        }
-
-        /// <summary>
-        /// O filtro não guarda recurso externo: nada a liberar
-        /// </summary>
-        public void Dispose()
-        {
         }
     }
 
