@@ -300,13 +300,12 @@ namespace SELLENO.Tests
         }
 
         /// <summary>
-        /// Mescla um.aqd com dois.aqd (1000 ms depois) pela tela, com as escolhas dadas feitas na
-        /// lista antes de salvar, e abre o arquivo mesclado
+        /// Mescla um.aqd com o segundo arquivo pela tela, com as escolhas dadas feitas na lista
+        /// antes de salvar, e abre o arquivo mesclado
         /// </summary>
-        private Canais Mesclar(Action<Lista.ctrlLista> Escolher)
+        private Canais Mesclar(string lSegundo, Action<Lista.ctrlLista> Escolher)
         {
             string lPrimeiro = Experimento("um.aqd", 0);
-            string lSegundo = Experimento("dois.aqd", 1000);
             string lMesclado = Path.Combine(_Pasta, "mesclado");
             frmMesclarArquivos lMesclar = new frmMesclarArquivos(lPrimeiro, Abrir(lPrimeiro), lSegundo);
             using (Respondedor lRespondedor = new Respondedor())
@@ -330,7 +329,7 @@ namespace SELLENO.Tests
         [Fact]
         public void MesclagemPoeOSegundoArquivoDepoisDoPrimeiro()
         {
-            Canais lCanais = Mesclar(delegate (Lista.ctrlLista Pares) { });
+            Canais lCanais = Mesclar(Experimento("dois.aqd", 1000), delegate (Lista.ctrlLista Pares) { });
             Assert.Equal(3, lCanais.Count);
             // O segundo arquivo começa um intervalo depois do último ponto do primeiro (195 ms)
             Assert.Equal(80, lCanais[0].Pontos.Count / 2);
@@ -344,7 +343,7 @@ namespace SELLENO.Tests
         {
             // dois.aqd primeiro; depois da troca, o Canal 1 só com o ECG de dois.aqd (segunda coluna
             // em branco) e o Canal 2 só com a pressão de um.aqd ("Parear tempo")
-            Canais lCanais = Mesclar(delegate (Lista.ctrlLista Pares)
+            Canais lCanais = Mesclar(Experimento("dois.aqd", 1000), delegate (Lista.ctrlLista Pares)
             {
                 ((ComboBox)Pares.Items[0].SubItems[1].Controle).SelectedIndex = 1;
                 ((ComboBox)Pares.Items[2].SubItems[2].Controle).SelectedIndex = 0;
@@ -358,6 +357,33 @@ namespace SELLENO.Tests
             Assert.Equal(20, lCanais[1].Pontos.Count / 2);
             Assert.Equal(new float[] { 200, 100 }, lCanais[1].Pontos.GetRange(0, 2).ToArray());
             Assert.Equal(250, lCanais[1].Marcacoes[0].Tempo);
+        }
+
+        [Fact]
+        public void MesclagemComAOrdemTrocadaDepoisDasEscolhasMostraOQueMescla()
+        {
+            // tres.aqd tem dois canais; antes da troca, o Canal 2 em branco nas duas colunas e o
+            // Canal 3 com "Parear tempo" e o ECG de tres.aqd, que não é o padrão da linha; depois a
+            // ordem trocada e destrocada
+            string lSegundo = Aqd("tres.aqd", "13/12/2026\t10:59:00", Canal(0, "ECG") + Canal(1, "Pressão"), Coluna(5, 0, Passos(20)), Coluna(10, 0, Passos(10)));
+            Canais lCanais = Mesclar(lSegundo, delegate (Lista.ctrlLista Pares)
+            {
+                ((ComboBox)Pares.Items[3].SubItems[1].Controle).SelectedIndex = 0;
+                ((ComboBox)Pares.Items[3].SubItems[2].Controle).SelectedIndex = 0;
+                ((ComboBox)Pares.Items[4].SubItems[1].Controle).SelectedIndex = 1;
+                ((ComboBox)Pares.Items[4].SubItems[2].Controle).SelectedIndex = 1;
+                Func<string[]> lMostrados = () => new[] { Pares.Items[3].SubItems[1].Controle.Text, Pares.Items[3].SubItems[2].Controle.Text, Pares.Items[4].SubItems[1].Controle.Text, Pares.Items[4].SubItems[2].Controle.Text };
+                // A cada troca as escolhas passam de coluna como estão ("Parear tempo" fica em branco)
+                ((ComboBox)Pares.Items[0].SubItems[1].Controle).SelectedIndex = 1;
+                Assert.Equal(new[] { "", "", "ECG", "" }, lMostrados());
+                ((ComboBox)Pares.Items[0].SubItems[1].Controle).SelectedIndex = 0;
+                Assert.Equal(new[] { "", "", "", "ECG" }, lMostrados());
+            });
+            // A linha em branco não vira canal; o ECG de tres.aqd vem como está, sem deslocamento
+            Assert.Equal(2, lCanais.Count);
+            Assert.Equal(80, lCanais[0].Pontos.Count / 2);
+            Assert.Equal(40, lCanais[1].Pontos.Count / 2);
+            Assert.Equal(0, lCanais[1].Pontos[0]);
         }
 
         [Fact]

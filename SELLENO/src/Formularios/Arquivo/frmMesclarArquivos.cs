@@ -209,7 +209,8 @@ namespace SELLENO.Formularios.Arquivo
             // When the file order is swapped after the first pairing, each stored selection moves
             // to the other column, whose list has one leading entry more or fewer, so the indexes
             // are shifted by one to keep pointing at the same channel. Example: first-column 3
-            // (channel 1) becomes second-column 2, which is still channel 1.
+            // (channel 1) becomes second-column 2, which is still channel 1. The blank entry (0)
+            // stays blank; "Parear tempo" becomes the second column's blank entry.
             if (_Pareou1Vez)
             {
                 int Soma = 1;
@@ -222,8 +223,10 @@ namespace SELLENO.Formularios.Arquivo
                 }
                 for (int i = 0; i < _Juncoes.Count; i++)
                 {
-                    _Juncoes[i].IndexCanal1 += Soma;
-                    _Juncoes[i].IndexCanal2 += Soma2;
+                    if (_Juncoes[i].IndexCanal1 > 0)
+                        _Juncoes[i].IndexCanal1 += Soma;
+                    if (_Juncoes[i].IndexCanal2 > 0)
+                        _Juncoes[i].IndexCanal2 += Soma2;
                 }
             }
 
@@ -300,12 +303,12 @@ namespace SELLENO.Formularios.Arquivo
                     
                     // With no stored choice, row i defaults to channel i of the first file (entry
                     // i + 2). If that file has too few channels, the default is "Parear tempo"
-                    // (entry 1).
+                    // (entry 1). A stored choice is shown as it is.
                     if ((Index == -1) && ((i + 2) < Combo.Items.Count))
                     {
                         Combo.SelectedIndex = i + 2;
                     }
-                    else if ((i + 2) >= Combo.Items.Count)
+                    else if (Index == -1)
                     {
                         Combo.SelectedIndex = 1;
                     }
@@ -328,7 +331,7 @@ namespace SELLENO.Formularios.Arquivo
                     {
                         Combo.SelectedIndex = i + 1;
                     }
-                    else if ((i + 1) >= Combo.Items.Count)
+                    else if (Index == -1)
                     {
                         Combo.SelectedIndex = 0;
                     }
@@ -550,14 +553,19 @@ namespace SELLENO.Formularios.Arquivo
                     }
                 }
 
-                Final.Add(DadosCanal);
+                // A row with no channel picked, or only "Parear tempo", gives no points and no
+                // channel.
+                if (DadosCanal.Pontos.Count > 1)
+                {
+                    Final.Add(DadosCanal);
+                }
             }
 
             for (int i = 0; i < Final.Count; i++)
             {
                 // The first argument is the position in Final, so saved channels follow the order
-                // of the pairing rows. Every merged channel needs at least two points here, or the
-                // index Count - 2 falls outside the list.
+                // of the pairing rows. Every merged channel has at least two points here, so the
+                // index Count - 2 is inside the list.
                 frmVisualizarTracado.SalvarArquivo(i, Final[i], Final[i].Pontos[0], Final[i].Pontos[Final[i].Pontos.Count - 2], null, null);
             }
 
