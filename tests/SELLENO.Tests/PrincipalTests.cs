@@ -285,6 +285,12 @@ namespace SELLENO.Tests
                 Assert.Equal(2, lLista.Items.Count);
                 lLista.Items[1].Selected = true;
                 Controle<ComboBox>(lTela, "comboBox1").Text = "F3";
+                // Com o arquivo impossível de gravar, a tela não fecha como se tivesse salvo
+                File.Delete(_Pasta + "EventosDrogas.xml");
+                Directory.CreateDirectory(_Pasta + "EventosDrogas.xml");
+                Assert.ThrowsAny<Exception>(() => Controle<Button>(lTela, "bSair").PerformClick());
+                Assert.False(lTela.IsDisposed);
+                Directory.Delete(_Pasta + "EventosDrogas.xml");
                 Controle<Button>(lTela, "bSair").PerformClick();
                 Assert.True(lTela.IsDisposed);
 

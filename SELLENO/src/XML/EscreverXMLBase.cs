@@ -113,14 +113,14 @@ namespace SELLENO.XML {
         }
 
         /// <summary>
-        /// Write errors are swallowed, so a failed save leaves the file unchanged with no notice to
-        /// the caller.
+        /// Write errors reach the caller, so a failed save is not taken for a saved file.
         /// </summary>
         public virtual void Salvar(string Caminho) {
             try {
                 this._dataSet.WriteXml(Caminho);
             }
-            catch {
+            catch (Exception ex) {
+                throw ex;
             }
         }
 
