@@ -54,6 +54,10 @@ namespace SELLENO.Tests
             {
                 // O nome do sinal é o texto que a configuração mostra e grava
                 GravarPlotagem(new[] { "origem2", Idiomas.Idiomas.RetornaMensagem("pressaorato", typeof(Mensagens)), "1000 Hz" });
+                // Uma interface NI, que não tem driver, não impede a leitura das outras
+                ColecaoInterface lInterfaces = new ColecaoInterface();
+                lInterfaces.Add(new Classes_Config.DadosInterface(Mensagens.amplificador, "Dev1", "", "NI", 0, 0));
+                lInterfaces.Salvar(UsoGeral.RetornarPastaConfiguracoes());
                 SELLENO.Comunicacao.Comunicacao lComunicacao = new SELLENO.Comunicacao.Comunicacao(false);
                 ManualResetEvent lCriado = new ManualResetEvent(false);
                 lComunicacao.CarregamentoCompleto += delegate { lCriado.Set(); };
@@ -68,7 +72,7 @@ namespace SELLENO.Tests
                 for (int lLeitura = 0; lLeitura < lSinal.Length / 100 + 5; lLeitura++)
                 {
                     lComunicacao.Ler();
-                    double[] lValores = lComunicacao[0].LerValoresCanal(1);
+                    double[] lValores = lComunicacao[1].LerValoresCanal(1);
                     Assert.True(lValores.Length == 100 || lValores.Length == 200);
                     lLidos.AddRange(lValores);
                 }

@@ -502,14 +502,15 @@ namespace SELLENO.Comunicacao
             }
         }
         /// <summary>
-        /// Copies each used channel into its buffer and stores the sample count. It throws for an
-        /// entry whose driver is null, for example an NI entry.
+        /// Copies each used channel into its buffer and stores the sample count. An entry whose
+        /// driver is null, for example an NI entry, is skipped, as in Iniciar and Parar.
         /// </summary>
         public unsafe void Ler()
         {
             for (int i = 0; i < List.Count; i++)
             {
                 DadosComunicacao Dados = (DadosComunicacao)List[i];
+                if (Dados.Comunicacao == null) continue;
                 for (int k = 1; k <= Dados.QNDCanais; k++)
                 {
                     if (Dados.CanaisUtilizados[k - 1])
