@@ -187,6 +187,10 @@ namespace SELLENO.Tests
                 Assert.True(Esperar(() => lLinhas().Length == 1 && lLinhas()[0].SubItems[8].Text != ""));
                 string lSerial = lLinhas()[0].SubItems[8].Text;
 
+                // Criar plotagem sem linha escolhida não faz nada
+                ToolStripItem lCriarPlotagem = (ToolStripItem)lTela.GetType().GetField("cms_ICriarPlotagem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(lTela);
+                lCriarPlotagem.PerformClick();
+
                 // O amplificador dito à mão: depois de duas buscas a linha ainda é uma só
                 PrincipalTests.Controle<TabControl>(lTela, "tabControl1").SelectedTab = PrincipalTests.Controle<TabPage>(lTela, "tbEntradas");
                 lLinhas()[0].Selected = true;
@@ -205,7 +209,7 @@ namespace SELLENO.Tests
                 Assert.Equal(new[] { "AECAD04F", "Pic10+", lSerial, Mensagens.manual }, new[] { lLinha.SubItems[3].Text, lLinha.SubItems[4].Text, lLinha.SubItems[8].Text, lLinha.SubItems[9].Text });
 
                 // Criar plotagem e OK
-                ((ToolStripItem)lTela.GetType().GetField("cms_ICriarPlotagem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(lTela)).PerformClick();
+                lCriarPlotagem.PerformClick();
                 PrincipalTests.Controle<Button>(lTela, "bOK").PerformClick();
                 Assert.Contains("Recalibração", lRespostas.Titulos);
                 lJanela.Close();

@@ -23,14 +23,14 @@ namespace SELLENO.Formularios.Ferramentas.Configuracoes
             // Clears earlier plot settings first, so rows this layout does not touch are not left
             // with values from a previous device.
             LimparPlotagens();
-            // Digits are stripped so the prefix test below matches any numbered variant of the
-            // same interface name.
-            string str_I = UsoGeral.RemoverNumeros(lvListaInterfaces.SelectedItems[0].SubItems[3].Text);
             // Any exception, such as an out-of-range row, a missing selection or a channel count
             // that is not a number, ends the fill silently. Rows already written before the
             // exception keep their new values.
             try
             {
+                // Digits are stripped so the prefix test below matches any numbered variant of the
+                // same interface name.
+                string str_I = UsoGeral.RemoverNumeros(lvListaInterfaces.SelectedItems[0].SubItems[3].Text);
                 // IndexOf equal to 0 means the lower-cased name starts with "eg". This test uses
                 // the raw name, not the digit-stripped one.
                 if (lvListaInterfaces.SelectedItems[0].SubItems[3].Text.ToLower().IndexOf("eg") == 0)
