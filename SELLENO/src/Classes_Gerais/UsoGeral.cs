@@ -884,9 +884,8 @@ namespace SELLENO.Classes_Gerais
 
         public static Boolean VerificarSeECalculo(String Texto)
         {
-            // This loop checks the keys "calculo0" through "calculo6", which is a different range
-            // from the one in RetornarVariavelCalculo.
-            for (int i = 0; i < c_QNDCalculos; i++)
+            // This loop checks the keys "calculo1" through "calculo7", as RetornarVariavelCalculo.
+            for (int i = 1; i <= c_QNDCalculos; i++)
             {
                 if (Texto == Idiomas.Idiomas.RetornaMensagem("calculo" + i.ToString(), typeof(SELLENO.Idiomas.Configuracoes.Mensagens)))
                 {
