@@ -303,11 +303,11 @@ namespace SELLENO.Tests
         /// Mescla um.aqd com o segundo arquivo pela tela, com as escolhas dadas feitas na lista
         /// antes de salvar, e abre o arquivo mesclado
         /// </summary>
-        private Canais Mesclar(string lSegundo, Action<Lista.ctrlLista> Escolher)
+        private Canais Mesclar(string Segundo, Action<Lista.ctrlLista> Escolher)
         {
             string lPrimeiro = Experimento("um.aqd", 0);
             string lMesclado = Path.Combine(_Pasta, "mesclado");
-            frmMesclarArquivos lMesclar = new frmMesclarArquivos(lPrimeiro, Abrir(lPrimeiro), lSegundo);
+            frmMesclarArquivos lMesclar = new frmMesclarArquivos(lPrimeiro, Abrir(lPrimeiro), Segundo);
             using (Respondedor lRespondedor = new Respondedor())
             {
                 lRespondedor.Arquivos.Enqueue(lMesclado);
